@@ -1,0 +1,53 @@
+namespace AnimationOrTween
+{
+    [DoNotObfuscateNGUI]
+    public enum Direction
+    {
+        /// <summary>
+        /// The sign gives the play direction: -1 reverse, 1 forward, 0 toggles whichever way is
+        /// current.
+        /// </summary>
+        Reverse = -1,
+        Toggle = 0,
+        Forward = 1,
+    }
+
+    [DoNotObfuscateNGUI]
+    public enum DisableCondition
+    {
+        /// <summary>
+        /// Uses the same signs as Direction: -1 disables after a reverse play, 1 after a forward
+        /// play.
+        /// </summary>
+        DisableAfterReverse = -1,
+        DoNotDisable = 0,
+        DisableAfterForward = 1,
+    }
+
+    [DoNotObfuscateNGUI]
+    public enum EnableCondition
+    {
+        DoNothing = 0,
+        EnableThenPlay = 1,
+        IgnoreDisabledState = 2,
+    }
+
+    [DoNotObfuscateNGUI]
+    public enum Trigger
+    {
+        OnClick = 0,
+        OnHover = 1,
+        OnPress = 2,
+        OnHoverTrue = 3,
+        OnHoverFalse = 4,
+        OnPressTrue = 5,
+        OnPressFalse = 6,
+        OnActivate = 7,
+        OnActivateTrue = 8,
+        OnActivateFalse = 9,
+        OnDoubleClick = 10,
+        OnSelect = 11,
+        OnSelectTrue = 12,
+        OnSelectFalse = 13,
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Proxy that shows the leader-transfer prompt.
+/// </summary>
+public class ArmyChangeTipProxy : UIProxy<ArmyChangeTipView>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty renderer type.
+/// </summary>
+public class ArmyChatTipItem : BaseItemRender
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty data type.
+/// </summary>
+public class ArmyChatTipItemVo
+{
+}

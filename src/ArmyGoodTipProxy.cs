@@ -1,0 +1,6 @@
+/// <summary>
+/// Proxy for the request-type popup.
+/// </summary>
+public class ArmyGoodTipProxy : UIProxy<ArmyGoodTipView>
+{
+}

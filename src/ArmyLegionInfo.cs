@@ -1,0 +1,22 @@
+/// <summary>
+/// Holds only an id; the setter lets it be reassigned after construction.
+/// </summary>
+public class ArmyLegionInfo
+{
+    private int _id;
+    public ArmyLegionInfo(int id)
+    {
+        this._id = id;
+    }
+    public int id
+    {
+        get
+        {
+            return _id;
+        }
+        set
+        {
+            this._id = value;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Proxy for the clan rename dialog; it adds nothing to UIProxy.
+/// </summary>
+public class ArmyNameTipProxy : UIProxy<ArmyNameTipView>
+{
+}

@@ -1,0 +1,16 @@
+using protocol;
+using UnityEngine;
+using LuaInterface;
+
+public class ServerItemVo
+{
+    public string labServer;
+    /// <summary>
+    /// Looks up the name by index; an unknown index gives null and this line throws.
+    /// </summary>
+    public ServerItemVo(int index)
+    {
+        ServerInfoVo serverInfoVo = Model.serverVo.getServerInfoVo(index);
+        labServer = serverInfoVo.serverName;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ShopTipPresentPropItem : BasePropItem
+{
+	/// <summary>
+	/// Behaviour comes entirely from BasePropItem.
+	/// </summary>
+	public ShopTipPresentPropItem()
+	{
+	}
+
+}
