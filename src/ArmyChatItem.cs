@@ -67,7 +67,7 @@ public class ArmyChatItem : BaseItemRender
 		armyTip.hide();
 		armyChatGoodItem.hide();
 		// Only COM and RED_BAG draw anything; other info types give an empty row.
-		if (vo.infoType == CHAT_INFO_TYPE.COM)
+		if (vo.infoType == CHAT_INFO_TYPE.NORMAL_)
 		{
 			armyChatInfoItem.show(vo.armyChatInfoItemVo);
 		}

@@ -18,7 +18,7 @@ public class ArmyChatItemVo
 	public ArmyChatItemVo(ChatInfo chatInfo)
 	{
 		infoType = chatInfo.infoType;
-		if (infoType == CHAT_INFO_TYPE.COM)
+		if (infoType == CHAT_INFO_TYPE.NORMAL_)
 		{
 			armyChatInfoItemVo = new ArmyChatInfoItemVo(chatInfo);
 		}

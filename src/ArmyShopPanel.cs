@@ -64,7 +64,7 @@ public class ArmyShopPanel : MonoBehaviour
         {
             return;
         }
-        if (Proxy.heroProxy.selectedState == HeroStateEnum.show)
+        if (Proxy.heroProxy.selectedState == HeroStateEnum.hero)
         {
             Proxy.heroProxy.initSelectedItemId();
         }

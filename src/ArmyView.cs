@@ -71,7 +71,7 @@ public class ArmyView : ModuleBaseView
         {
             // Chooses the tab before the member list arrives, so the panel opens on chat when the
             // screen was opened for a help request.
-            if(Proxy.armyProxy.armyShowType==ARMY_SHOW_TYPE.HELP)
+            if(Proxy.armyProxy.armyShowType==ArmyShowType.Good)
             {
                 Proxy.armyProxy.selectedTab = ArmyTabEnum.chat;
             }

@@ -2,19 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Large is {, middle is [ and small is (, each with a left and right form.
-/// </summary>
-public enum BracketEnum
-{
-    leftLarge,
-    rightLarge,
-    leftMiddle,
-    rightMiddle,
-    leftSmall,
-    rightSmall,
-}
-
-/// <summary>
 /// Builds C# source text piece by piece; indentation is four spaces per level and every line ends
 /// with a bare \n.
 /// </summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using protocol;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using protocol;
 using System.Collections.Generic;
 
 public class BattlePrepareChatPanel : MonoBehaviour

@@ -1,4 +1,5 @@
 using UnityEngine;
+using protocol;
 
 public class BattlePrepareChatInfoItemVo {
 	public string labContent;
@@ -8,7 +9,7 @@ public class BattlePrepareChatInfoItemVo {
 	/// codes are NGUI colour tags.
 	/// </summary>
 	public BattlePrepareChatInfoItemVo(ChatInfo chatInfo) {
-		if (chatInfo.infoType == CHAT_INFO_TYPE.PLAYER) {
+		if (chatInfo.infoType == CHAT_INFO_TYPE.NORMAL_) {
 			labContent = string.Format("[00d2ff]{0}:[-]{1}", chatInfo.name, chatInfo.text);
 		} else if (chatInfo.infoType == CHAT_INFO_TYPE.SYSTEM) {
 			labContent = string.Format("[fffc00]{0}[-]", chatInfo.text);

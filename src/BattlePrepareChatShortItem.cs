@@ -1,4 +1,5 @@
 using UnityEngine;
+using protocol;
 
 public class BattlePrepareChatShortItemVo {
 	public string labContent;

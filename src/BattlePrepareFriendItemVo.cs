@@ -116,7 +116,7 @@ public class BattlePrepareFriendItemVo : BaseFriendItemVo
                     {
                         // A single-team player in a one-player battle type cannot invite from the
                         // recent tab.
-                        if (Model.battleVo.teamType == TEAM_STATUS.SINGLE && (Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ALL || Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ONE))
+                        if (Model.battleVo.teamType == TEAM_TYPE.NORMAL__ && (Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ALL || Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ONE))
                         {
                             currentState = BattlePrepareFriendItemState.nothing;
                         }
@@ -162,7 +162,7 @@ public class BattlePrepareFriendItemVo : BaseFriendItemVo
                         {
                             // In battle prepare, solo one-player battle types show online friends
                             // in the offline state so no invite is offered.
-                            if (Model.battleVo.teamType == TEAM_STATUS.SINGLE && (Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ALL || Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ONE))
+                            if (Model.battleVo.teamType == TEAM_TYPE.NORMAL__ && (Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ALL || Model.battleVo.battleType == BATTLE_TYPE.ONE_VS_ONE))
                             {
                                 currentState = BattlePrepareFriendItemState.offline;
                             }

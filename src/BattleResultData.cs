@@ -342,7 +342,7 @@ public class BattleResultData : MonoBehaviour
 
         BattleUIController.Instance.battleResultInt = battleResultInt;
 
-        sendBattleResult = (battleResultInt == 1 ? BATTLE_RESULT.FIRST : (battleResultInt == 2 ? BATTLE_RESULT.LOST : BATTLE_RESULT.DRAW));
+        sendBattleResult = (battleResultInt == 1 ? BATTLE_RESULT.WIN : (battleResultInt == 2 ? BATTLE_RESULT.LOSE : BATTLE_RESULT.DRAW));
 
         // The battle counts as timed out unless the player quit while a real player was still
         // alive. Mail is flagged only for the quit-with-only-robots case.
@@ -367,7 +367,7 @@ public class BattleResultData : MonoBehaviour
             bool _isNeedSendMail = isneedSendMail;
             int rank = _hero._heroHelper1.getRankNum();
             int rank2 = _hero._heroHelper1.getRankNum2();
-            BATTLE_RESULT result = (rank == 1 ? BATTLE_RESULT.FIRST : (rank == -1 ? BATTLE_RESULT.DRAW : BATTLE_RESULT.LOST));
+            BATTLE_RESULT result = (rank == 1 ? BATTLE_RESULT.WIN : (rank == -1 ? BATTLE_RESULT.DRAW : BATTLE_RESULT.LOSE));
             int teamRank = rank;
             int killNum = _hero._heroHelper1.getKillNum();
             int prisonerNum = _hero._heroHelper1.getCaptiveNum();

@@ -441,7 +441,7 @@ using protocol;
 			if (script == null){
 				script =  iconObj.AddComponent<BaseUserItem>();	
 			}
-			script.updateData(new BaseUserItemVo(hc.teamData.battleData.name,hc.teamData.battleData.headImage,hc.teamData.battleData.headBoxId));
+			script.updateData(new BaseUserItemVo(hc.teamData.battleData.name,hc.teamData.battleData.headImage,hc.teamData.battleData.headBoxId,hc.teamData.battleData.vipLevel));
 			
 			iconObj.transform.Find("ImageName/labName").gameObject.GetComponent<UILabel>().text = hc.teamData.battleData.name;
 

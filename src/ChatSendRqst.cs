@@ -25,7 +25,7 @@ using protocol;
 /// </summary>
 public class ChatSendRqst : BaseRqst
 {
-	public ChatSendRqst(CHAT_Type chatType, string text, string privateUid, HORN_Type hornType, bool isSendToAll) : base(MSG.ChatSend) {
+	public ChatSendRqst(CHAT_Type chatType, string text, string privateUid = "", HORN_Type hornType = HORN_Type.NORMAL, bool isSendToAll = false) : base(MSG.ChatSend) {
 		request = new Request();
 		ChatSendRequest body = new ChatSendRequest();
 		body.chatType = chatType;

@@ -109,7 +109,7 @@ public class DrawResultPanel : MonoBehaviour
             {
                 CommonItem item = addItemList[i];
                 // Hero items and zero or negative counts are not listed as rewards.
-                if (item.ItemType == ITEM_TYPE.Hero_Item || item.ItemNum <= 0)
+                if (item.ItemType == ITEM_TYPE.HERO || item.ItemNum <= 0)
                 {
                     continue;
                 }

@@ -1,5 +1,3 @@
-using Velvitro;
-using Velvitro.Map;
 using protocol;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Velvitro;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Velvitro.Map;
 using protocol;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Velvitro;
 using protocol;
 using UnityEngine;
 

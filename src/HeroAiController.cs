@@ -1771,7 +1771,7 @@ public class HeroAiController {
         float monsterSize = 0;
         foreach (var hs in HeroManger.Instance.heroMapsKey)
         {
-            HeroController ho = HeroManger.Instance.heroMaps[hs];
+            HeroController ho = HeroManger.Instance.heroMaps[hs.Value];
             if (ho.Uid != owner.Uid && HeroManger.Instance.BombStartHero != ho.Uid)
             {
                 if (ho.alive && ho.TeamId != owner.TeamId )

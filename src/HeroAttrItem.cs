@@ -1,4 +1,3 @@
-using Velvitro;
 using System.Collections.Generic;
 using UnityEngine;
 public class HeroAttrItemVo

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using GameCore;
 using System;
 using Spine.Unity;
 using Spine;

@@ -1,7 +1,5 @@
 using UnityEngine;
-using HighLowTheme;
 using System.Collections.Generic;
-using websocket2;
 using UnityEngine.UI;
 using protocol;
 using System;

@@ -1,4 +1,3 @@
-using Velvitro;
 using UnityEngine;
 public class HeroPhantom : MonoBehaviour
 {

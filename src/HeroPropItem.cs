@@ -1,17 +1,5 @@
-using Velvitro;
 using protocol;
 using UnityEngine;
-public enum HeroItemState
-{
-    /// <summary>
-    /// unknow marks a hero missing from the data table.
-    /// </summary>
-    unknow = -1,
-    normal = 0,
-    locked = 1,
-    disable = 2,
-}
-
 public class HeroPropItemVo : BasePropItemVo
 {
     public HeroPropItemVo(ITEM_TYPE itemType, int itemId)

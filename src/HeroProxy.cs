@@ -12,7 +12,7 @@ using protocol;
 public class HeroProxy : UIProxy<HeroView>
 {
 
-    public HeroStateEnum selectedState = HeroStateEnum.HeroRole;
+    public HeroStateEnum selectedState = HeroStateEnum.hero;
     public HeroTabEnum selectedTab = HeroTabEnum.role;
 
     public int selectedHero;

@@ -2,31 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum HeroStateEnum
-{
-    hero,//英雄
-    shop,//商店
-    spar//火花
-}
-public enum HeroTabEnum
-{
-    role,//换装-形象
-    prop,//换装-道具
-    beat,//换装-气泡
-    shadow,//换装-残影
-    frame,//换装-边框
-    name,//换装-昵称
-    phantom,//换装-光影幻化
-    dieEffect,//换装-死亡特效
-
-    hero,//商店-英雄
-    skin,//商店-皮肤
-    decorSkin,//商店-外观
-
-    heroSpar,//火花-英雄
-    skinSpar,//火花-皮肤
-    toolSpar//火花-道具
-}
 public class HeroView : ModuleBaseView
 {
     public GameObject btnBack;

@@ -6,7 +6,6 @@ using System.Text;
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
-using UnityEngine.Networking;
 
 /// <summary>
 /// Test component that shows a downloaded image in tex; Start uses only the coroutine, while the

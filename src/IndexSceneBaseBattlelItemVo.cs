@@ -15,7 +15,7 @@ public class IndexSceneBaseBattlelItemVo
     public IndexSceneBaseBattlelItemVo(protocol.BATTLE_TYPE battleType)
     {
         this.battleType = battleType;
-        if (battleType == protocol.BATTLE_TYPE.NORMAL)
+        if (battleType == protocol.BATTLE_TYPE.ALL)
         {
             showTip = false;
             locked = false;

@@ -74,7 +74,7 @@ public class IndexSceneBattleItem : IndexSceneBaseBattlelItem
         // Stops this mode's tutorial hint before leaving. The current tab picks a normal or room
         // team.
         Model.eventManager.dispatchEvent(new GameEventArgs(BaseEvent.GuideInterrupt, Proxy.guideProxy.getGuideId(indexSceneBattleItemVo.battleType)));
-        Model.battleVo.teamType = Proxy.indexSceneBattleProxy.selectedBattleTab == IndexSceneBattleTabEnum.normal ? TEAM_TYPE.NORMAL__ : TEAM_TYPE.ROOM;
+        Model.battleVo.teamType = Proxy.indexSceneBattleProxy.selectedBattleTab == IndexSceneBattleTabEnum.normal ? TEAM_TYPE.NORMAL__ : TEAM_TYPE.DIY;
         Model.battleVo.battleType = this.vo.battleType;
         Proxy.battlePrepareProxy.show();
     }

@@ -48,9 +48,3 @@ public class IndexSceneBattleProxy : UIProxy<IndexSceneBattleView>
     }
 
 }
-
-public enum IndexSceneBattleTabEnum
-{
-    normal = 0,
-    room = 1
-}

@@ -35,7 +35,7 @@ public class IndexSceneModelItem : IndexSceneBaseBattlelItem
     /// </summary>
     protected override void onClickItem(GameObject go)
     {
-        if (indexSceneModelItemVo.battleType == BATTLE_TYPE.NORMAL)
+        if (indexSceneModelItemVo.battleType == BATTLE_TYPE.ALL)
         {
             Proxy.indexSceneBattleProxy.selectedBattleTab = IndexSceneBattleTabEnum.normal;
             Proxy.indexSceneBattleProxy.show();

@@ -2,7 +2,6 @@ using protocol;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Lean.Touch;
 
 /// <summary>
 /// 主城

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Spine.Unity;
 using System.Collections.Generic;
 
 using System;

@@ -6,7 +6,6 @@ using System.Collections;
 using ProtoBuf;
 using protocol;
 using UnityEngine;
-using TinyTeam.UI;
 public class NetManager
 {
     private static NetManager _instance;

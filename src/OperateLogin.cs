@@ -125,7 +125,7 @@ public class OperateLogin : MonoBehaviour
     public string getServerListForWin(string s)
     {
         View.netWebManager.serverParam = JsonUtility.FromJson<ServerParam>(s);
-        NetGametIconVo[] serverList = View.netWebManager.serverParam.server_list;
+        ServerCell[] serverList = View.netWebManager.serverParam.server_list;
         UnityEngine.Debug.Log("serverparam  last " + View.netWebManager.serverParam.last_server + "  " + serverList.Length);
 
         for (int i = 0; i < serverList.Length; i++)

@@ -1,6 +1,4 @@
-using MilitaryChess;
 using UnityEngine;
-using Overlord;
 using protocol;
 using System;
 

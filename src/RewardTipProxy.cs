@@ -1,4 +1,3 @@
-using LuaInterface;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
@@ -66,7 +65,7 @@ public class RewardTipProxy : UIProxy<RewardTipView>
                 // Items of the same type and id are added together into one row, except items
                 // converted from another type, which keep their own row. For example, gold 50 plus
                 // gold 30 shows as one row of 80.
-                if (rewardCommonItem == null || commonItem.BeforeItemType != ITEM_TYPE.NON)
+                if (rewardCommonItem == null || commonItem.BeforeItemType != ITEM_TYPE.NONE)
                 {
                     rewardCommonItems.Add(commonItem);
                 }

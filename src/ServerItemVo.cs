@@ -1,6 +1,5 @@
 using protocol;
 using UnityEngine;
-using LuaInterface;
 
 public class ServerItemVo
 {

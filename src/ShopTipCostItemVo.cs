@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using LuaInterface;
 
 /// <summary>
 /// Cost row in the shop tip. The amount shown is the unit cost times the number of items being

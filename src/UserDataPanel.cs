@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using protocol;
-using game.main;
 
 public class UserDataPanel : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using protocol;
 using UnityEngine;
-using game.main;
 
 public class UserDataShowItemVo : BaseUserShowItemVo
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using game.main;
 
 public class UserHeadDescPanel : MonoBehaviour
 {

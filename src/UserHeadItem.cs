@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using game.main;
 
 public class UserHeadItemVo : BaseUserItemVo
 {

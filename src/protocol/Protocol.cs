@@ -108,7 +108,9 @@ namespace protocol {
 		[global::ProtoBuf.ProtoEnum(Name=@"ALEADY_FINISH", Value=1)]
 		ALEADY_FINISH = 1,
 		[global::ProtoBuf.ProtoEnum(Name=@"GET_NUM_LIMIT", Value=2)]
-		GET_NUM_LIMIT = 2
+		GET_NUM_LIMIT = 2,
+		[global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=3)]
+		SUCCESS = 3
 	}
 
 	
@@ -154,7 +156,12 @@ namespace protocol {
 		[global::ProtoBuf.ProtoEnum(Name=@"HEAD_IMAGE", Value=19)]
 		HEAD_IMAGE = 19,
 		[global::ProtoBuf.ProtoEnum(Name=@"MONTH_CARD", Value=21)]
-		MONTH_CARD = 21
+		MONTH_CARD = 21,
+		/// <summary>
+		/// The guild devote item; its reward icon is drawn at a fixed size.
+		/// </summary>
+		[global::ProtoBuf.ProtoEnum(Name=@"ITEM_TYPE_DEVOTE", Value=22)]
+		ITEM_TYPE_DEVOTE = 22
 	}
 	
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DECOR_SKIN_TYPE")]

@@ -1,0 +1,30 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace protocol
+{
+    /// <summary>
+    /// Asks for a guild red packet's open log.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"ArmyRedInfoRequest")]
+    public class ArmyRedInfoRequest : IExtensible
+    {
+        private int _id;
+
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace protocol
+{
+    /// <summary>
+    /// Reply to ArmyUserOnlineList: the player's guild members with their online status, for the
+    /// friend panel's guild group.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"ArmyUserOnlineListResponse")]
+    public class ArmyUserOnlineListResponse : IExtensible
+    {
+        private readonly List<CommonFriend> _list = new List<CommonFriend>();
+
+        [ProtoMember(1, Name = @"list", DataFormat = DataFormat.Default)]
+        public List<CommonFriend> list
+        {
+            get { return _list; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

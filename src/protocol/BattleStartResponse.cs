@@ -1,0 +1,33 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace protocol
+{
+    /// <summary>
+    /// Reply to BattleStart.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"BattleStartResponse")]
+    public class BattleStartResponse : IExtensible
+    {
+        private CommonUpdate _commonUpdate;
+
+        /// <summary>
+        /// Null when nothing changed.
+        /// </summary>
+        [ProtoMember(1, IsRequired = false, Name = @"commonUpdate", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public CommonUpdate commonUpdate
+        {
+            get { return _commonUpdate; }
+            set { _commonUpdate = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace protocol
+{
+    /// <summary>
+    /// Reply to ChatPrivateRecentList: the players chatted with privately, latest first.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"ChatPrivateRecentListResponse")]
+    public class ChatPrivateRecentListResponse : IExtensible
+    {
+        private readonly List<CommonFriend> _list = new List<CommonFriend>();
+
+        [ProtoMember(1, Name = @"list", DataFormat = DataFormat.Default)]
+        public List<CommonFriend> list
+        {
+            get { return _list; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+// Stand-in for Unity's Debug: log lines go to standard output (one writer at a time, from any
+// thread) and to Application.logMessageReceived.
+using System;
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        private static readonly object sync = new object();
+
+        public static void Log(object message)
+        {
+            Write(LogType.Log, message);
+        }
+
+        public static void LogError(object message)
+        {
+            Write(LogType.Error, message);
+        }
+
+        private static void Write(LogType type, object message)
+        {
+            // Unity prints a null message as "Null".
+            string text = message == null ? "Null" : message.ToString();
+            lock (sync)
+            {
+                Console.Out.WriteLine(type == LogType.Log ? text : type + ": " + text);
+                Console.Out.Flush();
+            }
+            if (Application.hasLogMessageReceived)
+            {
+                // The caller's stack, without this class's frames.
+                Application.CallLogMessageReceived(text, new StackTrace(2, false).ToString(), type);
+            }
+        }
+    }
+
+    // Unity's numbers.
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4
+    }
+}
