@@ -1,0 +1,86 @@
+// Stand-in game/battle server: login and the player's own settings.
+using System;
+using protocol;
+
+namespace GameServer
+{
+    public static partial class GameHandlers
+    {
+        private static void login(World world, Session session, Message msg)
+        {
+            bool isNew;
+            Account account = world.login(session, msg.request.loginRequest.ptid, out isNew);
+            LoginResponse login = new LoginResponse();
+            login.isNewUser = isNew;
+            login.uid = account.uid;
+            login.now = World.now();
+            login.commonUser = account.user;
+            login.commonArenaUser = account.arenaUser;
+            login.commonFirstRecharge = account.firstRecharge;
+            login.commonHeroList.AddRange(account.heroes);
+            login.commonSkinList.AddRange(account.skins);
+            login.commonToolGridList.AddRange(account.toolGrids);
+            login.commonNoticeList.AddRange(account.notices);
+            login.commonNoticeGgList.AddRange(world.broadcasts);
+            login.curHeroId = account.curHeroId;
+            login.nameSetCount = account.nameSetCount;
+            Response response = new Response();
+            response.loginResponse = login;
+            session.reply(msg, response);
+        }
+
+        private static void heartbeat(World world, Session session, Message msg)
+        {
+            Response response = new Response();
+            response.heartbeatResponse = new HeartbeatResponse();
+            response.heartbeatResponse.now = World.now();
+            session.reply(msg, response);
+        }
+
+        private static void onlineDuration(World world, Session session, Message msg)
+        {
+            Response response = new Response();
+            response.onlineDurationResponse = new OnlineDurationResponse();
+            response.onlineDurationResponse.onlineDuration = session.account.onlineDuration();
+            session.reply(msg, response);
+        }
+
+        /// <summary>
+        /// The reply carries no name: the client applies the one it sent.
+        /// </summary>
+        private static void nameSet(World world, Session session, Message msg)
+        {
+            session.account.user.name = msg.request.nameSetRequest.name;
+            session.account.nameSetCount++;
+            Response response = new Response();
+            response.nameSetResponse = new NameSetResponse();
+            session.reply(msg, response);
+        }
+
+        /// <summary>
+        /// Real-name registration: an 18-character id card holds the birth date (yyyyMMdd) from its
+        /// seventh character; 18 years or more makes the player an adult.
+        /// </summary>
+        private static void fcmSet(World world, Session session, Message msg)
+        {
+            string idCard = msg.request.fCMSetRequest.idCard;
+            DateTime birth;
+            bool adult = idCard != null && idCard.Length == 18
+                && DateTime.TryParseExact(idCard.Substring(6, 8), "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out birth)
+                && birth.AddYears(18) <= DateTime.Today;
+            session.account.cm = adult ? 1 : 0;
+            Response response = new Response();
+            response.fCMSetResponse = new FCMSetResponse();
+            response.fCMSetResponse.cm = session.account.cm;
+            session.reply(msg, response);
+        }
+
+        /// <summary>
+        /// An error report from the client; it expects no answer.
+        /// </summary>
+        private static void clientError(World world, Session session, Message msg)
+        {
+            Console.WriteLine("game: client error from {0}: {1}", session.account.uid, msg.request.clientErrorRequest.code);
+        }
+    }
+}

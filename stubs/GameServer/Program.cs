@@ -1,0 +1,49 @@
+// Stand-in game/battle server: starts the game server (TCP) and the battle server (UDP) on 127.0.0.1.
+using System;
+using System.Threading;
+
+namespace GameServer
+{
+    /// <summary>
+    /// dotnet run --project stubs/GameServer -- [gamePort] [battlePort]   (defaults 9100, 9101; 0
+    /// takes a free port). Prints one line once both listen. Standard input takes commands, one a
+    /// line: "notice TEXT" posts a system broadcast to everyone online; "quit" stops.
+    /// </summary>
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int gamePort = args.Length > 0 ? int.Parse(args[0]) : 9100;
+            int battlePort = args.Length > 1 ? int.Parse(args[1]) : 9101;
+            World world = new World();
+            GameService game = new GameService(world, gamePort);
+            game.start();
+            BattleService battle = new BattleService(battlePort);
+            battle.start();
+            Console.WriteLine("GameServer listening: game tcp 127.0.0.1:{0}, battle udp 127.0.0.1:{1}", game.port, battle.port);
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line == "quit")
+                {
+                    return;
+                }
+                if (line.StartsWith("notice "))
+                {
+                    lock (world)
+                    {
+                        world.broadcast(line.Substring("notice ".Length));
+                    }
+                }
+                else if (line.Length > 0)
+                {
+                    Console.WriteLine("commands: notice TEXT | quit");
+                }
+            }
+            // No more input (started in the background): serve until killed.
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
