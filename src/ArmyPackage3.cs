@@ -527,6 +527,8 @@ public class GenProtocol : MonoBehaviour
 
     private void writeFile(string path, string fileName, string datas)
     {
+        // The Protocol folder under the project's Scripts folder is made when missing.
+        Directory.CreateDirectory(path);
         FileStream FS = new FileStream(string.Format("{0}{1}.cs", path, fileName), FileMode.Create);
         byte[] by = System.Text.Encoding.Default.GetBytes(datas);
         FS.Write(by, 0, by.Length);

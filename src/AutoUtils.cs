@@ -9,8 +9,11 @@ public class AutoUtils
 
     public static void writeFile(string path, string fileName, string datas)
     {
-        // FileMode.Create overwrites an existing file. The directory must already exist, and a
-        // write failure leaves the stream unclosed.
+        // FileMode.Create overwrites an existing file. A folder under the project's Scripts folder
+        // is made when missing; any other directory must already exist, and a write failure leaves
+        // the stream unclosed.
+        if (path.StartsWith(AutoCs.scriptPath))
+            Directory.CreateDirectory(path);
         FileStream fs = new FileStream(string.Format("{0}{1}.cs", path, fileName), FileMode.Create);
         // Encoding.Default depends on the platform, so non-ASCII text in the output may differ
         // between machines.

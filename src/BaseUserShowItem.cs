@@ -123,13 +123,13 @@ public class BaseUserShowItem : BaseItemRender
         }
         if (foreground2 != null)
         {
-            MeshRenderer bgParticle = foreground2.GetComponentInChildren<MeshRenderer>();
+            MeshRenderer bgParticle = foreground2.GetComponentInChildren<MeshRenderer>(true);
             bgParticle.sortingOrder = baseUserShowItemVo.foregroundSortOrder;
             foreground2.SetActive(baseUserShowItemVo.foregroundIndex == 13);
         }
         if (foreground3 != null)
         {
-            MeshRenderer bgParticle = foreground3.GetComponentInChildren<MeshRenderer>();
+            MeshRenderer bgParticle = foreground3.GetComponentInChildren<MeshRenderer>(true);
             bgParticle.sortingOrder = baseUserShowItemVo.foregroundSortOrder;
             foreground3.SetActive(baseUserShowItemVo.foregroundIndex == 14);
         }

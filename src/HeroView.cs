@@ -212,8 +212,8 @@ public class HeroView : ModuleBaseView
     public void redrawUserShowItem()
     {
         protocol.CommonUser commonUser = Model.userVo.commonUser;
-        heroUserShowItem.updateData(new HeroUserShowItemVo(Proxy.heroProxy.getItemId(HeroTabEnum.role), commonUser.name, commonUser.level, Model.userVo.commonToolGridList, Proxy.heroProxy.getBattleDecorSkins()));
         heroUserShowItem.hidePhantom();
+        heroUserShowItem.updateData(new HeroUserShowItemVo(Proxy.heroProxy.getItemId(HeroTabEnum.role), commonUser.name, commonUser.level, Model.userVo.commonToolGridList, Proxy.heroProxy.getBattleDecorSkins()));
     }
     public void tryShowPhantom()
     {

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 /// </summary>
 public class HttpTest : MonoBehaviour {
 	public UITexture tex;
-	private string url = "http://images.example/avatar/middle";
+	[SerializeField] private string url = "http://images.example/avatar/middle";
 	private string fileName = "a.png";
 	
 	private void Awake() {

@@ -98,13 +98,11 @@ public class UI : MonoBehaviour
     }
 
     /// <summary>
-    /// A new object playing the foreground effect of that number; the caller parents it.
+    /// A new copy of the foreground effect prefab of that number; the caller parents it.
     /// </summary>
     public GameObject getForeground(int index)
     {
-        GameObject foreground = new GameObject("foreground" + index);
-        foreground.AddComponent<Animator>().runtimeAnimatorController = getEffectAsset("foreground" + index);
-        return foreground;
+        return Instantiate(load<GameObject>("foreground" + index));
     }
 
     /// <summary>

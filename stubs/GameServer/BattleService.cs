@@ -21,6 +21,7 @@ namespace GameServer
         private const long silenceMs = 15000;
 
         private readonly UdpClient udp;
+        private volatile bool stopped;
         private readonly Stopwatch clock = Stopwatch.StartNew();
         // Everything below is used under lock (battles).
         public readonly Dictionary<long, Battle> battles = new Dictionary<long, Battle>();
@@ -41,6 +42,12 @@ namespace GameServer
         public long time
         {
             get { return clock.ElapsedMilliseconds; }
+        }
+
+        public void stop()
+        {
+            stopped = true;
+            udp.Close();
         }
 
         public void start()
@@ -65,6 +72,10 @@ namespace GameServer
                 }
                 catch (SocketException)
                 {
+                    if (stopped)
+                    {
+                        return;
+                    }
                     continue;
                 }
                 catch (Exception e)
@@ -99,7 +110,7 @@ namespace GameServer
         private void frameLoop()
         {
             long count = 0;
-            while (true)
+            while (!stopped)
             {
                 count++;
                 long wait = (long)(count * framePeriodMs) - clock.ElapsedMilliseconds;
@@ -165,6 +176,10 @@ namespace GameServer
             }
             catch (SocketException)
             {
+            }
+            catch (ObjectDisposedException)
+            {
+                // stopped
             }
         }
     }

@@ -15,6 +15,8 @@ namespace GameServer
     {
         private readonly World world;
         private readonly TcpListener listener;
+        private readonly System.Collections.Generic.List<Session> sessions = new System.Collections.Generic.List<Session>();
+        private volatile bool stopped;
 
         public GameService(World world, int port)
         {
@@ -46,12 +48,36 @@ namespace GameServer
                 }
                 catch (SocketException)
                 {
+                    if (stopped)
+                    {
+                        return;
+                    }
                     // A connection reset before it was taken.
                     continue;
+                }
+                lock (sessions)
+                {
+                    sessions.Add(session);
                 }
                 Thread thread = new Thread(() => session.run(this));
                 thread.IsBackground = true;
                 thread.Start();
+            }
+        }
+
+        /// <summary>
+        /// Stops listening and drops every connection, as a server going down does.
+        /// </summary>
+        public void stop()
+        {
+            stopped = true;
+            listener.Stop();
+            lock (sessions)
+            {
+                foreach (Session session in sessions)
+                {
+                    session.close();
+                }
             }
         }
 

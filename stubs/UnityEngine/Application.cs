@@ -119,11 +119,29 @@ namespace UnityEngine
         internal static void CallLogMessageReceived(string condition, string stackTrace, LogType type)
         {
             LogCallback handler = logMessageReceived;
-            if (handler != null)
+            // As in Unity, a handler's exception stays out of the logging caller, and what a
+            // handler logs itself reaches no handler again.
+            if (handler == null || inLogHandler)
+            {
+                return;
+            }
+            inLogHandler = true;
+            try
             {
                 handler(condition, stackTrace, type);
             }
+            catch (Exception e)
+            {
+                Console.Out.WriteLine("Exception in a log handler: " + e);
+            }
+            finally
+            {
+                inLogHandler = false;
+            }
         }
+
+        [ThreadStatic]
+        private static bool inLogHandler;
 
         internal static bool hasLogMessageReceived
         {

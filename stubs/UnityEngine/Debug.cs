@@ -19,19 +19,30 @@ namespace UnityEngine
             Write(LogType.Error, message);
         }
 
+        // An exception thrown in the game's code: its message, with its own stack.
+        internal static void LogException(Exception e)
+        {
+            Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
+        }
+
         private static void Write(LogType type, object message)
+        {
+            // The caller's stack, without this class's frames.
+            Write(type, message, new StackTrace(2, false).ToString());
+        }
+
+        private static void Write(LogType type, object message, string stackTrace)
         {
             // Unity prints a null message as "Null".
             string text = message == null ? "Null" : message.ToString();
             lock (sync)
             {
-                Console.Out.WriteLine(type == LogType.Log ? text : type + ": " + text);
+                Console.Out.WriteLine(type == LogType.Log ? text : type + ": " + text + (type == LogType.Exception ? "\n" + stackTrace : ""));
                 Console.Out.Flush();
             }
             if (Application.hasLogMessageReceived)
             {
-                // The caller's stack, without this class's frames.
-                Application.CallLogMessageReceived(text, new StackTrace(2, false).ToString(), type);
+                Application.CallLogMessageReceived(text, stackTrace, type);
             }
         }
     }

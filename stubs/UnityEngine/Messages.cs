@@ -121,7 +121,7 @@ namespace UnityEngine
 
         internal static void LogException(Exception e)
         {
-            Debug.LogError(e.ToString());
+            Debug.LogException(e);
         }
     }
 }

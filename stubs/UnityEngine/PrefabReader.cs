@@ -5,7 +5,8 @@
 //         btnOk UIButton UISprite BoxCollider UISprite.spriteName=btn_ok UIButton.tweenTarget=@btnOk
 // Component types go by simple name (or full name where two share one) across the loaded assemblies.
 // Settings are applied once every object of the file exists. Type GameObject sets the object itself
-// (GameObject.active=false, GameObject.tag=Hero), Transform its transform. A value is a number, text
+// (GameObject.active=false, GameObject.tag=Hero), Transform its transform; Type[N].member sets the
+// N-th component of that type on the object, from 0 (UIState[1].stateName=talk). A value is a number, text
 // ("quoted" when it has spaces; \" \\ \n inside quotes), an enum name, x,y[,z[,w]] for vectors,
 // colours and rects, a,b,c for arrays and lists, @path/to/object for that object (relative to the
 // line's root object; @ alone is the root), its transform or its component of the member's type, or
@@ -139,8 +140,18 @@ namespace UnityEngine
             }
             else
             {
-                Type type = ComponentType(setting.typeName, path, setting.line);
-                target = typeof(Transform).IsAssignableFrom(type) ? setting.go.m_Transform : setting.go.GetComponent(type);
+                // Type[N] is the N-th component of that type on the object, counted from 0.
+                string typeName = setting.typeName;
+                int index = 0;
+                int bracket = typeName.IndexOf('[');
+                if (bracket > 0 && typeName.EndsWith("]"))
+                {
+                    index = int.Parse(typeName.Substring(bracket + 1, typeName.Length - bracket - 2));
+                    typeName = typeName.Substring(0, bracket);
+                }
+                Type type = ComponentType(typeName, path, setting.line);
+                List<Component> found = setting.go.m_Components.FindAll(type.IsInstanceOfType);
+                target = typeof(Transform).IsAssignableFrom(type) ? setting.go.m_Transform : index < found.Count ? found[index] : null;
                 if (target == null)
                 {
                     throw Error(path, setting.line, setting.go.m_Name + " has no " + setting.typeName);

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using GameServer;
+using Player;
+using UnityEngine;
+
+/// <summary>
+/// One game run for a test: the stand-in servers on free loopback ports and the Player booted in
+/// this process with a login file pointing at them. Dispose stops the servers.
+/// </summary>
+public class GameRun : IDisposable
+{
+    public readonly World world = new World();
+    public readonly GameService game;
+    public readonly BattleService battle;
+    public readonly PlayerHost player = new PlayerHost();
+    private readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+    public GameRun(string account = "10000001", int banshu = 0, bool serverUp = true)
+    {
+        Directory.CreateDirectory(folder);
+        Application.persistentDataPath = folder;
+        game = new GameService(world, 0);
+        battle = new BattleService(0);
+        int port = 9;
+        if (serverUp)
+        {
+            game.start();
+            battle.start();
+            port = game.port;
+        }
+        string login = Path.Combine(folder, "login.json");
+        File.WriteAllText(login, "{\"banshu\":" + banshu + ",\"channel\":1,\"configurl\":\"\",\"ip\":\"127.0.0.1\",\"port\":" + port
+            + ",\"platformParams\":{\"cm\":1,\"flag\":\"\",\"serverid\":\"1\",\"site\":\"\",\"time\":0,\"username\":\"" + account + "\",\"account\":\"" + account + "\"}}");
+        player.Boot(login);
+    }
+
+    /// <summary>Runs frames until the path is active on screen; fails after maxSeconds of game time.</summary>
+    public GameObject waitFor(string path, float maxSeconds = 10)
+    {
+        GameObject found = null;
+        string error;
+        if (!player.RunUntil(() => (found = player.Find(path, out error)) != null, maxSeconds))
+        {
+            throw new Exception(path + " did not show; screen:\n" + player.Screen());
+        }
+        return found;
+    }
+
+    /// <summary>Boot -> login screen -> lobby.</summary>
+    public GameRun toLobby()
+    {
+        waitFor("InputIDView/btnSure");
+        player.Run("click InputIDView/btnSure");
+        waitFor("indexSceneMyUserItem/labName");
+        return this;
+    }
+
+    public void Dispose()
+    {
+        player.Reset();
+        game.stop();
+        battle.stop();
+    }
+}
