@@ -9,7 +9,7 @@ namespace GameServer
     /// The ids seeded here (hero 1, its first skin 1, head image 1 = that skin's avatar, rank 1)
     /// must be rows of the base tables.
     /// </summary>
-    public class Account
+    public partial class Account
     {
         public readonly string ptid;
         public readonly string uid;

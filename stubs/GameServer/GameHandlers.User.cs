@@ -81,6 +81,7 @@ namespace GameServer
         private static void clientError(World world, Session session, Message msg)
         {
             Console.WriteLine("game: client error from {0}: {1}", session.account.uid, msg.request.clientErrorRequest.code);
+            world.clientErrors.Add(msg.request.clientErrorRequest.code);
         }
     }
 }

@@ -10,12 +10,14 @@ namespace GameServer
     /// starts with a second player, so the first one who logs in is not alone. Everything here is
     /// used under lock (world).
     /// </summary>
-    public class World
+    public partial class World
     {
         private readonly Dictionary<string, Account> ptid2Account = new Dictionary<string, Account>();
         private int nextUid = 10001;
         // System broadcasts (the lobby's scrolling notices).
         public readonly List<CommonNoticeGg> broadcasts = new List<CommonNoticeGg>();
+        // The clients' error reports (ClientError), as received.
+        public readonly List<string> clientErrors = new List<string>();
 
         public World()
         {

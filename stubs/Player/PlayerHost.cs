@@ -110,6 +110,7 @@ namespace Player
             UICamera.hoveredObject = null;
             UICamera.selectedObject = null;
             Engine.Reset();
+            GUI.buttons.Clear();
             BaseUIProxy.openingModuleList.Clear();
             BaseUIProxy.currentOpeningModule = null;
             Model.eventManager.removeAllEvent(null);
@@ -235,6 +236,14 @@ namespace Player
         {
             string error;
             GameObject go = Find(path, out error);
+            if (go == null && verb == "click" && GUI.buttons.Contains(path))
+            {
+                // An immediate-mode button (OnGUI) of that text: pressed for one frame.
+                GUI.clicked = path;
+                Step();
+                GUI.clicked = null;
+                return "clicked GUI button " + path;
+            }
             if (go == null)
             {
                 return error;

@@ -1,0 +1,68 @@
+using System.IO;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class DevToolTests
+{
+    static PlayerHost boot(string scene)
+    {
+        PlayerHost player = new PlayerHost();
+        player.Boot(null, scene);
+        player.RunFor(0.1f);
+        return player;
+    }
+
+    [Fact]
+    public void AutoProtocolWritesRqstBuildersLikeTheExistingOnes()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "autoprotocol-" + System.Guid.NewGuid().ToString("N")) + "/";
+        AutoCs.scriptPath = folder;
+        boot("AutoProtocol").Reset();
+        string written = File.ReadAllText(folder + "Protocol/ArmyJoinRqst.cs");
+        Assert.Contains("public class ArmyJoinRqst : BaseRqst", written);
+        Assert.Contains("public ArmyJoinRqst(int armyId) : base(MSG.ArmyJoin)", written);
+        Assert.Contains(".armyId = armyId;", written);
+        Assert.Contains("request.armyJoinRequest = ", written);
+    }
+
+    [Fact]
+    public void KeyTestShowsHeldAndPressedKeys()
+    {
+        PlayerHost player = boot("KeyTest");
+        player.Run("keydown A");
+        player.RunFor(0.1f);
+        Assert.Contains("\"getkey\"", player.Screen());
+        player.Run("keyup A");
+        player.Run("key B");
+        player.RunFor(0.05f);
+        Assert.Contains("\"anykeydown\"", player.Screen());
+        player.Reset();
+    }
+
+    [Fact]
+    public void StateTestGuiButtonCyclesItsStates()
+    {
+        PlayerHost player = boot("StateTest");
+        Assert.Contains("clicked GUI button test", player.Run("click test"));
+        Assert.Contains("[normal]", player.Screen());
+        player.Run("click test");
+        Assert.Contains("[selected]", player.Screen());
+        Assert.DoesNotContain("[normal]", player.Screen());
+        player.Reset();
+    }
+
+    [Fact]
+    public void LogCollectorSendsEachErrorOnceAsClientError()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            int before = run.world.clientErrors.Count;
+            Debug.LogError("test failure one");
+            Debug.LogError("test failure one");
+            run.player.RunUntil(() => run.world.clientErrors.Count > before, 5);
+            run.player.RunFor(0.5f);
+            Assert.Single(run.world.clientErrors.FindAll(e => e.Contains("test failure one")));
+        }
+    }
+}
