@@ -65,4 +65,40 @@ public class DevToolTests
             Assert.Single(run.world.clientErrors.FindAll(e => e.Contains("test failure one")));
         }
     }
+
+    [Fact]
+    public void GenProtocolWritesTheSameBuilders()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "genprotocol-" + System.Guid.NewGuid().ToString("N")) + "/";
+        GenCs.scriptPath = folder;
+        boot("GenProtocol").Reset();
+        Assert.Contains("public ArmyJoinRqst(int armyId) : base(MSG.ArmyJoin)", File.ReadAllText(folder + "Protocol/ArmyJoinRqst.cs"));
+    }
+
+    [Fact]
+    public void HttpTestShowsTheDownloadedImage()
+    {
+        // A PNG's signature and header: 3 x 2 pixels.
+        byte[] png = { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 3, 0, 0, 0, 2, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
+        System.Net.HttpListener server = new System.Net.HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:9180/");
+        server.Start();
+        server.BeginGetContext(result =>
+        {
+            System.Net.HttpListenerContext context = server.EndGetContext(result);
+            context.Response.OutputStream.Write(png, 0, png.Length);
+            context.Response.Close();
+        }, null);
+        try
+        {
+            PlayerHost player = boot("HttpTest");
+            player.RunUntil(() => player.Find("tex").GetComponent<UITexture>().mainTexture != null, 5);
+            Assert.Equal(3, player.Find("tex").GetComponent<UITexture>().mainTexture.width);
+            player.Reset();
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
 }
