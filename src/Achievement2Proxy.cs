@@ -54,6 +54,10 @@ public class Achievement2Proxy : UIProxy<Achievement2View>
 
     private void onAchievementRewardGet(GameEventArgs e)
     {
+        if (currentOpeningModule != this)
+        {
+            return;
+        }
         var response = (e.data as Message).response.achievementRewardResponse;
 
         Model.userVo.update(response.commonUpdate);

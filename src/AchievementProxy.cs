@@ -11,10 +11,16 @@ public class AchievementProxy : UIProxy<AchievementView>
     {
         base.init();
         MsgManager.Instance.addEventListener(MSG.AchievementList, onAchievementListGet);
+        MsgManager.Instance.addEventListener(MSG.AchievementReward, onAchievementRewardGet);
     }
 
     private void onAchievementRewardGet(GameEventArgs e)
     {
+        // Both achievement screens claim through AchievementReward: the one on screen takes the reply.
+        if (currentOpeningModule != this)
+        {
+            return;
+        }
         var response = (e.data as Message).response.achievementRewardResponse;
 
         Model.userVo.update(response.commonUpdate);

@@ -218,6 +218,7 @@ public class ActivityRewardItem : BaseItemRender
 			titleGetLabel.text=string.Format("[ffffff]剩余兑换次数：[-][00b221]{0}[-][ffffff]次[-]",vo.takeLimit-vo.curTakeNum);
 			rwardGroup.gameObject.transform.localPosition = new Vector3(-111.8f, -8f);
 			exchangeTip.gameObject.SetActive(true);
+			costRewardItem.updateData(new MailRewardItemVo(vo.costItem, vo.costItem.ItemNum));
 		}else
 		{
 			btnGetLabel.text="领取奖励";

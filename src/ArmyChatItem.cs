@@ -66,7 +66,7 @@ public class ArmyChatItem : BaseItemRender
 		luckyBagItem.hide();
 		armyTip.hide();
 		armyChatGoodItem.hide();
-		// Only COM and RED_BAG draw anything; other info types give an empty row.
+		// Each info type draws its own row: chat line, red packet, guild notice or help request.
 		if (vo.infoType == CHAT_INFO_TYPE.NORMAL_)
 		{
 			armyChatInfoItem.show(vo.armyChatInfoItemVo);
@@ -74,6 +74,14 @@ public class ArmyChatItem : BaseItemRender
 		else if (vo.infoType == CHAT_INFO_TYPE.RED_BAG)
 		{
 			luckyBagItem.show(vo.luckyBagItemVo);
+		}
+		else if (vo.infoType == CHAT_INFO_TYPE.ARMY_SYSTEM)
+		{
+			armyTip.show(vo.armyTipItemVo);
+		}
+		else if (vo.infoType == CHAT_INFO_TYPE.ARMY_REQUEST)
+		{
+			armyChatGoodItem.show(vo.armyChatGoodItemVo);
 		}
 	}
 }

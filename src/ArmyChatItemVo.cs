@@ -26,5 +26,13 @@ public class ArmyChatItemVo
 		{
 			luckyBagItemVo = new LuckyBagItemVo(chatInfo);
 		}
+		else if (infoType == CHAT_INFO_TYPE.ARMY_SYSTEM)
+		{
+			armyTipItemVo = new ArmyTipItemVo(chatInfo);
+		}
+		else if (infoType == CHAT_INFO_TYPE.ARMY_REQUEST)
+		{
+			armyChatGoodItemVo = new ArmyChatGoodItemVo(chatInfo);
+		}
 	}
 }

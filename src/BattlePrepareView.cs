@@ -308,7 +308,7 @@ public class BattlePrepareView : ModuleBaseView
     /// <returns></returns>
     IEnumerator delayCountdown()
     {
-        // When the count reaches 0 the label is cleared, but nothing here sends the ready request.
+        // When the count reaches 0 the label is cleared and the player is made ready.
         while (countTimeTIp > 0)
         {
             yield return new WaitForSeconds(1f);
@@ -316,6 +316,7 @@ public class BattlePrepareView : ModuleBaseView
             timeLabel.text = string.Format("{0}秒后进入自动准备", countTimeTIp);
         }
         timeLabel.text = string.Empty;
+        new BaseRqst(MSG.TeamReady).send();
     }
 
     /// <summary>

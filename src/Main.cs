@@ -34,12 +34,6 @@ public class Main : MonoBehaviour
         uiRoot.transform.parent = transform;
         View.ui = uiRoot.AddComponent<UI>();
         gameObject.AddComponent<Heartbeat>();
-        // PreventAddiction is only added when isFcm is already true at Awake, so a later change to
-        // isFcm adds no component here.
-        if (Model.isFcm)
-        {
-            gameObject.AddComponent<PreventAddiction>();
-        }
         gameObject.AddComponent<WebSocketManager>();
     }
 

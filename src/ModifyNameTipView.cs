@@ -20,6 +20,7 @@ public class ModifyNameTipView : UIBaseView
     {
         if (inputID.value != ptid)
         {
+            Proxy.userProxy.changedName = inputID.value;
             new NameSetRqst(inputID.value).send();
             // The local name is updated on send, before the reply. The proxy closes the prompt
             // once NameSet arrives.

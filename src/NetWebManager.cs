@@ -42,6 +42,11 @@ public class NetWebManager : MonoBehaviour
         netWebPara = JsonUtility.FromJson<NetworkParam>(s);
 
         Model.isFcm = (netWebPara.banshu == 1);
+        // The page sends the parameters after Main's Awake: the anti-addiction timer starts here.
+        if (Model.isFcm)
+        {
+            gameObject.AddComponent<PreventAddiction>();
+        }
         LoadUtils.configUrl = netWebPara.configurl.ToString();
 
        

@@ -136,7 +136,10 @@ public class UserProxy : UIProxy<UserView> {
 		// applied here; it must be set before the request goes out.
 		Model.userVo.commonUser.name = changedName;
 		Model.userVo.nameSetCount++;
-		userInfoBaseResponse.name = changedName;
+		if (userInfoBaseResponse != null)
+		{
+			userInfoBaseResponse.name = changedName;
+		}
 		if(view.userDataPanel.gameObject.activeInHierarchy){
 			view.userDataPanel.redrawUserItem();
 			view.userDataPanel.redrawShowItem();

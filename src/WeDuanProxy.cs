@@ -14,6 +14,8 @@ public class WeDuanProxy : UIProxy<WeDuanView>
     protected override void init()
     {
         base.init();
+        MsgManager.Instance.addEventListener(MSG.ClientJsonGetWeAward, onLimitActionList);
+        MsgManager.Instance.addEventListener(MSG.WeAwardReceive, onActionConditionAward);
     }
 
  

@@ -70,9 +70,11 @@ public class WeDuanView : UIBaseView
 
     public override void show()
     {
-        // The base show runs first, then the background sprite is set for the activity-time area.
+        // The base show runs first, then the background sprite is set for the activity-time area
+        // and the tabs and rewards are drawn from the model.
         base.show();
         showWhatNeedToShow();
+        redraw();
     }
 
 	void showWebGL(){

@@ -18,8 +18,8 @@ namespace GameServer
         public readonly CommonFirstRecharge firstRecharge = new CommonFirstRecharge();
         public readonly List<CommonHero> heroes = new List<CommonHero>();
         public readonly List<CommonSkin> skins = new List<CommonSkin>();
-        // Tool bar slots: a tool id, or 0 for an empty slot.
-        public readonly List<int> toolGrids = new List<int> { 0, 0, 0 };
+        // Tool bar slots (the battle's four carried-tool keys): a tool id, or 0 for an empty slot.
+        public readonly List<int> toolGrids = new List<int> { 0, 0, 0, 0 };
         public readonly List<CommonNotice> notices = new List<CommonNotice>();
         public int curHeroId;
         public int nameSetCount;

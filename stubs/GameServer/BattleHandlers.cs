@@ -11,33 +11,75 @@ namespace GameServer
     /// every message refreshes the player's endpoint, so a client that reconnects from a new port
     /// is found again.
     /// </summary>
-    public static class BattleHandlers
+    public static partial class BattleHandlers
     {
         public delegate void Handler(BattleService service, IPEndPoint from, Message msg);
 
         public static readonly Dictionary<MSG, Handler> table = new Dictionary<MSG, Handler>
         {
             { MSG.BattleLogin, battleLogin },
+            { MSG.BattleLoading, battleLoading },
             { MSG.BattleSync, battleSync },
             { MSG.BattleFrameList, battleFrameList },
             { MSG.BattleHeartbeat, battleHeartbeat },
+            { MSG.BattleFinish, battleFinish },
         };
 
         /// <summary>
-        /// Registers the sender in its battle (the battle starts with its first player).
+        /// A player of a battle the game server made joins it and is told its status (LOADING
+        /// with everyone's percent, or BEGIN). A battle the server does not have is answered
+        /// with an empty BattleEnd.
         /// </summary>
         private static void battleLogin(BattleService service, IPEndPoint from, Message msg)
         {
             long battleId = msg.request.battleLoginRequest.battleId;
-            Battle battle;
-            if (!service.battles.TryGetValue(battleId, out battle))
+            Battle battle = playerBattle(service, battleId, msg.uid);
+            if (battle == null)
             {
-                battle = new Battle(battleId);
-                service.battles.Add(battleId, battle);
+                Console.WriteLine("battle: {0} asked for battle {1}, not its own", msg.uid, battleId);
+                service.push(MSG.BattleEnd, null, from);
+                return;
             }
             battle.join(msg.uid, from, service.time);
             Console.WriteLine("battle: {0} joined battle {1}", msg.uid, battleId);
             service.reply(msg, new Response(), from);
+            Response response = new Response();
+            response.battleStatusResponse = battle.statusResponse();
+            service.push(MSG.BattleStatus, response, from);
+        }
+
+        /// <summary>
+        /// A player's loading percent, relayed to every player; when all have loaded the battle
+        /// begins: everyone gets BEGIN with its duration and start time.
+        /// </summary>
+        private static void battleLoading(BattleService service, IPEndPoint from, Message msg)
+        {
+            Battle battle = null;
+            foreach (Battle each in service.battles.Values)
+            {
+                if (each.uid2Player.ContainsKey(msg.uid) && each.status == BATTLE_STATUS.LOADING)
+                {
+                    battle = each;
+                }
+            }
+            if (battle == null)
+            {
+                return;
+            }
+            battle.join(msg.uid, from, service.time);
+            battle.uid2Player[msg.uid].percent = msg.request.battleLoadingRequest.percent;
+            Response loading = new Response();
+            loading.battleLoadingResponse = new BattleLoadingResponse();
+            loading.battleLoadingResponse.uid = msg.uid;
+            loading.battleLoadingResponse.percent = msg.request.battleLoadingRequest.percent;
+            service.pushAll(battle, MSG.BattleLoading, loading);
+            if (battle.tryBegin())
+            {
+                Console.WriteLine("battle: battle {0} begins", battle.battleId);
+                Response begin = new Response();
+                begin.battleStatusResponse = battle.statusResponse();
+                service.pushAll(battle, MSG.BattleStatus, begin);
+            }
         }
 
         /// <summary>

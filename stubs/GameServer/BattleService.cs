@@ -11,7 +11,8 @@ namespace GameServer
 {
     /// <summary>
     /// Hands each datagram's Message to its handler in BattleHandlers.table, and 30 times a second
-    /// sends every player of every battle the next BattleSync frame, empty or not. A player not
+    /// sends every player of every battle that has begun the next BattleSync frame, empty or not.
+    /// Battles come from the game server's match (addBattle). A player not
     /// heard from for 15 seconds (the client sends BattleHeartbeat every 5) has left; a battle with
     /// no player left ends.
     /// </summary>
@@ -25,9 +26,15 @@ namespace GameServer
         private readonly Stopwatch clock = Stopwatch.StartNew();
         // Everything below is used under lock (battles).
         public readonly Dictionary<long, Battle> battles = new Dictionary<long, Battle>();
+        // Battles the game server made, taken into battles by the next handler or frame (under
+        // lock (made), so the game server never waits on the battles' lock).
+        private readonly List<Battle> made = new List<Battle>();
+        // The game server's world, told of each battle's results (BattleFinish -> BattleEnd).
+        public readonly World world;
 
-        public BattleService(int port)
+        public BattleService(World world, int port)
         {
+            this.world = world;
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
         }
 
@@ -95,6 +102,7 @@ namespace GameServer
                 }
                 lock (battles)
                 {
+                    takeMade();
                     try
                     {
                         handler(this, from, msg);
@@ -120,6 +128,7 @@ namespace GameServer
                 }
                 lock (battles)
                 {
+                    takeMade();
                     sendFrames();
                 }
             }
@@ -143,6 +152,17 @@ namespace GameServer
                     Console.WriteLine("battle: battle {0} ended after frame {1}", battle.battleId, battle.frames.Count);
                     continue;
                 }
+                // The players left have all loaded (one loading has left).
+                if (battle.tryBegin())
+                {
+                    Response begin = new Response();
+                    begin.battleStatusResponse = battle.statusResponse();
+                    pushAll(battle, MSG.BattleStatus, begin);
+                }
+                if (battle.status != BATTLE_STATUS.BEGIN)
+                {
+                    continue;
+                }
                 Message msg = new Message();
                 msg.type = MSG.BattleSync;
                 msg.response = new Response();
@@ -151,6 +171,54 @@ namespace GameServer
                 foreach (BattlePlayer player in battle.uid2Player.Values)
                 {
                     sendDatagram(datagram, player.endPoint);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hands the battle server a battle the game server's match made.
+        /// </summary>
+        public void addBattle(Battle battle)
+        {
+            lock (made)
+            {
+                made.Add(battle);
+            }
+        }
+
+        private void takeMade()
+        {
+            lock (made)
+            {
+                foreach (Battle battle in made)
+                {
+                    battles.Add(battle.battleId, battle);
+                }
+                made.Clear();
+            }
+        }
+
+        /// <summary>
+        /// A message the player gets without asking (a null response: an empty one).
+        /// </summary>
+        public void push(MSG type, Response response, IPEndPoint to)
+        {
+            Message msg = new Message();
+            msg.type = type;
+            msg.response = response;
+            sendDatagram(Frames.pack(msg), to);
+        }
+
+        /// <summary>
+        /// Pushes to every player of the battle who has logged in.
+        /// </summary>
+        public void pushAll(Battle battle, MSG type, Response response)
+        {
+            foreach (BattlePlayer player in battle.uid2Player.Values)
+            {
+                if (player.endPoint != null)
+                {
+                    push(type, response, player.endPoint);
                 }
             }
         }
@@ -170,6 +238,11 @@ namespace GameServer
 
         private void sendDatagram(byte[] datagram, IPEndPoint to)
         {
+            if (to == null)
+            {
+                // not logged in yet
+                return;
+            }
             try
             {
                 udp.Send(datagram, datagram.Length, to);

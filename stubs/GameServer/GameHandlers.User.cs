@@ -20,13 +20,20 @@ namespace GameServer
             login.commonHeroList.AddRange(account.heroes);
             login.commonSkinList.AddRange(account.skins);
             login.commonToolGridList.AddRange(account.toolGrids);
+            login.commonItemList.AddRange(account.armyItemList());
+            login.commonItemList.AddRange(account.itemList());
+            login.commonDecorSkinList.AddRange(account.decorSkins);
+            login.commonMarkList.AddRange(account.marks);
             login.commonNoticeList.AddRange(account.notices);
             login.commonNoticeGgList.AddRange(world.broadcasts);
+            login.chatBlackList.AddRange(world.friendRows(account.blackList));
             login.curHeroId = account.curHeroId;
             login.nameSetCount = account.nameSetCount;
             Response response = new Response();
             response.loginResponse = login;
             session.reply(msg, response);
+            // The lobby's friend-request dot follows Notice pushes only.
+            world.pushNotice(account);
         }
 
         private static void heartbeat(World world, Session session, Message msg)
@@ -46,13 +53,20 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The reply carries no name: the client applies the one it sent.
+        /// The reply carries no name: the client applies the one it sent. A name another player
+        /// has is refused with error 201.
         /// </summary>
         private static void nameSet(World world, Session session, Message msg)
         {
+            Response response = new Response();
+            if (world.nameTaken(msg.request.nameSetRequest.name, session.account))
+            {
+                response.errcode = "201";
+                session.reply(msg, response);
+                return;
+            }
             session.account.user.name = msg.request.nameSetRequest.name;
             session.account.nameSetCount++;
-            Response response = new Response();
             response.nameSetResponse = new NameSetResponse();
             session.reply(msg, response);
         }

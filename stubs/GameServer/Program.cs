@@ -18,7 +18,8 @@ namespace GameServer
             World world = new World();
             GameService game = new GameService(world, gamePort);
             game.start();
-            BattleService battle = new BattleService(battlePort);
+            BattleService battle = new BattleService(world, battlePort);
+            world.battleService = battle;
             battle.start();
             Console.WriteLine("GameServer listening: game tcp 127.0.0.1:{0}, battle udp 127.0.0.1:{1}", game.port, battle.port);
 

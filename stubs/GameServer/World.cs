@@ -24,6 +24,9 @@ namespace GameServer
             Account rival = newAccount("rival");
             rival.user.name = "Rival";
             rival.user.level = 5;
+            seedActivities();
+            seedSocial();
+            seedArmy();
         }
 
         /// <summary>
@@ -54,6 +57,7 @@ namespace GameServer
             if (isNew)
             {
                 account = newAccount(ptid);
+                welcomeSocial(account);
             }
             if (session.account != null)
             {
@@ -76,6 +80,7 @@ namespace GameServer
             if (session.account != null)
             {
                 Console.WriteLine("game: {0} disconnected", session.account.uid);
+                leaveTeam(session.account);
                 session.account.detach();
             }
         }

@@ -16,12 +16,13 @@ public class GameRun : IDisposable
     public readonly PlayerHost player = new PlayerHost();
     private readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
-    public GameRun(string account = "10000001", int banshu = 0, bool serverUp = true)
+    public GameRun(string account = "10000001", int banshu = 0, bool serverUp = true, int cm = 1)
     {
         Directory.CreateDirectory(folder);
         Application.persistentDataPath = folder;
         game = new GameService(world, 0);
-        battle = new BattleService(0);
+        battle = new BattleService(world, 0);
+        world.battleService = battle;
         int port = 9;
         if (serverUp)
         {
@@ -31,7 +32,7 @@ public class GameRun : IDisposable
         }
         string login = Path.Combine(folder, "login.json");
         File.WriteAllText(login, "{\"banshu\":" + banshu + ",\"channel\":1,\"configurl\":\"\",\"ip\":\"127.0.0.1\",\"port\":" + port
-            + ",\"platformParams\":{\"cm\":1,\"flag\":\"\",\"serverid\":\"1\",\"site\":\"\",\"time\":0,\"username\":\"" + account + "\",\"account\":\"" + account + "\"}}");
+            + ",\"platformParams\":{\"cm\":" + cm + ",\"flag\":\"\",\"serverid\":\"1\",\"site\":\"\",\"time\":0,\"username\":\"" + account + "\",\"account\":\"" + account + "\"}}");
         player.Boot(login);
     }
 
