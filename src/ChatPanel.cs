@@ -16,13 +16,14 @@ public class ChatPanel : MonoBehaviour
     public TimeSpan nowTime;
     public GameObject btnSend;
     public GameObject btnLuckyBagSend;
+    public GameObject btnGoodSend;
     public ArmyGxPanel armyGxPanel;
 
     public List<ArmyChatItemVo> armyChatList = new List<ArmyChatItemVo>();
     void Awake()
     {
         Utils.setUiItemWithSameName(this, new string[] { "inputID" }, "inputChatBox");
-        Utils.setUiItemWithSameName(this, new string[] { "btnSend", "btnLuckyBagSend" }, "inputChatBox");
+        Utils.setUiItemWithSameName(this, new string[] { "btnSend", "btnLuckyBagSend", "btnGoodSend" }, "inputChatBox");
         Utils.setUiItemWithSameName(this, new string[] { "armyItems" }, string.Empty);
         Utils.setUiItemWithSameName(this, new string[] { "armyTable" }, "armyItems");
         // This repeats the lookup on the earlier line.
@@ -37,6 +38,7 @@ public class ChatPanel : MonoBehaviour
         EventDelegate.Add(inputID.onSubmit, onInputInfo);
         UIEventListener.Get(btnSend).onClick = onClickSend;
         UIEventListener.Get(btnLuckyBagSend).onClick = onClickLuckyBag;
+        UIEventListener.Get(btnGoodSend).onClick = go => Proxy.armyGoodTipProxy.show();
 
         armyItems.gameObject.GetComponent<UIScrollView>().onMovingTop = onMovingUp;
     }

@@ -14,8 +14,6 @@ namespace GameServer
         // Private chat partners and team mates, the latest first.
         public readonly List<string> chatPartners = new List<string>();
         public readonly List<string> recentContacts = new List<string>();
-        // When the player last wrote on a public channel (seconds), for the 3-second cooldown.
-        public long lastPublicChat;
 
         /// <summary>
         /// The player as others see them in friend lists and chat partner lists.

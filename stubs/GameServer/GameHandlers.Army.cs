@@ -13,7 +13,7 @@ namespace GameServer
     /// </summary>
     public static partial class GameHandlers
     {
-        private static void refuse(Session session, Message msg, string code)
+        private static void armyRefuse(Session session, Message msg, string code)
         {
             Response response = new Response();
             response.errcode = code;
@@ -80,7 +80,7 @@ namespace GameServer
             Guild guild = session.account.guild;
             if (guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             Response response = new Response();
@@ -100,19 +100,19 @@ namespace GameServer
             CommonUpdate update = new CommonUpdate();
             if (account.guild != null)
             {
-                refuse(session, msg, "704");
+                armyRefuse(session, msg, "704");
             }
             else if (account.user.level < World.variable(35))
             {
-                refuse(session, msg, "701");
+                armyRefuse(session, msg, "701");
             }
             else if (name.Length == 0 || world.guilds.Any(g => g.army.name == name))
             {
-                refuse(session, msg, "702");
+                armyRefuse(session, msg, "702");
             }
             else if (request.IsUseDiam ? !account.armyGive(update, ITEM_TYPE.DIAM, 0, -World.variable(37)) : !account.armyGive(update, ITEM_TYPE.COIN, 0, -World.variable(36)))
             {
-                refuse(session, msg, "301");
+                armyRefuse(session, msg, "301");
             }
             else
             {
@@ -137,19 +137,19 @@ namespace GameServer
             Guild guild = world.guildById(msg.request.armyJoinRequest.armyId);
             if (account.guild != null)
             {
-                refuse(session, msg, "704");
+                armyRefuse(session, msg, "704");
             }
             else if (guild == null)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
             }
             else if (guild.members.Count >= Guild.MAX_MEMBERS)
             {
-                refuse(session, msg, "703");
+                armyRefuse(session, msg, "703");
             }
             else if (account.user.level < guild.army.limitRankId)
             {
-                refuse(session, msg, "701");
+                armyRefuse(session, msg, "701");
             }
             else
             {
@@ -170,7 +170,7 @@ namespace GameServer
         {
             if (session.account.guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             world.leaveGuild(session.account, CHAT_ARMY_TYPE.EXIT);
@@ -184,14 +184,14 @@ namespace GameServer
         private static void armyKick(World world, Session session, Message msg)
         {
             Account account = session.account;
-            Account kicked = world.accountByUid(msg.request.armyKickRequest.kickUid);
+            Account kicked = world.accountOfUid(msg.request.armyKickRequest.kickUid);
             if (kicked == null || account.guild == null || kicked.guild != account.guild)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
             }
             else if (account.commander > 2 || kicked.commander <= 2)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
             }
             else
             {
@@ -211,14 +211,14 @@ namespace GameServer
         {
             Account account = session.account;
             ArmyCommanderSetRequest request = msg.request.armyCommanderSetRequest;
-            Account member = world.accountByUid(request.setUid);
+            Account member = world.accountOfUid(request.setUid);
             if (member == null || account.guild == null || member.guild != account.guild || member == account)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
             }
             else if (account.commander != 1 || request.commander < 2 || request.commander > 4)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
             }
             else
             {
@@ -233,14 +233,14 @@ namespace GameServer
         private static void armyTransfer(World world, Session session, Message msg)
         {
             Account account = session.account;
-            Account deputy = world.accountByUid(msg.request.armyTransferRequest.transferUid);
+            Account deputy = world.accountOfUid(msg.request.armyTransferRequest.transferUid);
             if (deputy == null || account.guild == null || deputy.guild != account.guild)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
             }
             else if (account.commander != 1 || deputy.commander != 2)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
             }
             else
             {
@@ -259,7 +259,7 @@ namespace GameServer
         {
             if (session.account.guild == null || session.account.commander > 2)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return false;
             }
             return true;
@@ -274,7 +274,7 @@ namespace GameServer
             }
             if (name.Length == 0 || world.guilds.Any(g => g.army.name == name))
             {
-                refuse(session, msg, "702");
+                armyRefuse(session, msg, "702");
                 return;
             }
             session.account.guild.army.name = name;
@@ -305,7 +305,7 @@ namespace GameServer
             }
             if (level < 1 || level > World.variable(38))
             {
-                refuse(session, msg, "707");
+                armyRefuse(session, msg, "707");
                 return;
             }
             session.account.guild.army.limitRankId = level;
@@ -329,7 +329,7 @@ namespace GameServer
             Account account = session.account;
             if (account.guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             List<ChatInfo> chat = account.guild.chat;
@@ -344,8 +344,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Guild chat (ChatSend with ARMY_): the line goes to every member online. Returns false
-        /// for the other chat types, which the chat handler answers.
+        /// Guild chat (ChatSend with ARMY_, handed on by chatSend): the line goes to every member
+        /// online, the sender included. Returns false for the other chat types, which chatSend
+        /// answers.
         /// </summary>
         public static bool armyChatSend(World world, Session session, Message msg)
         {
@@ -356,7 +357,7 @@ namespace GameServer
             }
             if (session.account.guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return true;
             }
             Response response = new Response();
@@ -377,7 +378,7 @@ namespace GameServer
             CommonUpdate update = new CommonUpdate();
             if (account.guild == null || kind < 1 || kind > 3 || kind == 3 && account.commander > 2)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             if (kind == 1 && account.redFree > 0)
@@ -386,7 +387,7 @@ namespace GameServer
             }
             else if (!account.armyGive(update, ITEM_TYPE.DIAM, 0, -World.RED_KINDS[kind][0]))
             {
-                refuse(session, msg, "301");
+                armyRefuse(session, msg, "301");
                 return;
             }
             if (kind < 3)
@@ -435,7 +436,7 @@ namespace GameServer
             ChatInfo red = armyChatLine(account, msg.request.armyRedGetRequest.id, CHAT_INFO_TYPE.RED_BAG);
             if (red == null)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
                 return;
             }
             List<CommonArmyRedLog> logs = account.guild.redLogs[red.id];
@@ -477,7 +478,7 @@ namespace GameServer
             ChatInfo red = armyChatLine(session.account, msg.request.armyRedInfoRequest.id, CHAT_INFO_TYPE.RED_BAG);
             if (red == null)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
                 return;
             }
             Response response = new Response();
@@ -496,13 +497,13 @@ namespace GameServer
             int goodId = msg.request.armyRequestRequest.armyGoodId;
             if (account.guild == null || !World.table("ArmyGoodBaseVo").ContainsKey(goodId))
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             if (account.guild.chat.Any(c => c.infoType == CHAT_INFO_TYPE.ARMY_REQUEST && c.uid == account.uid
                 && c.armyRequest.helpList.Count < World.variable(19)))
             {
-                refuse(session, msg, "707");
+                armyRefuse(session, msg, "707");
                 return;
             }
             session.reply(msg, new Response());
@@ -514,7 +515,7 @@ namespace GameServer
             List<CommonArmyRequestHelpInfo> list = new List<CommonArmyRequestHelpInfo>();
             foreach (CommonArmyRequestHelp help in request.armyRequest.helpList)
             {
-                Account helper = world.accountByUid(help.uid);
+                Account helper = world.accountOfUid(help.uid);
                 CommonArmyRequestHelpInfo info = new CommonArmyRequestHelpInfo();
                 info.uid = help.uid;
                 info.unix = help.unix;
@@ -538,7 +539,7 @@ namespace GameServer
             ChatInfo request = armyChatLine(account, msg.request.armyRequestHelpRequest.id, CHAT_INFO_TYPE.ARMY_REQUEST);
             if (request == null)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
                 return;
             }
             Dictionary<string, string> row = World.table("ArmyGoodBaseVo")[request.armyRequest.goodId];
@@ -547,19 +548,19 @@ namespace GameServer
             CommonUpdate update = new CommonUpdate();
             if (request.uid == account.uid || helps.Any(h => h.uid == account.uid) || helps.Count >= World.variable(19) || account.requestHelpNum >= 10)
             {
-                refuse(session, msg, "707");
+                armyRefuse(session, msg, "707");
                 return;
             }
             if (!account.armyGive(update, ITEM_TYPE.ITEM, toolId, -1))
             {
-                refuse(session, msg, "301");
+                armyRefuse(session, msg, "301");
                 return;
             }
             account.armyGive(update, ITEM_TYPE.ITEM, 1, 1);
             account.requestHelpNum++;
             account.weekDevote += int.Parse(row["Devote"]);
             account.allDevote += int.Parse(row["Devote"]);
-            Account asker = world.accountByUid(request.uid);
+            Account asker = world.accountOfUid(request.uid);
             asker.armyItems[toolId] = asker.armyItem(toolId) + 1;
             CommonArmyRequestHelp help = new CommonArmyRequestHelp();
             help.uid = account.uid;
@@ -578,7 +579,7 @@ namespace GameServer
             ChatInfo request = armyChatLine(session.account, msg.request.armyRequestInfoRequest.id, CHAT_INFO_TYPE.ARMY_REQUEST);
             if (request == null)
             {
-                refuse(session, msg, "706");
+                armyRefuse(session, msg, "706");
                 return;
             }
             Response response = new Response();
@@ -596,7 +597,7 @@ namespace GameServer
             Account account = session.account;
             if (account.guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             ArmyDevoteInfoResponse info = new ArmyDevoteInfoResponse();
@@ -633,19 +634,19 @@ namespace GameServer
             CommonUpdate update = new CommonUpdate();
             if (account.guild == null || !World.table("ArmyGoodBaseVo").TryGetValue(id, out row) || row["Type"] != "1")
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             int done;
             account.devoteNum.TryGetValue(id, out done);
             if (row["LimitNum"] != "-1" && done >= int.Parse(row["LimitNum"]))
             {
-                refuse(session, msg, "707");
+                armyRefuse(session, msg, "707");
                 return;
             }
             if (!account.armyGive(update, ITEM_TYPE.ITEM, int.Parse(row["ActionToolId"]), -1))
             {
-                refuse(session, msg, "301");
+                armyRefuse(session, msg, "301");
                 return;
             }
             addDevote(account, id);
@@ -668,17 +669,17 @@ namespace GameServer
             Dictionary<string, string> row;
             if (account.guild == null || !World.table("DevoteAwardBaseVo").TryGetValue(id, out row))
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             if (account.devoteRewards.Contains(id))
             {
-                refuse(session, msg, "303");
+                armyRefuse(session, msg, "303");
                 return;
             }
             if (account.weekDevote < int.Parse(row["NeedDevote"]))
             {
-                refuse(session, msg, "302");
+                armyRefuse(session, msg, "302");
                 return;
             }
             account.devoteRewards.Add(id);
@@ -700,7 +701,7 @@ namespace GameServer
             Account account = session.account;
             if (account.guild == null)
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             if (World.now() >= account.armyShopRefreshUnix)
@@ -742,19 +743,19 @@ namespace GameServer
             CommonUpdate update = new CommonUpdate();
             if (account.guild == null || request.num < 1 || !World.table("ArmyShopBaseVo").TryGetValue(request.id, out row))
             {
-                refuse(session, msg, "705");
+                armyRefuse(session, msg, "705");
                 return;
             }
             int bought;
             account.armyShopBought.TryGetValue(request.id, out bought);
             if (bought + request.num > int.Parse(row["LimitNum"]))
             {
-                refuse(session, msg, "707");
+                armyRefuse(session, msg, "707");
                 return;
             }
             if (!account.armyGive(update, ITEM_TYPE.ITEM, 1, -int.Parse(row["JunLing"]) * request.num))
             {
-                refuse(session, msg, "301");
+                armyRefuse(session, msg, "301");
                 return;
             }
             account.armyShopBought[request.id] = bought + request.num;

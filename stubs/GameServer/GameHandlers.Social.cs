@@ -9,6 +9,8 @@ namespace GameServer
     {
         // Diamonds a gold horn costs (the horn panel checks the same before sending).
         private const int HORN_PRICE = 10;
+        // ErrorBaseVo id: the team asked for is gone (as TeamJoin answers).
+        private const int ERR_TEAM_GONE = 401;
 
         private static void replyEmpty(Session session, Message msg)
         {
@@ -43,6 +45,7 @@ namespace GameServer
         /// A world message goes to everyone online who has not blocked the sender, the sender
         /// included; a gold horn costs HORN_PRICE diamonds first. A private message goes to both
         /// sides (not to a receiver who blocked the sender) and makes each the other's latest partner.
+        /// Team and guild lines go to the team (postTeamChat) and the guild (armyChatSend).
         /// </summary>
         private static void chatSend(World world, Session session, Message msg)
         {
@@ -87,9 +90,13 @@ namespace GameServer
                     World.pushChat(to, CHAT_Type.PRIVATE, info);
                 }
             }
-            else
+            else if (request.chatType == CHAT_Type.TEAM)
             {
-                // The guild channel is kept by the guild's handlers.
+                session.reply(msg, response);
+                world.postTeamChat(account, request.text);
+            }
+            else if (!armyChatSend(world, session, msg))
+            {
                 session.reply(msg, response);
             }
         }
@@ -230,12 +237,77 @@ namespace GameServer
             replyEmpty(session, msg);
         }
 
+        /// <summary>
+        /// The players met in teams, the current team's first.
+        /// </summary>
         private static void recentContactList(World world, Session session, Message msg)
         {
+            Account account = session.account;
+            if (account.team != null)
+            {
+                foreach (TeamUser teamUser in account.team.users.Where(u => !u.user.isRobot && u.user.uid != account.uid))
+                {
+                    Account.toFront(account.recentContacts, teamUser.user.uid);
+                }
+            }
             Response response = new Response();
             response.recentContactListResponse = new RecentContactListResponse();
             response.recentContactListResponse.list.AddRange(world.friendRows(session.account.recentContacts));
             session.reply(msg, response);
+        }
+
+        /// <summary>
+        /// An invite to the sender's team: the invited player gets TeamByApply; one offline or
+        /// already in a team is busy, and the sender gets TeamByRefuse at once.
+        /// </summary>
+        private static void teamApply(World world, Session session, Message msg)
+        {
+            Account account = session.account;
+            TeamApplyRequest request = msg.request.teamApplyRequest;
+            Account to = world.accountOfUid(request.byApplyUid);
+            if (account.team == null || account.team.teamId != request.teamId || to == null)
+            {
+                refuse(session, msg, ERR_TEAM_GONE);
+                return;
+            }
+            replyEmpty(session, msg);
+            if (to.session == null || to.team != null)
+            {
+                pushTeamRefuse(account, to);
+                return;
+            }
+            Response response = new Response();
+            TeamByApplyResponse apply = response.teamByApplyResponse = new TeamByApplyResponse();
+            apply.teamId = request.teamId;
+            apply.uid = account.uid;
+            apply.name = account.user.name;
+            apply.headImage = account.user.headImage;
+            apply.headBoxId = account.user.headBoxId;
+            apply.vipLevel = account.user.vipLevel;
+            apply.battleType = account.team.battleType;
+            apply.teamType = account.team.teamType;
+            World.push(to, MSG.TeamByApply, response);
+        }
+
+        /// <summary>
+        /// The invited player says no: the inviter gets TeamByRefuse with their name.
+        /// </summary>
+        private static void teamRefuse(World world, Session session, Message msg)
+        {
+            replyEmpty(session, msg);
+            Account inviter = world.accountOfUid(msg.request.teamRefuseRequest.applyUid);
+            if (inviter != null)
+            {
+                pushTeamRefuse(inviter, session.account);
+            }
+        }
+
+        private static void pushTeamRefuse(Account inviter, Account refusing)
+        {
+            Response response = new Response();
+            response.teamByRefuseResponse = new TeamByRefuseResponse();
+            response.teamByRefuseResponse.refuseName = refusing.user.name;
+            World.push(inviter, MSG.TeamByRefuse, response);
         }
     }
 }

@@ -86,6 +86,8 @@ namespace GameServer
             { MSG.FriendReply, friendReply },
             { MSG.FriendDelete, friendDelete },
             { MSG.RecentContactList, recentContactList },
+            { MSG.TeamApply, teamApply },
+            { MSG.TeamRefuse, teamRefuse },
             { MSG.HeroEquip, heroEquip },
             { MSG.SkinEquip, skinEquip },
             { MSG.ToolEquip, toolEquip },

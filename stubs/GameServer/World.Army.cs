@@ -50,7 +50,7 @@ namespace GameServer
             string[] names = { "Bomb Squad", "Fuse Lords", "Blast Club", "Boom Town", "Spark Team", "Crater Crew", "Dynamite" };
             for (int i = 0; i < names.Length; i++)
             {
-                Account leader = newAccount("army-leader" + (i + 1));
+                Account leader = newAccount("2000000" + (i + 1));
                 leader.user.name = "Chief" + (i + 1);
                 leader.user.level = 10 + i;
                 leader.armyLastSeen = now() - 3600 * (i + 1);
@@ -63,7 +63,7 @@ namespace GameServer
             string[] memberNames = { "Deputy", "Miner", "Sapper" };
             for (int i = 0; i < memberNames.Length; i++)
             {
-                Account member = newAccount("army-member" + (i + 1));
+                Account member = newAccount("2100000" + (i + 1));
                 member.user.name = memberNames[i];
                 member.user.level = 6 + i;
                 member.weekDevote = member.allDevote = 30 - i * 10;
@@ -75,11 +75,6 @@ namespace GameServer
             postArmyChat(first, chief, CHAT_INFO_TYPE.NORMAL_, "Welcome to the Bomb Squad!");
             sendRed(first, chief, 2);
             postArmyRequest(first, first.members[2], 1);
-        }
-
-        public Account accountByUid(string uid)
-        {
-            return ptid2Account.Values.FirstOrDefault(a => a.uid == uid);
         }
 
         public Guild guildById(int id)

@@ -112,4 +112,174 @@ public class SocialTests
             Assert.Equal(new[] { run.world.accounts.First(a => a.user.name == "Rival").uid }, me(run).blackList);
         }
     }
+
+    private static Request chat(CHAT_Type type, string text, string privateUid = "")
+    {
+        Request request = new Request();
+        request.chatSendRequest = new ChatSendRequest();
+        request.chatSendRequest.chatType = type;
+        request.chatSendRequest.text = text;
+        request.chatSendRequest.privateUid = privateUid;
+        return request;
+    }
+
+    [Fact]
+    public void PrivateChatReachesBothSidesAndAddsAndBlocksThePartner()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (Peer rival = new Peer(run, "rival"))
+        {
+            rival.send(MSG.ChatSend, chat(CHAT_Type.PRIVATE, "hey there", Model.userVo.uid));
+            Assert.Equal("hey there", rival.next(MSG.ChatAsyn).response.chatAsynResponse.chatInfo.text);
+            run.waitFor("friend/friendTip");
+            run.player.Run("click friend");
+            run.player.Run("click tab/tabGrid/item[1]");
+            run.player.Run("click tab/tabGrid/item[0]");
+            run.player.Run("click " + row(run, "friendGrid", "labName", "Rival"));
+            row(run, "ChatView/info/infoItems/infoGrid", "labContent", "hey there");
+            Assert.Equal("Rival", text(run, "ChatView/info/labInfoName"));
+            Assert.Null(run.player.Find("friend/friendTip"));
+
+            run.player.Run("type ChatView/input/inputInfo/inputInfo back at you");
+            Assert.Equal("back at you", rival.next(MSG.ChatAsyn).response.chatAsynResponse.chatInfo.text);
+            row(run, "ChatView/info/infoItems/infoGrid", "labContent", "back at you");
+            run.player.Run("click ChatView/info/btnGrid/btnAdd");
+            until(run, () => run.world.accountOfUid(rival.uid).friendApplies.Contains(Model.userVo.uid), "friend request filed");
+            run.player.Run("click ChatView/info/btnGrid/btnBlack");
+            ChatInfo told = rival.next(MSG.ChatAsyn).response.chatAsynResponse.chatInfo;
+            Assert.Equal(CHAT_INFO_TYPE.SYSTEM, told.infoType);
+            until(run, () => Proxy.chatProxy.isBlack(rival.uid), "partner blocked");
+        }
+    }
+
+    [Fact]
+    public void SystemNoticesPlayOnceAndHornIsNotSentWithoutDiamonds()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            lock (run.world)
+            {
+                run.world.broadcast("first notice");
+            }
+            string ticker = "indexSceneBroadSystemPanel/info/tweenPosition/labContent";
+            Assert.Contains("first notice", text(run, ticker));
+            run.player.RunFor(30);
+            Assert.Null(run.player.Find("indexSceneBroadSystemPanel"));
+            lock (run.world)
+            {
+                run.world.pushNotice(me(run));
+            }
+            run.player.RunFor(1);
+            Assert.Null(run.player.Find("indexSceneBroadSystemPanel"));
+            lock (run.world)
+            {
+                run.world.broadcast("second notice");
+            }
+            Assert.Contains("second notice", text(run, ticker));
+
+            Model.userVo.commonUser.diam = 9;
+            int posted = run.world.worldChat.Count;
+            run.player.Run("click btnHorn");
+            run.player.Run("type indexSceneHornPanel/inputInfo/inputInfo too poor");
+            run.player.Run("click indexSceneHornPanel/btnSend");
+            run.player.RunFor(1);
+            Assert.NotNull(run.player.Find("indexSceneHornPanel"));
+            Assert.Equal(posted, run.world.worldChat.Count);
+            Assert.Equal(100, me(run).user.diam);
+        }
+    }
+
+    [Fact]
+    public void LobbyChannelKeepsTheLatestFortyAndHidesBlockedSenders()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (Peer rival = new Peer(run, "rival"))
+        {
+            row(run, "infoGrid", "labContent", "Hello everyone");
+            for (int i = 1; i <= 40; i++)
+            {
+                rival.send(MSG.ChatSend, chat(CHAT_Type.WORLD, "line " + i));
+            }
+            row(run, "infoGrid", "labContent", "line 40");
+            Assert.Equal(40, Proxy.chatProxy.getChatInfoList(CHAT_Type.WORLD).Count);
+            Assert.DoesNotContain("Hello everyone", run.player.Screen());
+
+            Proxy.chatProxy.addBlack(Proxy.chatProxy.getChatInfoList(CHAT_Type.WORLD)[0]);
+            until(run, () => !run.player.Screen().Contains("line 40"), "blocked sender's lines hidden");
+            rival.send(MSG.ChatSend, chat(CHAT_Type.WORLD, "after block"));
+            run.player.RunFor(1);
+            Assert.Empty(Proxy.chatProxy.getChatInfoList(CHAT_Type.WORLD));
+        }
+    }
+
+    private static string button(string row, string name)
+    {
+        return "click " + row + "/btn/" + name;
+    }
+
+    [Fact]
+    public void FriendPanelAgreesSearchesAppliesDeletesAndUnblocks()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            Account rival = run.world.accounts.First(a => a.user.name == "Rival");
+            run.waitFor("friend/friendTip2");
+            run.player.Run("click friend");
+            run.player.Run("click tab/tabGrid/item[3]");
+            run.player.Run(button(row(run, "friendGrid", "labName", "Rival"), "btnAgree"));
+            until(run, () => run.player.Find("friend/friendTip2") == null, "request dot cleared");
+            Assert.Contains(rival.uid, me(run).friends);
+
+            run.player.Run("click tab/tabGrid/item[1]");
+            string buddy = row(run, "friendGrid", "labName", "Buddy");
+            Assert.NotNull(run.player.Find(buddy + "/btn/btnDelete"));
+            Assert.Null(run.player.Find(buddy + "/btn/btnTalk"));
+            run.player.Run(button(buddy, "btnDelete"));
+            run.player.Run("click ErrorcodeTipView/btn/btnSure");
+            until(run, () => me(run).friends.SequenceEqual(new[] { rival.uid }), "Buddy deleted");
+
+            run.player.Run("click tab/tabGrid/item[2]");
+            run.player.Run("type FriendSearch/inputID bud");
+            run.player.Run(button(row(run, "friendGrid", "labName", "Buddy"), "btnAdd"));
+            Account buddyAccount = run.world.accounts.First(a => a.user.name == "Buddy");
+            until(run, () => buddyAccount.friendApplies.Contains(Model.userVo.uid), "request filed with Buddy");
+
+            run.player.Run("click " + row(run, "infoGrid", "labContent", "Anyone up for a match?") + "/bg");
+            run.player.Run("click " + row(run, "tipGrid", "labName", "屏蔽"));
+            until(run, () => Proxy.chatProxy.isBlack(rival.uid), "Rival blocked");
+            run.player.Run("click tab/tabGrid/item[4]");
+            run.player.Run(button(row(run, "friendGrid", "labName", "Rival"), "btnDelete"));
+            run.player.Run("click ErrorcodeTipView/btn/btnSure");
+            until(run, () => me(run).blackList.Count == 0 && !Proxy.chatProxy.isBlack(rival.uid), "Rival unblocked");
+        }
+    }
+
+    [Fact]
+    public void TeamInviteRefusedThenAgreedJoinsTheInvitersRoom()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (Peer rival = new Peer(run, "rival"))
+        {
+            Request create = new Request();
+            create.teamCreateRequest = new TeamCreateRequest();
+            create.teamCreateRequest.battleType = BATTLE_TYPE.GRAB_BALL;
+            long teamId = rival.send(MSG.TeamCreate, create).response.teamCreateResponse.teamId;
+            Request apply = new Request();
+            apply.teamApplyRequest = new TeamApplyRequest();
+            apply.teamApplyRequest.byApplyUid = Model.userVo.uid;
+            apply.teamApplyRequest.teamId = teamId;
+
+            rival.send(MSG.TeamApply, apply);
+            Assert.Equal("Rival", text(run, "TeamTipView/teamUserItem/labName"));
+            run.player.Run("click TeamTipView/btnGrid/btnRefuse");
+            Assert.Equal(Model.userVo.commonUser.name, rival.next(MSG.TeamByRefuse).response.teamByRefuseResponse.refuseName);
+
+            rival.send(MSG.TeamApply, apply);
+            run.waitFor("TeamTipView/btnGrid/btnAgree");
+            run.player.Run("click TeamTipView/btnGrid/btnAgree");
+            Assert.Equal(2, rival.next(MSG.TeamList).response.teamListResponse.userlist.Count);
+            row(run, "BattlePrepareView/user/userGrid", "name/labName", "Rival");
+            Assert.Equal(teamId, me(run).team.teamId);
+        }
+    }
 }

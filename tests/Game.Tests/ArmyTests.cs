@@ -1,0 +1,220 @@
+using System;
+using GameServer;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The guild: list, search, create and join, chat with its red packets and help requests, the
+/// header, members, weekly contribution and the shop, against the stand-in server's seeded guilds
+/// ("Bomb Squad": Chief1, Deputy, Miner, Sapper, with a message, a red packet and Miner's request
+/// for bricks in its chat).
+/// </summary>
+public class ArmyTests
+{
+    private static Account me(GameRun run)
+    {
+        return run.world.accountOfUid(Model.userVo.uid);
+    }
+
+    private static string text(GameRun run, string path)
+    {
+        return run.waitFor(path).GetComponent<UILabel>().text;
+    }
+
+    private static void until(GameRun run, Func<bool> condition, string what)
+    {
+        Assert.True(run.player.RunUntil(condition, 10), what + "; screen:\n" + run.player.Screen());
+    }
+
+    /// <summary>Lobby -> guild list; with join, -> Bomb Squad's panel on its chat.</summary>
+    private static GameRun open(bool join, Action<Account> before = null)
+    {
+        GameRun run = new GameRun().toLobby();
+        if (before != null)
+        {
+            lock (run.world)
+            {
+                before(me(run));
+            }
+        }
+        run.player.Run("click family");
+        run.waitFor("armyListPanel/armyGrid/item[0]/joinBtn");
+        if (join)
+        {
+            run.player.Run("click armyGrid/item[0]/joinBtn");
+            run.waitFor("chatPanel/armyGxPanel/armyGxTitle/armyGxTitleLabel");
+            until(run, () => run.player.Find("armyChatGoodItem/luckyBag") != null, "chat rows");
+        }
+        return run;
+    }
+
+    [Fact]
+    public void OpenWithoutGuildShowsTheListAndGuildCurrencyThenJoinLandsOnTheGuildPanel()
+    {
+        using (GameRun run = open(false))
+        {
+            Assert.Equal(0, Model.armyVo.armyId);
+            Assert.Contains("Bomb Squad", text(run, "armyGrid/item[0]/armyName"));
+            Assert.Equal("s_13_1", run.waitFor("UserMoneyView/moneyGrid/item[0]/icon").GetComponent<UISprite>().spriteName);
+            run.player.Run("click armyGrid/item[0]/joinBtn");
+            Assert.Equal("Bomb Squad", text(run, "armyGxTitle/armyGxTitleLabel"));
+            Assert.Equal("5/50", text(run, "armyGxTitle/armyMenberNumLabel"));
+            Assert.Equal(4, me(run).commander);
+            Assert.Null(run.player.Find("armyListPanel"));
+        }
+    }
+
+    [Fact]
+    public void ListPagesByFiveAndSearchFindsByNameThenReturnsToTheList()
+    {
+        using (GameRun run = open(false))
+        {
+            run.player.Run("click armyListPanel/switchComponent/next");
+            until(run, () => text(run, "armyGrid/item[0]/armyName").Contains("Crater Crew"), "page 2");
+            Assert.Equal("2", text(run, "armyListPanel/switchComponent/number/numberLabel"));
+            run.player.Run("type armySearch/inputID boom");
+            until(run, () => text(run, "armyGrid/item[0]/armyName").Contains("Boom Town"), "search");
+            Assert.Null(run.player.Find("armyGrid/item(Clone)"));
+            run.player.Run("click armySearch/returnBtn");
+            until(run, () => text(run, "armyGrid/item[0]/armyName").Contains("Bomb Squad"), "back to the list");
+        }
+    }
+
+    [Fact]
+    public void CreateIsRefusedWhenMoneyIsShortAndWithCoinsFoundsTheGuild()
+    {
+        using (GameRun run = open(false, a => { a.user.level = 10; a.user.diam = 5; }))
+        {
+            run.player.Run("click createBtn");
+            run.player.Run("type ArmyTipView/armyNameInput/inputID Sparks");
+            run.player.Run("click btnDiamondCreate");
+            until(run, () => run.player.Screen().Contains("货币不足"), "refusal");
+            Assert.Null(me(run).guild);
+            run.player.Run("click createBtn");
+            run.player.Run("type ArmyTipView/armyNameInput/inputID Sparks");
+            run.player.Run("click btnGoldCreate");
+            until(run, () => run.player.Find("armyGxTitle/armyGxTitleLabel") != null && text(run, "armyGxTitle/armyGxTitleLabel") == "Sparks", "own guild");
+            Assert.Equal(0, Model.userVo.commonUser.coin);
+            Assert.Equal(1, Model.armyVo.myCommander);
+        }
+    }
+
+    [Fact]
+    public void GuildChatShowsSentAndPushedLinesNoticesPacketsAndRequests()
+    {
+        using (GameRun run = open(true))
+        {
+            string screen = run.player.Screen();
+            Assert.Contains(" joined the guild", screen);
+            Assert.Contains("正在请求上交", screen);
+            Assert.Contains("army_luckyBagNotEmpty", screen);
+            run.player.Run("type inputChatBox/inputID hello guild");
+            until(run, () => run.player.Screen().Contains("\"hello guild\""), "own line");
+            lock (run.world)
+            {
+                Guild guild = me(run).guild;
+                run.world.postArmyChat(guild, guild.members[1], CHAT_INFO_TYPE.NORMAL_, "hi newcomer");
+            }
+            until(run, () => run.player.Screen().Contains("\"hi newcomer\""), "a mate's line");
+            lock (run.world)
+            {
+                for (int i = 0; i < 20; i++)
+                {
+                    run.world.postArmyChat(me(run).guild, me(run), CHAT_INFO_TYPE.NORMAL_, "line " + i, false);
+                }
+            }
+            run.player.Run("click tab/tabGrid/item[1]");
+            run.player.Run("click tab/tabGrid/item[0]");
+            until(run, () => Proxy.armyProxy.armyChatInfos.Count == 20, "newest 20");
+            run.player.Run("drag armyTable/item[0] armyTable/item[4]");
+            until(run, () => Proxy.armyProxy.armyChatInfos.Count == 30, "10 older on pulling the top");
+        }
+    }
+
+    [Fact]
+    public void RedPacketIsGrabbedOnceThenSentFromTheTip()
+    {
+        using (GameRun run = open(true))
+        {
+            run.player.Run("click luckyBagItem/luckyBag");
+            until(run, () => run.player.Find("LuckyBagTipView/luckyBagGet/getLabel") != null, "packet log");
+            Assert.Equal("6个红包,还剩5个", text(run, "LuckyBagTipView/luckyBagGet/getLabel"));
+            Assert.Equal(1050, Model.userVo.commonUser.coin);
+            run.player.Run("click LuckyBagTipView/btnClose");
+            run.player.Run("click btnLuckyBagSend");
+            run.player.Run("click luckBagSendItem1");
+            until(run, () => run.player.Screen().Contains("\"300\"") && Model.userVo.commonUser.diam == 50, "big packet sent");
+            Assert.Equal(2, me(run).guild.redLogs.Count);
+        }
+    }
+
+    [Fact]
+    public void MemberOpensOnTheShopThenHelpsAMateFromTheCardAndAsksForHelp()
+    {
+        // Sapper (21000003) is a seeded member of Bomb Squad holding two bricks.
+        using (GameRun run = new GameRun("21000003").toLobby())
+        {
+            run.player.Run("click family");
+            run.waitFor("armyShopPanel/armyheroSparPanel");
+            run.player.RunFor(0.5f);
+            run.player.Run("click tab/tabGrid/item[0]");
+            until(run, () => run.player.Find("armyChatGoodItem/luckyBag") != null, "chat rows");
+            run.player.Run("click armyChatGoodItem/luckyBag");
+            until(run, () => run.player.Screen().Contains("\"1/5\""), "help counted");
+            Assert.Equal(1, Model.userVo.getItemValue(ITEM_TYPE.ITEM, 4));
+            Assert.Equal(1, Model.userVo.getItemValue(ITEM_TYPE.ITEM, 1));
+            run.player.Run("click LuckyBagTipView/btnClose");
+            run.player.Run("click inputChatBox/btnGoodSend");
+            run.player.Run("click ArmyGoodTipView/btn/GoodItem2");
+            until(run, () => run.player.Screen().Contains("[Sapper]正在请求上交"), "own request");
+        }
+    }
+
+    [Fact]
+    public void HeaderIsForLeaderAndDeputiesOnly()
+    {
+        using (GameRun run = open(true))
+        {
+            Assert.Null(run.player.Find("armyGxPanel/armyGxBtn"));
+            lock (run.world)
+            {
+                me(run).commander = 2;
+            }
+            run.player.Run("click btnBack");
+            run.player.Run("click family");
+            run.waitFor("armyShopPanel/armyheroSparPanel");
+            run.player.RunFor(0.5f);
+            run.player.Run("click tab/tabGrid/item[0]");
+            run.waitFor("armyGxPanel/armyGxBtn");
+            run.player.Run("click armyGxPanel/armyGxBtn");
+            run.player.Run("type ArmyNameTipView/armyNameInput/inputID Big Bang");
+            run.player.Run("click ArmyNameTipView/btn/btnEnter");
+            until(run, () => text(run, "armyGxTitle/armyGxTitleLabel") == "Big Bang", "renamed");
+            run.player.Run("click armyGxPanel/joinSetBtn");
+            for (int i = 0; i < 40; i++)
+            {
+                run.player.Run("click ArmyJoinSetTipView/switchComponent/next");
+            }
+            Assert.Equal("等级：30", text(run, "ArmyJoinSetTipView/switchComponent/number/numberLabel"));
+            run.player.Run("click ArmyJoinSetTipView/btn/btnEnter");
+            until(run, () => me(run).guild.army.limitRankId == 30, "join level");
+        }
+    }
+
+    [Fact]
+    public void MembersPageKickAndExitLeaveThePlayerWithoutGuild()
+    {
+        using (GameRun run = open(true))
+        {
+            run.player.Run("click tab/tabGrid/item[3]");
+            Assert.Equal("Chief1", text(run, "menberGrid/item[0]/menberName"));
+            Assert.Null(run.player.Find("menberGrid/item[0]/deleteBtn"));
+            run.player.Run("click menberPanel/bottomTitle/exitBtn");
+            until(run, () => run.player.Find("armyListPanel/armyGrid") != null, "list again");
+            Assert.Equal(0, Model.armyVo.armyId);
+            Assert.Null(me(run).guild);
+            Assert.Equal(4, run.world.guilds[0].members.Count);
+        }
+    }
+}
