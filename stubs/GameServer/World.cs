@@ -27,6 +27,7 @@ namespace GameServer
             seedActivities();
             seedSocial();
             seedArmy();
+            seedLobby();
         }
 
         /// <summary>

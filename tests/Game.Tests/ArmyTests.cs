@@ -157,7 +157,6 @@ public class ArmyTests
         {
             run.player.Run("click family");
             run.waitFor("armyShopPanel/armyheroSparPanel");
-            run.player.RunFor(0.5f);
             run.player.Run("click tab/tabGrid/item[0]");
             until(run, () => run.player.Find("armyChatGoodItem/luckyBag") != null, "chat rows");
             run.player.Run("click armyChatGoodItem/luckyBag");
@@ -184,7 +183,6 @@ public class ArmyTests
             run.player.Run("click btnBack");
             run.player.Run("click family");
             run.waitFor("armyShopPanel/armyheroSparPanel");
-            run.player.RunFor(0.5f);
             run.player.Run("click tab/tabGrid/item[0]");
             run.waitFor("armyGxPanel/armyGxBtn");
             run.player.Run("click armyGxPanel/armyGxBtn");
