@@ -145,6 +145,8 @@ public class AppDelegate : MonoBehaviour
         Message message = e.data as Message;
         if (message.response != null && !string.IsNullOrEmpty(message.response.errcode) && message.response.errcode.Equals("2000"))
         {
+            // The battle is over: no more reconnecting to it.
+            NetManager.Instance.battleOffLine = false;
 
             if (BattleUIController.Instance != null)
             {

@@ -175,6 +175,7 @@ public class BattleUIController : ModuleBaseView
 		this.battleMiddleLSkillBaseItem[101] = this.battleUiKillObj.transform.Find("icon1").gameObject.AddComponent<BaseUserItem>();
 		this.battleMiddleLSkillBaseItem[102] = this.battleUiKillObj.transform.Find("icon2").gameObject.AddComponent<BaseUserItem>();
 		this.battleUiObj.transform.Find("ui2").gameObject.SetActive(false);
+		UIEventListener.Get(this.battleUiObj.transform.Find("ui_new/btnSet").gameObject).onClick = clickSetBt;
 		this.labGameTime = this.battleUiObj.transform.Find("ui_new/panel_middle/Sprite/LabelTime").gameObject.GetComponent<UILabel>();
 		this._uiController2 = new BattleUIController2();
 		this._uiController2.init(this, this.battleUiObj);

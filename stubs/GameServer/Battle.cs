@@ -17,8 +17,8 @@ namespace GameServer
     {
         public readonly long battleId;
         public readonly List<TeamBattleUser> users;
-        // Seconds the battle lasts (the mode's BattleTime).
-        public readonly int duration;
+        // Seconds the battle lasts (the mode's BattleTime; a test may shorten it while LOADING).
+        public int duration;
         public BATTLE_STATUS status = BATTLE_STATUS.LOADING;
         // Unix milliseconds of BEGIN.
         public long startTime;

@@ -23,6 +23,7 @@ namespace GameServer
             { MSG.BattleFrameList, battleFrameList },
             { MSG.BattleHeartbeat, battleHeartbeat },
             { MSG.BattleFinish, battleFinish },
+            { MSG.BattleReLogin, battleReLogin },
         };
 
         /// <summary>

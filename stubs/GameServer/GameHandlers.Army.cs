@@ -90,6 +90,22 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The guild mates online (the battle prepare screen's guild tab), as friend rows.
+        /// </summary>
+        private static void armyUserOnlineList(World world, Session session, Message msg)
+        {
+            Account account = session.account;
+            Response response = new Response();
+            response.armyUserOnlineListResponse = new ArmyUserOnlineListResponse();
+            if (account.guild != null)
+            {
+                response.armyUserOnlineListResponse.list.AddRange(world.friendRows(account.guild.members
+                    .Where(m => m != account && m.session != null).Select(m => m.uid)));
+            }
+            session.reply(msg, response);
+        }
+
+        /// <summary>
         /// Founding needs level Variable 35 and costs Variable 36 coins or 37 diamonds.
         /// </summary>
         private static void armyCreate(World world, Session session, Message msg)
@@ -369,7 +385,7 @@ namespace GameServer
 
         /// <summary>
         /// A red packet (index 1-3: RED_KINDS); the third is for the leader and deputies. Sending
-        /// counts toward the lucky bag task (ArmyGoodBaseVo id index + 2).
+        /// counts toward its lucky bag task (ArmyGoodBaseVo id index + 2).
         /// </summary>
         private static void armyRedSend(World world, Session session, Message msg)
         {
@@ -390,10 +406,7 @@ namespace GameServer
                 armyRefuse(session, msg, "301");
                 return;
             }
-            if (kind < 3)
-            {
-                addDevote(account, kind + 2);
-            }
+            addDevote(account, kind + 2);
             Response response = new Response();
             response.armyRedSendResponse = new ArmyRedSendResponse();
             response.armyRedSendResponse.commonUpdate = update;

@@ -45,7 +45,8 @@ namespace GameServer
         /// A world message goes to everyone online who has not blocked the sender, the sender
         /// included; a gold horn costs HORN_PRICE diamonds first. A private message goes to both
         /// sides (not to a receiver who blocked the sender) and makes each the other's latest partner.
-        /// Team and guild lines go to the team (postTeamChat) and the guild (armyChatSend).
+        /// Team, battle and guild lines go to the team (postTeamChat), the battle (postBattleChat) and
+        /// the guild (armyChatSend).
         /// </summary>
         private static void chatSend(World world, Session session, Message msg)
         {
@@ -94,6 +95,11 @@ namespace GameServer
             {
                 session.reply(msg, response);
                 world.postTeamChat(account, request.text);
+            }
+            else if (request.chatType == CHAT_Type.BATTLEING_)
+            {
+                session.reply(msg, response);
+                world.postBattleChat(account, request.text);
             }
             else if (!armyChatSend(world, session, msg))
             {

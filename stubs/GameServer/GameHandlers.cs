@@ -52,6 +52,7 @@ namespace GameServer
             { MSG.ArmyList, armyList },
             { MSG.ArmySearch, armySearch },
             { MSG.ArmyUserList, armyUserList },
+            { MSG.ArmyUserOnlineList, armyUserOnlineList },
             { MSG.ArmyCreate, armyCreate },
             { MSG.ArmyJoin, armyJoin },
             { MSG.ArmyExit, armyExit },

@@ -195,6 +195,8 @@ namespace GameServer
             BattleData data = new BattleData();
             data.name = "Robot" + uid;
             data.level = 1 + uid % 10;
+            // Ranked modes set a robot's strength by its rank, the lowest one.
+            data.maxRankId = 1;
             data.headImage = 1;
             data.heroId = 1;
             data.skinId = 1;

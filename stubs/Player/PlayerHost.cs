@@ -120,6 +120,9 @@ namespace Player
             Model.userLogined = false;
             Model.isOffline = false;
             Model.isReconnect = false;
+            // A run left inside a battle: the next boot starts outside one, as a new process does.
+            AppDelegate.gameStart = false;
+            Constant.GameModel = (int)GameModel.GUANFANG;
         }
 
         // SceneManager.sceneLoader: builds scenes/NAME.scene.

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Net.Sockets;
 using GameServer;
 using protocol;
 using UnityEngine;
@@ -25,6 +27,25 @@ public class ArmyTests
     private static void until(GameRun run, Func<bool> condition, string what)
     {
         Assert.True(run.player.RunUntil(condition, 10), what + "; screen:\n" + run.player.Screen());
+    }
+
+    /// <summary>Lobby -> the guild of the seeded ptid, on the given tab (0 chat, 1 tasks, 2 shop, 3 members).</summary>
+    private static GameRun openAs(string ptid, int tab)
+    {
+        GameRun run = new GameRun(ptid).toLobby();
+        run.player.Run("click family");
+        run.waitFor("armyShopPanel/armyheroSparPanel");
+        run.player.Run("click tab/tabGrid/item[" + tab + "]");
+        return run;
+    }
+
+    /// <summary>The "menberGrid/item[i]" path of that member's row.</summary>
+    private static string row(GameRun run, string name)
+    {
+        int i = -1;
+        until(run, () => (i = Array.FindIndex(run.waitFor("menberGrid").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToArray(),
+            t => t.Find("menberName").GetComponent<UILabel>().text == name)) >= 0, name + "'s row");
+        return "menberGrid/item[" + i + "]";
     }
 
     /// <summary>Lobby -> guild list; with join, -> Bomb Squad's panel on its chat.</summary>
@@ -213,6 +234,125 @@ public class ArmyTests
             Assert.Equal(0, Model.armyVo.armyId);
             Assert.Null(me(run).guild);
             Assert.Equal(4, run.world.guilds[0].members.Count);
+        }
+    }
+    [Fact]
+    public void LeaderPromotesDemotesKicksAddsAFriendOpensAProfileAndHandsOverTheGuild()
+    {
+        using (GameRun run = openAs("20000001", 3))
+        {
+            run.player.Run("click " + row(run, "Deputy") + "/fireBtn");
+            until(run, () => text(run, row(run, "Deputy") + "/menberJob") == "精英", "Deputy demoted");
+            run.player.Run("click " + row(run, "Miner") + "/giveBtn");
+            until(run, () => text(run, row(run, "Miner") + "/menberJob") == "精英", "Miner promoted");
+            run.player.Run("click " + row(run, "Miner") + "/giveBtn");
+            until(run, () => text(run, row(run, "Miner") + "/menberJob") == "副族长", "Miner deputy");
+            Account sapper = run.world.accountOfUid(Model.armyVo.menberInfos.Find(m => m.name == "Sapper").uid);
+            run.player.Run("click " + row(run, "Sapper") + "/addBtn");
+            until(run, () => sapper.friendApplies.Contains(Model.userVo.uid), "friend application");
+            run.player.Run("click " + row(run, "Sapper") + "/deleteBtn");
+            until(run, () => Model.armyVo.menberInfos.Count == 3, "Sapper kicked");
+            Assert.Null(sapper.guild);
+            run.player.Run("click " + row(run, "Deputy"));
+            Assert.Equal("Deputy", text(run, "userDataDetailItem/labName"));
+            run.player.Run("click UserView/btnBack");
+            run.player.Run("click " + row(run, "Chief1") + "/changeBtn");
+            run.player.Run("click ArmyChangeTipView/btn/btnEnter");
+            Assert.Equal("Miner", text(run, "ArmyChangeTipSelectedView/userGrid/item[0]/labName"));
+            run.player.Run("click ArmyChangeTipSelectedView/userGrid/item[0]/changeBtn");
+            until(run, () => text(run, row(run, "Miner") + "/menberJob") == "族长", "Miner leads");
+            Assert.Equal("副族长", text(run, row(run, "Chief1") + "/menberJob"));
+            Assert.Equal(2, Model.armyVo.myCommander);
+        }
+    }
+    [Fact]
+    public void KickedMemberIsToldAndSeesTheGuildListAgain()
+    {
+        using (GameRun run = openAs("21000003", 3))
+        using (TcpClient chief = new TcpClient("127.0.0.1", run.game.port))
+        {
+            row(run, "Sapper");
+            Message msg = new Message();
+            msg.type = MSG.Login;
+            msg.request = new Request();
+            msg.request.loginRequest = new LoginRequest();
+            msg.request.loginRequest.ptid = "20000001";
+            msg.request.armyKickRequest = new ArmyKickRequest();
+            msg.request.armyKickRequest.kickUid = Model.userVo.uid;
+            foreach (MSG type in new[] { MSG.Login, MSG.ArmyKick })
+            {
+                msg.type = type;
+                byte[] frame = Frames.pack(msg);
+                chief.GetStream().Write(frame, 0, frame.Length);
+            }
+            run.waitFor("armyListPanel/armyGrid/item[0]/joinBtn");
+            Assert.Equal(0, Model.armyVo.armyId);
+            Assert.Null(run.player.Find("armyPanel"));
+        }
+    }
+    [Fact]
+    public void WeeklyTasksHandInOpenBattleAndPacketScreensAndTheChestPays()
+    {
+        // Sapper (10 points this week) holds two bricks, the goods of task 6.
+        using (GameRun run = openAs("21000003", 1))
+        {
+            Assert.Equal("上交", text(run, "tabItemGroup/item[5]/revenuesBtn/revenuesLabel"));
+            run.player.Run("click tabItemGroup/item[5]/revenuesBtn");
+            until(run, () => text(run, "tabItemGroup/item[5]/progress/itemLabel") == "1/5", "handed in");
+            Assert.Equal("20", text(run, "armyGoodPanel/progress/theNumLabel"));
+            Assert.Equal(1, Model.userVo.getItemValue(ITEM_TYPE.ITEM, 4));
+            run.player.Run("click tabItemGroup/item[2]/revenuesBtn");
+            run.waitFor("LuckyBagSendTipView");
+            lock (run.world)
+            {
+                me(run).weekDevote = 100;
+            }
+            run.player.Run("click tab/tabGrid/item[0]");
+            run.player.Run("click tab/tabGrid/item[1]");
+            until(run, () => Model.armyVo.weekDeviteValue == 100, "100 points");
+            run.player.Run("click tabBoxGroup/item[0]");
+            run.waitFor("RewardTipView");
+            until(run, () => Model.userVo.getItemValue(ITEM_TYPE.ITEM, 1) == 5, "chest's guild currency");
+            run.waitFor("tabBoxGroup/item[0]/gettedBg");
+            run.player.Run("click tabItemGroup/item[0]/revenuesBtn");
+            run.waitFor("BattlePrepareView");
+            Assert.Equal(BATTLE_TYPE.ONE_VS_ALL, Model.battleVo.battleType);
+        }
+    }
+    [Fact]
+    public void ShopTipBuysWithGuildCurrencyWithinTheLimit()
+    {
+        using (GameRun run = new GameRun("21000003"))
+        {
+            lock (run.world)
+            {
+                run.world.guilds[0].members[3].armyItems[1] = 20;
+            }
+            run.toLobby().player.Run("click family");
+            run.waitFor("sparGrid/item[0]/btnBuy");
+            run.player.Run("click sparGrid/item[0]/btnBuy");
+            run.player.Run("click ShopTipView/shopTipPanel/btnGrid/btnFamily");
+            until(run, () => text(run, "sparGrid/item[0]/labLimit") == "限购：2/3", "one bought");
+            run.waitFor("RewardTipView");
+            Assert.Equal("15", text(run, "UserMoneyView/moneyGrid/item[0]/labCount"));
+            run.player.Run("click sparGrid/item[0]/btnBuy");
+            run.player.Run("click ShopTipView/shopTipPanel/count/btnAdd");
+            run.player.Run("click ShopTipView/shopTipPanel/count/btnAdd");
+            Assert.Equal("2", run.waitFor("shopTipPanel/count/inputCount").GetComponent<UIInput>().value);
+            run.player.Run("click ShopTipView/shopTipPanel/btnGrid/btnFamily");
+            until(run, () => text(run, "sparGrid/item[0]/labLimit") == "限购：0/3", "the rest bought");
+            Assert.Equal(5, Model.userVo.getItemValue(ITEM_TYPE.ITEM, 1));
+        }
+    }
+    [Fact]
+    public void RankTabOpensTheGuildRanking()
+    {
+        using (GameRun run = openAs("21000003", 4))
+        {
+            run.waitFor("RankView");
+            until(run, () => run.player.Screen().Contains("\"Bomb Squad\""), "Bomb Squad ranked");
+            Assert.Equal(RANK_TYPE.ARMY, Proxy.rankProxy.rankType);
+            Assert.Equal(1, Model.rankVo.myCommonArmyRank.rank);
         }
     }
 }

@@ -12,7 +12,7 @@ using Xunit;
 public class BattleEntryTests
 {
     /// <summary>A second player over the protocol: TCP to the game server, UDP to the battle server.</summary>
-    class Peer : IDisposable
+    internal class Peer : IDisposable
     {
         readonly TcpClient tcp;
         readonly UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
@@ -66,7 +66,7 @@ public class BattleEntryTests
         }
     }
 
-    static Team team(GameRun run)
+    internal static Team team(GameRun run)
     {
         lock (run.world)
         {

@@ -68,4 +68,165 @@ public class BattleTests
             Assert.False(AppDelegate.gameStart);
         }
     }
+
+    [Fact]
+    public void BattleChatPhraseAndEmoteGoThroughTheServerAndShowOverTheHero()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            toBattle(run);
+            run.player.Run("click BattleChatView/btnChat");
+            run.waitFor("battleChatTipPanel/wordGrid");
+            run.player.Run("click wordGrid/item[2]");
+            run.waitFor("BattleChatView/words/item/labWord", 3);
+            Assert.Contains("labWord \"牛逼，牛逼\"", run.player.Screen());
+            Assert.Null(run.player.Find("battleChatTipPanel"));
+            run.player.Run("click BattleChatView/btnChat");
+            run.player.Run("click emoGrid/item[1]");
+            run.waitFor("BattleChatView/emos/item/emo", 3);
+            Assert.Contains("[short_emo_1]", run.player.Screen());
+            Assert.Null(run.player.Find("BattleChatView/words/item"));
+        }
+    }
+
+    [Fact]
+    public void BattleSettingsRebindTheBombKeyAndSwitchMusicOffSavedInPlayerPrefs()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            toBattle(run);
+            run.player.Run("click ui_new/btnSet");
+            run.waitFor("BattleSetView/keyGrid/item[4]/custom");
+            // Row 5 is the bomb: select it, press K, save.
+            run.player.Run("click keyGrid/item[4]/custom");
+            run.player.Run("key K");
+            run.player.RunFor(0.1f);
+            run.player.Run("click audioGrid/item[1]/btnClose");
+            run.player.Run("click BattleSetView/btnSure");
+            Assert.Contains("设置成功！", run.player.Screen());
+            Assert.Null(run.player.Find("BattleSetView/keyGrid"));
+            Assert.Equal((int)KeyCode.K, PlayerPrefs.GetInt("bomb"));
+            Assert.False(Model.battleSetVo.getBattleAudioVo(BattleAudioEnum.music).customIsOpen);
+            // K now places a bomb too.
+            HeroController me = HeroManger.Instance.getMyHero();
+            Assert.Equal(0, me.propHelper.nowBombNum);
+            run.player.Run("key K");
+            run.player.RunFor(0.2f);
+            Assert.Equal(1, me.propHelper.nowBombNum);
+        }
+    }
+}
+
+/// <summary>Two humans in one battle: the battle server's frames carry both players' inputs.</summary>
+public class TwoHumanBattleTests
+{
+    /// <summary>Both in ONE_VS_ALL: I start from the lobby, the peer matches, logs in and loads over UDP.</summary>
+    internal static BattleEntryTests.Peer toSharedBattle(GameRun run)
+    {
+        BattleEntryTests.Peer other = new BattleEntryTests.Peer(run, "other");
+        run.player.Run("click modelGrid/item1");
+        run.waitFor("BattlePrepareView/btnStart");
+        run.player.Run("click BattlePrepareView/btnStart");
+        run.player.RunUntil(() => BattleEntryTests.team(run) != null && BattleEntryTests.team(run).matching, 5);
+        Request create = new Request();
+        create.teamCreateRequest = new TeamCreateRequest();
+        create.teamCreateRequest.battleType = BATTLE_TYPE.ONE_VS_ALL;
+        other.send(MSG.TeamCreate, create);
+        other.read(MSG.TeamList);
+        other.send(MSG.TeamBeginMatch, new Request());
+        run.waitFor("BattleLoadingView", 60);
+        Request login = new Request();
+        login.battleLoginRequest = new BattleLoginRequest();
+        login.battleLoginRequest.battleId = other.read(MSG.MatchBattleInfo).response.matchBattleInfoResponse.battleId;
+        other.send(MSG.BattleLogin, login, true);
+        Request loading = new Request();
+        loading.battleLoadingRequest = new BattleLoadingRequest();
+        loading.battleLoadingRequest.percent = 100;
+        other.send(MSG.BattleLoading, loading, true);
+        // Two humans: no first-battle tip, the countdown runs.
+        Assert.True(run.player.RunUntil(() => AppDelegate.gameStart, 60));
+        return other;
+    }
+
+    /// <summary>The peer's inputs: one BattleSync of one BattleMsg.</summary>
+    internal static void sendInput(BattleEntryTests.Peer peer, int ctrl)
+    {
+        BattleMsg input = new BattleMsg();
+        input.uid = peer.uid;
+        input.ctrl = ctrl;
+        Request sync = new Request();
+        sync.battleSyncRequest = new BattleSyncRequest();
+        sync.battleSyncRequest.battleId = Model.battleVo.battleId;
+        sync.battleSyncRequest.msgs.Add(input);
+        peer.send(MSG.BattleSync, sync, true);
+    }
+
+    [Fact]
+    public void KeysBecomeFramesForBothAndThePeersFramesMoveItsHero()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (BattleEntryTests.Peer other = toSharedBattle(run))
+        {
+            Assert.Equal((int)GameModel.GUANFANG, Constant.GameModel);
+            // The hero moves only as the frames come: play in real time.
+            run.player.realTime = true;
+            // My keys go to the battle server and come back to the peer in a frame.
+            run.player.Run("keydown D");
+            run.player.RunFor(0.3f);
+            run.player.Run("keyup D");
+            run.player.Run("key Space");
+            run.player.RunFor(0.5f);
+            string uid = Model.userVo.uid;
+            BattleSyncResponse frame;
+            do
+            {
+                frame = other.read(MSG.BattleSync, true).response.battleSyncResponse;
+            } while (!frame.msgs.Exists(m => m.uid == uid && m.ctrl == 6));
+            Assert.True(run.player.RunUntil(() => AppDelegate.curMainFrame >= frame.FrameId, 5));
+            // The peer's moves reach my client only through the frames.
+            HeroController peerHero = HeroManger.Instance.getHeroById(other.uid);
+            sendInput(other, 2);
+            Assert.True(run.player.RunUntil(() => peerHero.isMoving(), 3));
+            sendInput(other, 5);
+            Assert.True(run.player.RunUntil(() => !peerHero.isMoving(), 3));
+            leaveBattle(run);
+        }
+    }
+
+    /// <summary>The battle server drops the battle: relogin answers 2000, back to the lobby.</summary>
+    static void leaveBattle(GameRun run)
+    {
+        lock (run.battle.battles)
+        {
+            run.battle.battles.Clear();
+        }
+        run.waitFor("indexSceneMyUserItem/labName", 20);
+        Assert.False(AppDelegate.gameStart);
+    }
+
+    [Fact]
+    public void LostBattleLinkRelogsInFetchesMissedFramesInPagesAndPlaysOnUntilTheBattleIsGone()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (BattleEntryTests.Peer other = toSharedBattle(run))
+        {
+            run.player.realTime = true;
+            sendInput(other, 5);
+            int lostAt = AppDelegate.curMainFrame;
+            // The link lost: it now leads nowhere (port 9) until the client makes a new one.
+            int port = Constant.BattleServerPort;
+            Constant.BattleServerPort = 9;
+            NetManager.Instance.Connect(ServerEnum.battle);
+            Constant.BattleServerPort = port;
+            // No frames: offline after 3 s, a new link 3 s later -> BattleReLogin -> BEGIN -> the
+            // missed frames in pages of 100 -> the frames held back meanwhile.
+            Assert.True(run.player.RunUntil(() => NetManager.Instance.getRqstMessage(MSG.BattleFrameList) != null && !NetManager.Instance.stopBattleMsg, 15));
+            Assert.True(NetManager.Instance.getRqstMessage(MSG.BattleFrameList).request.battleFrameListRequest.startFrameId >= lostAt + 100);
+            Assert.True(AppDelegate.gameStart);
+            HeroController peerHero = HeroManger.Instance.getHeroById(other.uid);
+            sendInput(other, 1);
+            Assert.True(run.player.RunUntil(() => peerHero.isMoving(), 3));
+            leaveBattle(run);
+        }
+    }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -76,6 +77,19 @@ public class FeatureTests
             run.player.RunFor(1);
             Assert.Null(run.player.Find("drawResultPanel"));
             Assert.Equal(coin, account(run).user.coin);
+        }
+    }
+
+    [Fact]
+    public void DrawRulesTipAndModeGuidesShownInTheLobbyUntilMarked()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            // The two open modes' guides point at the lobby's items.
+            Assert.Equal(2, run.waitFor("GuideView/modelTips").transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+            run.player.Run("click draw");
+            run.player.Run("click DrawView/btnTip");
+            Assert.Equal("抽奖", label(run, "IntroduceTipView/title/labTitle"));
         }
     }
 }

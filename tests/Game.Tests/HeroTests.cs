@@ -153,4 +153,27 @@ public class HeroTests
             Assert.True(run.player.RunUntil(() => run.player.Screen().Contains("不足"), 2));
         }
     }
+
+    [Fact]
+    public void SkinBoughtIsEquippedPhantomPlaysOnItsTabAndClosingSendsTheOptions()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            bool sent = false;
+            MsgManager.Instance.addEventListener(MSG.BattleOptionChange, e => sent = true);
+            run.player.Run("click battle");
+            run.player.Run("click skinItem(Clone)/btnBuy");
+            run.player.Run("click btnDiamond");
+            run.waitFor("skinItem(Clone)/btnEquip");
+            run.player.Run("click skinItem(Clone)/btnEquip");
+            Assert.True(run.player.RunUntil(() => account(run).heroes[0].SkinId == 5 && run.player.Find("skinItem(Clone)/equiped") != null, 5));
+            // A phantom other than the default plays in place of the hero while previewed.
+            run.player.Run("click tabItem(Clone)[6]");
+            run.player.Run("click propItem(Clone)");
+            Assert.NotNull(run.waitFor("hero_hy"));
+            Assert.Null(run.player.Find("heroUserShowItem/hero"));
+            run.player.Run("click HeroView/btnBack");
+            Assert.True(run.player.RunUntil(() => sent, 5));
+        }
+    }
 }
