@@ -1043,10 +1043,10 @@ public class HeroManger : MonoBehaviour
         switch (msg.ctrl)
         {
             case 1:
-                sender.setMoving(true, 1);//左移
+                sender.setMoving(true, 1);//右移
                 break;
             case 2:
-                sender.setMoving(true);//右移
+                sender.setMoving(true, -1);//左移
                 break;
             case 3:
                 sender.movingUp(true);//上移

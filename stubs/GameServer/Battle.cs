@@ -16,6 +16,9 @@ namespace GameServer
     public class Battle
     {
         public readonly long battleId;
+        // The mode and map matched, kept for the players' battle records.
+        public readonly BATTLE_TYPE battleType;
+        public readonly int mapId;
         public readonly List<TeamBattleUser> users;
         // Seconds the battle lasts (the mode's BattleTime; a test may shorten it while LOADING).
         public int duration;
@@ -29,9 +32,11 @@ namespace GameServer
         /// <summary>
         /// Every player counts as heard at time: one who never logs in leaves after the silence.
         /// </summary>
-        public Battle(long battleId, List<TeamBattleUser> users, int duration, long time)
+        public Battle(long battleId, BATTLE_TYPE battleType, int mapId, List<TeamBattleUser> users, int duration, long time)
         {
             this.battleId = battleId;
+            this.battleType = battleType;
+            this.mapId = mapId;
             this.users = users;
             this.duration = duration;
             foreach (TeamBattleUser user in users)

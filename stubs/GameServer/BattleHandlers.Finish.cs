@@ -10,12 +10,14 @@ namespace GameServer
         /// <summary>
         /// A player's result of its battle (every player's record, as its client counted them):
         /// handed to the game server, which rewards the player and pushes BattleEnd. The world is
-        /// taken on another thread: game handlers lock the world before the battles.
+        /// taken on another thread: game handlers lock the world before the battles (the battle's
+        /// id, mode and map never change, so they are read without its lock).
         /// </summary>
         private static void battleFinish(BattleService service, IPEndPoint from, Message msg)
         {
             BattleFinishRequest request = msg.request.battleFinishRequest;
-            if (playerBattle(service, request.battleId, msg.uid) == null)
+            Battle battle = playerBattle(service, request.battleId, msg.uid);
+            if (battle == null)
             {
                 return;
             }
@@ -24,7 +26,7 @@ namespace GameServer
             {
                 lock (service.world)
                 {
-                    service.world.battleEnd(request.battleId, uid, request.battleRecordUserList);
+                    service.world.battleEnd(battle, uid, request.battleRecordUserList);
                 }
             });
         }

@@ -11,10 +11,12 @@ namespace GameServer
         /// <summary>
         /// A player's BattleFinish, handed on by the battle server: rewards the player by its own
         /// record (place and level: FightRewardBaseVo; the day's first battle adds its extra; coins
-        /// up to the week's VIP limit; exp raises the level by ExpBaseVo) and pushes BattleEnd.
+        /// up to the week's VIP limit; exp raises the level by ExpBaseVo), records the battle in the
+        /// player's stats and history, and pushes BattleEnd.
         /// </summary>
-        public void battleEnd(long battleId, string uid, List<BattleRecordUser> records)
+        public void battleEnd(Battle battle, string uid, List<BattleRecordUser> records)
         {
+            long battleId = battle.battleId;
             Account account = accountOfUid(uid);
             BattleRecordUser record = records.FirstOrDefault(r => r.uid == uid);
             if (account == null || record == null)
@@ -56,6 +58,21 @@ namespace GameServer
             end.commonUpdate.commonUserLevel = new CommonUserLevel();
             end.commonUpdate.commonUserLevel.level = account.user.level;
             end.commonUpdate.commonUserLevel.exp = account.user.exp;
+            BattleRecord played = new BattleRecord();
+            played.battleRecordUserList.AddRange(records);
+            IndividualBattleRecord mine = new IndividualBattleRecord();
+            mine.battleType = battle.battleType;
+            mine.mapId = battle.mapId;
+            mine.heroId = account.curHeroId;
+            mine.skinId = account.heroes.First(h => h.HeroId == account.curHeroId).SkinId;
+            mine.level = account.user.level;
+            mine.totalExp = account.user.exp;
+            mine.exp = end.addExp + end.firstExp;
+            mine.coin = coin;
+            mine.weekTotalCoin = account.weekCoin;
+            mine.weekLimitCoin = cell("VIPFelfareBaseVo", account.user.vipLevel, "CoinNum");
+            played.individualBattleRecord = mine;
+            account.recordBattle(battleId, battle.battleType, played);
             Console.WriteLine("game: {0} ended battle {1} ({2}, place {3}): +{4} exp, +{5} coin", uid, battleId, record.result, record.teamRank, end.addExp + end.firstExp, coin);
             if (account.session != null)
             {

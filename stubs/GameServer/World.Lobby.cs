@@ -60,8 +60,8 @@ namespace GameServer
             mine.skinId = self.heroes.First(h => h.HeroId == self.curHeroId).SkinId;
             mine.mapId = 1;
             mine.level = self.user.level;
-            mine.exp = self.user.exp;
-            mine.totalExp = result == BATTLE_RESULT.WIN ? 30 : 15;
+            mine.totalExp = self.user.exp;
+            mine.exp = result == BATTLE_RESULT.WIN ? 30 : 15;
             mine.coin = result == BATTLE_RESULT.WIN ? 60 : 30;
             record.individualBattleRecord = mine;
             return record;

@@ -54,7 +54,7 @@ namespace GameServer
         private long nextTeamId = 1;
         private long nextBattleId = 1;
         private int nextRobotUid = 90001;
-        private readonly Random matchRandom = new Random();
+        private readonly Random matchRandom = new Random(5);
 
         /// <summary>
         /// Sides of a mode: PeoNum / TeamNum of its Open row.
@@ -387,7 +387,7 @@ namespace GameServer
             string[] mapIds = table("OpenBaseVo")[(int)team.battleType]["MapIds"].Split('|');
             info.mapId = int.Parse(mapIds[matchRandom.Next(mapIds.Length)]);
             info.userlist.AddRange(users);
-            battleService.addBattle(new Battle(info.battleId, users, cell("OpenBaseVo", (int)team.battleType, "BattleTime"), battleService.time));
+            battleService.addBattle(new Battle(info.battleId, info.battleType, info.mapId, users, cell("OpenBaseVo", (int)team.battleType, "BattleTime"), battleService.time));
             Response response = new Response();
             response.matchBattleInfoResponse = info;
             foreach (Account account in players)

@@ -86,9 +86,10 @@ namespace Player
         /// <summary>
         /// Clears what an earlier run in this process left that would reach into the next one: the
         /// scene's objects, held keys, the pointer's objects, the connections and their pending
-        /// messages and flags, the listeners of the game's two event dispatchers, the open modules
-        /// and the session flags. The game's other statics (proxies, views, base data, the battle's
-        /// statics) stay as they were until the next boot sets them again.
+        /// messages and flags, the listeners of the game's two event dispatchers, the open modules,
+        /// the session flags and the battle's physics world. The game's other statics (proxies,
+        /// views, base data, the battle's other statics) stay as they were until the next boot
+        /// sets them again.
         /// </summary>
         public void Reset()
         {
@@ -122,6 +123,7 @@ namespace Player
             Model.isReconnect = false;
             // A run left inside a battle: the next boot starts outside one, as a new process does.
             AppDelegate.gameStart = false;
+            PhysicsWorld.Instance.destory();
             Constant.GameModel = (int)GameModel.GUANFANG;
         }
 

@@ -20,6 +20,8 @@ public class GameRun : IDisposable
     {
         Directory.CreateDirectory(folder);
         Application.persistentDataPath = folder;
+        // The same battle seed each run (the server's start time otherwise): spawns and drops repeat.
+        Constant.testStartTime = 4242421;
         game = new GameService(world, 0);
         battle = new BattleService(world, 0);
         world.battleService = battle;
