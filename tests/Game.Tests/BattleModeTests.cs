@@ -14,7 +14,7 @@ public class BattleModeTests
     /// The mode's prepare room: the lobby's items, the room tab's DIY rooms (by their place in
     /// roomBattleTypes, a robot added), the ranked screen's 1v1 and 2v2, or TWO_VS_ALL, which only an invite opens, through the prepare proxy.
     /// </summary>
-    static void toPrepare(GameRun run, BATTLE_TYPE type)
+    internal static void toPrepare(GameRun run, BATTLE_TYPE type)
     {
         if (type == BATTLE_TYPE.ONE_VS_ALL)
         {
@@ -67,14 +67,7 @@ public class BattleModeTests
             {
                 run.battle.battles.Values.Single().duration = 6;
             }
-            Assert.True(run.player.RunUntil(() => Proxy.battleLoadingProxy.isBattleBegin && HeroManger.Instance != null, 60));
-            // A new player's battles wait behind the help tip until it is first closed.
-            run.player.RunUntil(() => AppDelegate.gameStart || run.player.Find("NewUserTipView/btnClose") != null, 10);
-            if (!AppDelegate.gameStart)
-            {
-                run.player.Run("click NewUserTipView/btnClose");
-            }
-            Assert.True(run.player.RunUntil(() => AppDelegate.gameStart, 10));
+            BattleResultTests.begin(run);
             Assert.Equal(type, Constant.battleType);
             Assert.Contains(SingtonMgr.mapFactory.nowMapId.ToString(), BaseData.OpenBaseMap[(int)type].MapIds.Split('|'));
             // Zombie mode regroups the sides into the zombie (1) and the humans (2).

@@ -18,25 +18,9 @@ public class BattlePlayTests
     /// <summary>Lobby -> the mode's prepare room -> start -> begun, the robots frozen.</summary>
     static HeroController toBattle(GameRun run, BATTLE_TYPE type = BATTLE_TYPE.ONE_VS_ALL)
     {
-        if (type == BATTLE_TYPE.ONE_VS_ALL)
-        {
-            run.player.Run("click modelGrid/item1");
-        }
-        else
-        {
-            Model.battleVo.teamType = TEAM_TYPE.NORMAL__;
-            Model.battleVo.battleType = type;
-            Proxy.battlePrepareProxy.show();
-        }
-        run.waitFor("BattlePrepareView/btnStart");
+        BattleModeTests.toPrepare(run, type);
         run.player.Run("click BattlePrepareView/btnStart");
-        Assert.True(run.player.RunUntil(() => Proxy.battleLoadingProxy.isBattleBegin && HeroManger.Instance != null, 200));
-        run.player.RunUntil(() => AppDelegate.gameStart || run.player.Find("NewUserTipView/btnClose") != null, 10);
-        if (!AppDelegate.gameStart)
-        {
-            run.player.Run("click NewUserTipView/btnClose");
-        }
-        Assert.True(run.player.RunUntil(() => AppDelegate.gameStart, 10));
+        BattleResultTests.begin(run);
         Constant.isDebugModel = 2;
         return HeroManger.Instance.getMyHero();
     }

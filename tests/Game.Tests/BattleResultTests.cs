@@ -23,7 +23,8 @@ public class BattleResultTests
         begin(run);
     }
 
-    static void begin(GameRun run)
+    /// <summary>Loaded and begun, past the first battle's help tip.</summary>
+    internal static void begin(GameRun run)
     {
         Assert.True(run.player.RunUntil(() => Proxy.battleLoadingProxy.isBattleBegin && HeroManger.Instance != null, 60));
         // A new player's battles wait behind the help tip until it is first closed.
@@ -123,19 +124,25 @@ public class BattleResultTests
         }
     }
 
+    /// <summary>The duel won, its result, the rank panel, back to the lobby.</summary>
+    static void wonDuelBackToLobby(GameRun run)
+    {
+        bombTheRobot(run);
+        resultShown(run, "battleResult1", "Image_middle/Image_down");
+        run.player.Run("click battleResult1/Button1");
+        run.waitFor("battleResult3/Scrollbar/Text");
+        run.player.RunFor(0.5f);
+        run.player.Run("click battleResult3/Button1");
+        run.waitFor("indexSceneMyUserItem/labName", 10);
+    }
+
     [Fact]
     public void PlayedBattleShowsInTheProfilesHistoryAndModeCounts()
     {
         using (GameRun run = new GameRun().toLobby())
         {
             toDuel(run);
-            bombTheRobot(run);
-            resultShown(run, "battleResult1", "Image_middle/Image_down");
-            run.player.Run("click battleResult1/Button1");
-            run.waitFor("battleResult3/Scrollbar/Text");
-            run.player.RunFor(0.5f);
-            run.player.Run("click battleResult3/Button1");
-            run.waitFor("indexSceneMyUserItem/labName", 10);
+            wonDuelBackToLobby(run);
             run.player.Run("click indexSceneMyUserItem");
             run.waitFor("UserView/userDataPanel/userDataShowItem");
             // The mode's counts and the played battle in the history, its record opened from there.
@@ -168,13 +175,7 @@ public class BattleResultTests
             run.player.Run("key Alpha1");
             Assert.True(run.player.RunUntil(() => Model.userVo.commonToolGridList[0] == 0, 5));
             Assert.Null(run.player.Find("ToolTipView"));
-            bombTheRobot(run);
-            resultShown(run, "battleResult1", "Image_middle/Image_down");
-            run.player.Run("click battleResult1/Button1");
-            run.waitFor("battleResult3/Scrollbar/Text");
-            run.player.RunFor(0.5f);
-            run.player.Run("click battleResult3/Button1");
-            run.waitFor("indexSceneMyUserItem/labName", 10);
+            wonDuelBackToLobby(run);
             Assert.Equal("护盾已用完，要前去购买吗？", run.waitFor("ToolTipView/labTip").GetComponent<UILabel>().text);
         }
     }
@@ -182,12 +183,7 @@ public class BattleResultTests
     /// <summary>A DIY room of the mode (the room tab's list), a robot added on the other side, started.</summary>
     static void toRoomBattle(GameRun run, BATTLE_TYPE type)
     {
-        run.player.Run("click modelGrid/item2");
-        run.player.Run("click tabGrid/item(Clone)");
-        run.player.Run("click battleGrid/item[" + Proxy.indexSceneBattleProxy.roomBattleTypes.IndexOf(type) + "]");
-        run.waitFor("BattlePrepareView/btnStart");
-        run.player.Run("click btnAddRobertRed");
-        Assert.True(run.player.RunUntil(() => Proxy.battlePrepareProxy.teamUserList != null && Proxy.battlePrepareProxy.teamUserList.Count == 2, 5));
+        BattleModeTests.toPrepare(run, type);
         run.player.Run("click BattlePrepareView/btnStart");
         begin(run);
     }
