@@ -161,8 +161,9 @@ public class HeroManger : MonoBehaviour
             if (BombStartHero != string.Empty)
             {
                 HeroController hero = Instance.getHeroById(BombStartHero);
-                hero._heroHelper1.setJTImageShow(false);
+                hero._modelBombHelper.setJTImageShow2(false);
                 hero._modelBombHelper.ChangePeopleImage(false);
+                hero._modelBombHelper.setDownTimeImage(0, false);
             }
             BombStartFrame = 0;
             BombStartHero = string.Empty;

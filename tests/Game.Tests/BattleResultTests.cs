@@ -181,7 +181,7 @@ public class BattleResultTests
     }
 
     /// <summary>A DIY room of the mode (the room tab's list), a robot added on the other side, started.</summary>
-    static void toRoomBattle(GameRun run, BATTLE_TYPE type)
+    internal static void toRoomBattle(GameRun run, BATTLE_TYPE type)
     {
         BattleModeTests.toPrepare(run, type);
         run.player.Run("click BattlePrepareView/btnStart");
