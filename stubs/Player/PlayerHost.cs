@@ -87,9 +87,8 @@ namespace Player
         /// Clears what an earlier run in this process left that would reach into the next one: the
         /// scene's objects, held keys, the pointer's objects, the connections and their pending
         /// messages and flags, the listeners of the game's two event dispatchers, the open modules,
-        /// the session flags and the battle's physics world. The game's other statics (proxies,
-        /// views, base data, the battle's other statics) stay as they were until the next boot
-        /// sets them again.
+        /// the session flags and a battle not left. The game's other statics (proxies, views, base
+        /// data) stay as they were until the next boot sets them again.
         /// </summary>
         public void Reset()
         {
@@ -110,6 +109,12 @@ namespace Player
             heldKeys.Clear();
             UICamera.hoveredObject = null;
             UICamera.selectedObject = null;
+            // A battle not left (its UI still up) is left as the lobby leaves one: its frame count,
+            // heroes, map and physics world do not reach the next run.
+            if (BattleUIController.Instance != null && BattleUIController.Instance.battleUiObj != null)
+            {
+                AppDelegate.endBattle();
+            }
             Engine.Reset();
             GUI.buttons.Clear();
             BaseUIProxy.openingModuleList.Clear();
@@ -123,7 +128,6 @@ namespace Player
             Model.isReconnect = false;
             // A run left inside a battle: the next boot starts outside one, as a new process does.
             AppDelegate.gameStart = false;
-            PhysicsWorld.Instance.destory();
             Constant.GameModel = (int)GameModel.GUANFANG;
         }
 

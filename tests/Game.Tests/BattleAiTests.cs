@@ -126,4 +126,35 @@ public class BattleAiTests
             }
         }
     }
+
+    /// <summary>
+    /// A ZOMBIE DIY room whose zombie is a robot: from its spawn it walks the map's lanes to the
+    /// humans and catches one (the zombie breaks no boxes, so a spawn shut in by boxes held it).
+    /// </summary>
+    [Fact]
+    public void ZombieRobotLeavesItsSpawnAndCatchesAHuman()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            // A battle seed that makes another side (a robot) the zombie.
+            while (Constant.getRandBySeed(Constant.testStartTime + 1234, 1, BaseData.OpenBaseMap[(int)BATTLE_TYPE.ZOMBIE].PeoNum) == 1)
+            {
+                Constant.testStartTime++;
+            }
+            Model.guideVo.update(1);
+            run.player.Run("click modelGrid/item2");
+            run.player.Run("click tabGrid/item(Clone)");
+            run.player.Run("click battleGrid/item[" + Proxy.indexSceneBattleProxy.roomBattleTypes.IndexOf(BATTLE_TYPE.ZOMBIE) + "]");
+            run.waitFor("BattlePrepareView/btnStart");
+            run.player.Run("click btnAddRobertRed");
+            Assert.True(run.player.RunUntil(() => Proxy.battlePrepareProxy.teamUserList != null && Proxy.battlePrepareProxy.teamUserList.Count == 2, 5));
+            run.player.Run("click BattlePrepareView/btnStart");
+            Assert.True(run.player.RunUntil(() => AppDelegate.gameStart, 60));
+            HeroController zombie = HeroManger.Instance.ZombieHero;
+            Assert.True(zombie.aiModel);
+            Vector2 spawn = zombie.MBody.Pos;
+            Assert.True(run.player.RunUntil(() => HeroManger.Instance.heroMaps.Values.Any(h => h.TeamId != zombie.TeamId && !h.alive), 20));
+            Assert.True(Vector2.Distance(spawn, zombie.MBody.Pos) > 2);
+        }
+    }
 }
