@@ -123,6 +123,10 @@ public class BattlePlayTests
                 Assert.Equal(2, me.propHelper.maxBombNum);
                 Assert.Equal(2, me.propHelper.flameNum);
                 Assert.True(me.getSpeed() > speed);
+                // The HUD's bomb and flame bars fill a cell each.
+                Func<int, int> bar = i => Enumerable.Range(1, 10).Count(j => run.player.Find("panel_left_down/Image" + i + "/Image" + j + "/Image") != null);
+                Assert.Equal(2, bar(1));
+                Assert.Equal(2, bar(3));
                 Assert.Null(side.propObj);
 
                 // A box hiding a bomb item: a bomb beside it, a cell out of the flame, then the item.

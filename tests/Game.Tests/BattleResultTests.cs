@@ -216,6 +216,8 @@ public class BattleResultTests
                 run.player.Run("keydown D");
                 Assert.True(run.player.RunUntil(() => me._heroHelper1.getKillNum() > kills, 2));
                 run.player.Run("keyup D");
+                // The kill banner shows, unless the kill ended the battle.
+                Assert.True(!AppDelegate.gameStart || run.player.Find("BattleUILayer/battle_lkill") != null);
                 kills++;
             }
             Assert.Equal(BaseData.VariableBaseMap[15].intValue, kills);
