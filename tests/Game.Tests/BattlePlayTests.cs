@@ -208,6 +208,35 @@ public class BattlePlayTests
     }
 
     [Fact]
+    public void ABombInAnotherBombsFlameGoesOffWithIt()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            try
+            {
+                HeroController me = toBattle(run);
+                pickUp(run, 1);
+                Point first = cellOf(me);
+                run.player.Run("key Space");
+                run.player.RunFor(0.1f);
+                Point second = nextTo(first);
+                walkTo(run, second);
+                run.player.Run("key Space");
+                run.player.RunFor(0.1f);
+                Assert.Equal(2, bombsOnMap());
+                // The later bomb goes off with the first, not on its own time.
+                Assert.True(run.player.RunUntil(() => first.bombObj == null, 5));
+                run.player.RunFor(0.1f);
+                Assert.Null(second.bombObj);
+            }
+            finally
+            {
+                Constant.isDebugModel = 0;
+            }
+        }
+    }
+
+    [Fact]
     public void TheGloveThrowsMyStillBombAndTheShoeKicksABombIWalkInto()
     {
         using (GameRun run = new GameRun().toLobby())
