@@ -240,7 +240,10 @@ public class SocialTests
 
             run.player.Run("click tab/tabGrid/item[2]");
             run.player.Run("type FriendSearch/inputID bud");
-            run.player.Run(button(row(run, "friendGrid", "labName", "Buddy"), "btnAdd"));
+            // The found row, once the search's answer has drawn it (the friends tab's rows go first).
+            string found = row(run, "friendGrid", "labName", "Buddy");
+            run.waitFor(found + "/btn/btnAdd");
+            run.player.Run(button(found, "btnAdd"));
             Account buddyAccount = run.world.accounts.First(a => a.user.name == "Buddy");
             until(run, () => buddyAccount.friendApplies.Contains(Model.userVo.uid), "request filed with Buddy");
 
