@@ -31,7 +31,7 @@ public class BattleTests
             // One human: the battle runs locally (GameModel 2), the three robots on their own.
             Assert.Equal((int)GameModel.JUJI, Constant.GameModel);
             HeroController me = HeroManger.Instance.getMyHero();
-            // WASD and the arrows walk the hero (a hero boxed in at its spawn may stay put).
+            // WASD and the arrows walk the hero.
             foreach (string key in new[] { "D", "A", "W", "S", "RightArrow", "LeftArrow", "UpArrow", "DownArrow" })
             {
                 run.player.Run("keydown " + key);
