@@ -7,6 +7,8 @@ public class RewardTipView : UIBaseView
 {
     public GameObject changeTip;
 
+    public GameObject btnClose;
+
     public DataGroup rewardGrid;
 
     public List<RewardTipItemVo> rewardList = new List<RewardTipItemVo>();
@@ -15,9 +17,16 @@ public class RewardTipView : UIBaseView
     {
         Utils.setUiItemWithSameName(this, new string[]{
             "rewardGrid",
-            "changeTip"
+            "changeTip",
+            "btnClose"
         });
         rewardGrid.init(rewardList, typeof(RewardTipItem));
+        UIEventListener.Get(btnClose).onClick = onClickClose;
+    }
+
+    private void onClickClose(GameObject go)
+    {
+        Proxy.rewardTipProxy.hide();
     }
 
     /// <summary>

@@ -52,6 +52,10 @@ public class UserView : UIBaseView {
 
 	void onClickBack (GameObject go) {
 		Proxy.userProxy.hide();
+		// Back to a ranking that opened this profile: RankView.show resets it and clears the flag.
+		if (Proxy.rankProxy.isUser) {
+			Proxy.rankProxy.show ();
+		}
 	}
 
 	public override void show ()

@@ -86,6 +86,8 @@ public class LobbyTests
             Assert.True(run.player.RunUntil(() => run.player.Find("mailItem[1]/mailIsOpen").GetComponent<UISprite>().spriteName == "mailIcon_open", 5));
             click(run, "btnGetTheReward");
             until(run, "RewardTipView/rewardGrid/rewardItem/labCount", "100");
+            click(run, "RewardTipView/btnClose");
+            Assert.Null(run.player.Find("RewardTipView"));
             Assert.Equal(100, Model.userVo.commonUser.gold);
             Assert.Null(run.player.Find("mailContentPanel"));
             click(run, "mailItem[0]/selectedMail");
@@ -124,6 +126,11 @@ public class LobbyTests
             until(run, "rankInfoGrid/rankInfoItem[0]/two", "Bomb Squad");
             click(run, "rankInfoItem[0]");
             until(run, "UserView/userDataPanel/userDataDetailItem/labName", "Chief1");
+            // Back from the profile and out: the lobby's next opening shows tab 1's list.
+            click(run, "UserView/btnBack");
+            click(run, "RankView/btnBack");
+            click(run, "rank");
+            until(run, "rankInfoGrid/rankInfoItem[0]/two", "Bomber01");
         }
     }
 
