@@ -101,4 +101,61 @@ public class DevToolTests
             server.Stop();
         }
     }
+
+    [Fact]
+    public void ResourceUpdateDownloadsWhatChangedThenNothing()
+    {
+        // The game's folder: a temporary one linking res/ and stubs/; the update writes beside it.
+        string checkout = Application.dataPath;
+        string folder = Path.Combine(Path.GetTempPath(), "resupd-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder + "/game");
+        Directory.CreateSymbolicLink(folder + "/game/res", checkout + "/res");
+        Directory.CreateSymbolicLink(folder + "/game/stubs", checkout + "/stubs");
+        Directory.CreateDirectory(folder + "/www/config/1");
+        Directory.CreateDirectory(folder + "/www/reswd/wd/prefabs");
+        File.WriteAllText(folder + "/www/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"}}");
+        File.WriteAllText(folder + "/www/reswd/wd/prefabs/tipA.prefab", "tipA TipA");
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        System.Net.HttpListener server = new System.Net.HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        System.Collections.Concurrent.ConcurrentQueue<string> requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        System.Threading.Tasks.Task.Run(() =>
+        {
+            while (true)
+            {
+                System.Net.HttpListenerContext context = server.GetContext();
+                requests.Enqueue(context.Request.Url.AbsolutePath);
+                byte[] body = File.ReadAllBytes(folder + "/www" + context.Request.Url.AbsolutePath);
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        });
+        string login = folder + "/login.json";
+        File.WriteAllText(login, File.ReadAllText(checkout + "/stubs/Player/login.json")
+            .Replace("http://127.0.0.1/", "http://127.0.0.1:" + port + "/").Replace("9100", "9"));
+        Application.dataPath = folder + "/game";
+        try
+        {
+            for (int run = 0; run < 2; run++)
+            {
+                Model.resourceUpdated = false;
+                PlayerHost player = new PlayerHost();
+                player.Boot(login, "ResourceUpdate");
+                Assert.True(player.RunUntil(() => Model.resourceUpdated, 5));
+                player.Reset();
+            }
+            Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
+            Assert.Equal(File.ReadAllText(folder + "/www/config/1/config_wd.json"), File.ReadAllText(folder + "/config_wd.json"));
+            Assert.Equal(new[] { "/config/1/config_wd.json", "/reswd/wd/prefabs/tipA.prefab", "/config/1/config_wd.json" }, requests);
+        }
+        finally
+        {
+            Application.dataPath = checkout;
+            server.Stop();
+        }
+    }
 }
