@@ -335,7 +335,7 @@ public class BattlePrepareFriendPanel : MonoBehaviour
         redrawTabInfo();
     }
 
-    void redrawTabGrid()
+    public void redrawTabGrid()
     {
         // The order here sets the tab order, and indices 0 and 1 below depend on it.
         tabList.Clear();

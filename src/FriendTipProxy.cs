@@ -122,7 +122,8 @@ public class FriendTipProxy : UIProxy<FriendTipView>
     }
 
     /// <summary>
-    /// A friend who writes moves to the top of the open friend list, with the unread mark.
+    /// The writer, with the unread mark, moves to the top of the open message tab (ChatProxy has
+    /// put it first) or, if a friend, of the open friend list.
     /// </summary>
     private void onChatAsyn(GameEventArgs e)
     {
@@ -132,6 +133,7 @@ public class FriendTipProxy : UIProxy<FriendTipView>
             return;
         }
         redrawRedTip();
+        redrawPrivateList();
         if (selectedTabIndex == "friendList" && Model.friendVo.isYouFriend(response.chatInfo.uid))
         {
             view.battlePrepareFriendPanel.redrawFriendListByUid(response.chatInfo.uid);
@@ -189,7 +191,7 @@ public class FriendTipProxy : UIProxy<FriendTipView>
 
     /// <summary>
     /// Both flags are worked out again from ChatProxy's unread list and sent to the lobby's
-    /// friend button; the tabs read them when next drawn.
+    /// friend button; the open panel's tabs and rows, which read them when built, are drawn again.
     /// </summary>
     private void redrawRedTip()
     {
@@ -198,6 +200,19 @@ public class FriendTipProxy : UIProxy<FriendTipView>
         FriendListRebTip = newChatList.Exists(uid => Model.friendVo.isYouFriend(uid));
         Model.eventManager.dispatchEvent(new GameEventArgs(BaseEvent.FriendTipRedMessage, friendMessageRebTip));
         Model.eventManager.dispatchEvent(new GameEventArgs(BaseEvent.FriendTipRedFriendList, FriendListRebTip));
+        BattlePrepareFriendPanel panel = view.battlePrepareFriendPanel;
+        if (panel.gameObject.activeInHierarchy)
+        {
+            panel.redrawTabGrid();
+            if (selectedTabIndex == "friendList" || selectedTabIndex == "banFriend")
+            {
+                panel.redrawFriendList();
+            }
+            else
+            {
+                panel.redrawFriendAdd();
+            }
+        }
     }
 
     /// <summary>

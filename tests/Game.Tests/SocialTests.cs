@@ -129,16 +129,21 @@ public class SocialTests
         using (GameRun run = new GameRun().toLobby())
         using (Peer rival = new Peer(run, "rival"))
         {
+            // The lobby's friend panel is open on the message tab, its list drawn, when Rival writes.
+            until(run, () => Proxy.chatProxy.privateRecentList != null, "recent partners loaded");
             rival.send(MSG.ChatSend, chat(CHAT_Type.PRIVATE, "hey there", Model.userVo.uid));
             Assert.Equal("hey there", rival.next(MSG.ChatAsyn).response.chatAsynResponse.chatInfo.text);
             run.waitFor("friend/friendTip");
             run.player.Run("click friend");
-            run.player.Run("click tab/tabGrid/item[1]");
-            run.player.Run("click tab/tabGrid/item[0]");
-            run.player.Run("click " + row(run, "friendGrid", "labName", "Rival"));
+            string partner = row(run, "friendGrid", "labName", "Rival");
+            Assert.NotNull(run.player.Find(partner + "/red"));
+            Assert.NotNull(run.player.Find("tab/tabGrid/item[0]/red"));
+            run.player.Run("click " + partner);
             row(run, "ChatView/info/infoItems/infoGrid", "labContent", "hey there");
             Assert.Equal("Rival", text(run, "ChatView/info/labInfoName"));
             Assert.Null(run.player.Find("friend/friendTip"));
+            Assert.Null(run.player.Find(partner + "/red"));
+            Assert.Null(run.player.Find("tab/tabGrid/item[0]/red"));
 
             run.player.Run("type ChatView/input/inputInfo/inputInfo back at you");
             Assert.Equal("back at you", rival.next(MSG.ChatAsyn).response.chatAsynResponse.chatInfo.text);
