@@ -63,9 +63,10 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Sets a red dot (kept for the next login and sent with the next Notice).
+        /// Sets a red dot (kept for the next login and sent with the next Notice); true when it
+        /// changed.
         /// </summary>
-        public void setNotice(NOTICE_KEY key, bool state)
+        public bool setNotice(NOTICE_KEY key, bool state)
         {
             CommonNotice notice = notices.Find(n => n.noticeKey == key);
             if (notice == null)
@@ -74,7 +75,9 @@ namespace GameServer
                 notice.noticeKey = key;
                 notices.Add(notice);
             }
+            bool changed = notice.state != state;
             notice.state = state;
+            return changed;
         }
     }
 }

@@ -157,6 +157,9 @@ namespace GameServer
             response.friendListResponse = new FriendListResponse();
             response.friendListResponse.list.AddRange(world.friendRows(session.account.friends));
             session.reply(msg, response);
+            // The lobby asks this once shown; its friend-request dot follows Notice pushes only. (A
+            // Notice before the lobby shows would take the Login reply's broadcasts as played.)
+            world.pushNotice(session.account);
         }
 
         /// <summary>

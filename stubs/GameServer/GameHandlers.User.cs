@@ -1,5 +1,6 @@
 // Stand-in game/battle server: login and the player's own settings.
 using System;
+using System.Linq;
 using protocol;
 
 namespace GameServer
@@ -10,6 +11,7 @@ namespace GameServer
         {
             bool isNew;
             Account account = world.login(session, msg.request.loginRequest.ptid, out isNew);
+            setNotices(world, account);
             LoginResponse login = new LoginResponse();
             login.isNewUser = isNew;
             login.uid = account.uid;
@@ -32,8 +34,24 @@ namespace GameServer
             Response response = new Response();
             response.loginResponse = login;
             session.reply(msg, response);
-            // The lobby's friend-request dot follows Notice pushes only.
-            world.pushNotice(account);
+        }
+
+        /// <summary>
+        /// Sets the red dots from the account's state (FRIEND_APPLY is set where requests come and
+        /// go; no VIP gift is kept here); true when one changed.
+        /// </summary>
+        public static bool setNotices(World world, Account account)
+        {
+            return account.setNotice(NOTICE_KEY.MAIL, account.mails.Any(m => !m.isRead || m.Rewards.Count > 0))
+                | account.setNotice(NOTICE_KEY.SIGN, account.signDays < world.signRewards.Count && account.signState(account.signDays + 1) == 0)
+                | account.setNotice(NOTICE_KEY.TASK_DAILY, World.table("DailyTaskBaseVo").Any(t => !account.tasksClaimed.Contains(t.Key)
+                    && account.taskProgress(int.Parse(t.Value["TaskType"])) >= int.Parse(t.Value["ConditionNum"]))
+                    || World.table("WeekAwardBaseVo").Any(c => !account.chestsClaimed.Contains(c.Key) && account.weeklyAc >= int.Parse(c.Value["NeedActi"])))
+                | account.setNotice(NOTICE_KEY.ACHIEVEMENT, World.table("AchievementBaseVo").Any(r => !account.achievementsClaimed.Contains(r.Key)
+                    && account.achievementProgress(int.Parse(r.Value["Type"])) >= int.Parse(r.Value["GoalNum"])))
+                | account.setNotice(NOTICE_KEY.WE_AWARD, world.weAwards.Any(a => weAwardState(account, a) == EXCLUSIVE_AWARD_TAKE_TYPE.CAN_TAKE))
+                | account.setNotice(NOTICE_KEY.ACTION, openActions(world, account).Any(a => a.redPoint))
+                | account.setNotice(NOTICE_KEY.VIP, false);
         }
 
         private static void heartbeat(World world, Session session, Message msg)

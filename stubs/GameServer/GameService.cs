@@ -99,6 +99,11 @@ namespace GameServer
                 try
                 {
                     handler(world, session, msg);
+                    // The red dots follow what the request changed.
+                    if (session.account != null && GameHandlers.setNotices(world, session.account))
+                    {
+                        world.pushNotice(session.account);
+                    }
                 }
                 catch (Exception e)
                 {

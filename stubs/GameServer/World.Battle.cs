@@ -80,6 +80,10 @@ namespace GameServer
                 response.battleEndResponse = end;
                 account.session.push(MSG.BattleEnd, response);
             }
+            if (GameHandlers.setNotices(this, account))
+            {
+                pushNotice(account);
+            }
         }
     }
 }

@@ -160,12 +160,13 @@ public class SocialTests
     [Fact]
     public void SystemNoticesPlayOnceAndHornIsNotSentWithoutDiamonds()
     {
-        using (GameRun run = new GameRun().toLobby())
+        using (GameRun run = new GameRun())
         {
             lock (run.world)
             {
                 run.world.broadcast("first notice");
             }
+            run.toLobby();
             string ticker = "indexSceneBroadSystemPanel/info/tweenPosition/labContent";
             Assert.Contains("first notice", text(run, ticker));
             run.player.RunFor(30);

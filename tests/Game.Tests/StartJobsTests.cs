@@ -221,23 +221,16 @@ public class StartJobsTests
     {
         using (GameRun run = new GameRun().toLobby())
         {
-            Assert.Null(run.player.Find("normalBtnGrid/mail/mailRed"));
-            CommonNotice mail = new CommonNotice();
-            mail.noticeKey = NOTICE_KEY.MAIL;
-            mail.state = true;
-            Account account = run.world.accountOfUid(Model.userVo.uid);
-            lock (run.world)
+            foreach (string dot in new[] { "mail/mailRed", "achievement/achievementRed", "daily/taskDailyRed", "sign/signRed", "activity/activityRed" })
             {
-                account.notices.Add(mail);
-                run.world.pushNotice(account);
+                run.waitFor(dot);
             }
-            run.waitFor("normalBtnGrid/mail/mailRed");
-            mail.state = false;
-            lock (run.world)
-            {
-                run.world.pushNotice(account);
-            }
-            Assert.True(run.player.RunUntil(() => run.player.Find("normalBtnGrid/mail/mailRed") == null, 3));
+            run.player.Run("click mail");
+            run.waitFor("mailInfoGrid/mailItem[2]/mailTitle");
+            run.player.Run("click btnDeleteAll");
+            run.waitFor("MailView/mailNull");
+            run.player.Run("click MailView/btnBack");
+            Assert.True(run.player.RunUntil(() => run.player.Find("normalBtnGrid/mail") != null && run.player.Find("normalBtnGrid/mail/mailRed") == null, 3));
         }
     }
 
