@@ -1,13 +1,15 @@
-// Stand-in game/battle server: starts the game server (TCP) and the battle server (UDP) on 127.0.0.1.
+// Stand-in game/battle server: starts the game server (TCP), the battle server (UDP) and the partner
+// build's web service (HTTP) on 127.0.0.1.
 using System;
 using System.Threading;
 
 namespace GameServer
 {
     /// <summary>
-    /// dotnet run --project stubs/GameServer -- [gamePort] [battlePort]   (defaults 9100, 9101; 0
-    /// takes a free port). Prints one line once both listen. Standard input takes commands, one a
-    /// line: "notice TEXT" posts a system broadcast to everyone online; "quit" stops.
+    /// dotnet run --project stubs/GameServer -- [gamePort] [battlePort] [webPort]   (defaults 9100,
+    /// 9101 and gamePort + 2; 0 takes a free port). Prints one line once all listen. Standard input
+    /// takes commands, one a line: "notice TEXT" posts a system broadcast to everyone online;
+    /// "quit" stops.
     /// </summary>
     public static class Program
     {
@@ -21,7 +23,9 @@ namespace GameServer
             BattleService battle = new BattleService(world, battlePort);
             world.battleService = battle;
             battle.start();
-            Console.WriteLine("GameServer listening: game tcp 127.0.0.1:{0}, battle udp 127.0.0.1:{1}", game.port, battle.port);
+            WebService web = new WebService(world, game, args.Length > 2 ? int.Parse(args[2]) : gamePort == 0 ? 0 : gamePort + 2);
+            web.start();
+            Console.WriteLine("GameServer listening: game tcp 127.0.0.1:{0}, battle udp 127.0.0.1:{1}, web http 127.0.0.1:{2}", game.port, battle.port, web.port);
 
             string line;
             while ((line = Console.ReadLine()) != null)

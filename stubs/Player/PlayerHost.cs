@@ -7,7 +7,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,7 +27,7 @@ namespace Player
         private const string BootScene = "boot";
 
         private const string Usage = "commands: screen | click PATH | dblclick PATH | press PATH | release PATH | hover PATH | "
-            + "drag PATH TO | type PATH TEXT | key NAME | keydown NAME | keyup NAME | wait SECONDS | quit";
+            + "drag PATH TO | type PATH TEXT | key NAME | keydown NAME | keyup NAME | wait SECONDS | sdk CALLBACK [UID] | quit";
 
         /// <summary>
         /// True: frames are paced at 60 a second of real time (the console). False: they run back to
@@ -60,19 +62,33 @@ namespace Player
         /// <summary>
         /// Starts the game: resets what is left of an earlier run, builds the scene (the boot scene
         /// unless one is named) and, where it holds NetWebManager, sends it the login file's text
-        /// (the sample login.json when none is given) as the page's SendMessage would. No frame runs yet.
+        /// (the sample login.json when none is given) as the page's SendMessage would. A build file
+        /// sets Constant's settings of its names first, as the build would; a partner build
+        /// (operateModel not 0) has no page and waits for the sdk command. No frame runs yet.
         /// </summary>
-        public void Boot(string loginFile = null, string scene = null)
+        public void Boot(string loginFile = null, string scene = null, string buildFile = null)
         {
             Reset();
             quitRequested = false;
             Application.quitHandler = () => quitRequested = true;
             SceneManager.sceneLoader = LoadScene;
             string login = File.ReadAllText(loginFile ?? DefaultLoginFile);
+            if (buildFile != null)
+            {
+                foreach (JsonProperty setting in JsonDocument.Parse(File.ReadAllText(buildFile)).RootElement.EnumerateObject())
+                {
+                    FieldInfo field = typeof(Constant).GetField(setting.Name);
+                    field.SetValue(null, field.FieldType == typeof(int) ? (object)setting.Value.GetInt32() : setting.Value.GetString());
+                }
+            }
 
             LoadScene(scene ?? BootScene);
             GameObject page = FindWith<NetWebManager>();
-            if (page != null)
+            if (Constant.operateModel != (int)OperateEnum.NONE)
+            {
+                UnityEngine.Debug.Log("Player: partner build, no page: sign in with sdk onLoginSuccess UID");
+            }
+            else if (page != null)
             {
                 page.SendMessage("GetLoginParamsFromWeb", login);
             }
@@ -129,6 +145,10 @@ namespace Player
             // A run left inside a battle: the next boot starts outside one, as a new process does.
             AppDelegate.gameStart = false;
             Constant.GameModel = (int)GameModel.GUANFANG;
+            // The build settings a build file may have set.
+            Constant.operateModel = (int)OperateEnum.NONE;
+            Constant.syGameServerWW = string.Empty;
+            Constant.syGetServerWW = string.Empty;
         }
 
         // SceneManager.sceneLoader: builds scenes/NAME.scene.
@@ -223,6 +243,8 @@ namespace Player
                         return Args(words, 1) ?? Key(verb, words[1]);
                     case "wait":
                         return Args(words, 1) ?? Wait(words[1]);
+                    case "sdk":
+                        return Args(words, 1) ?? Sdk(words[1], words.Count > 2 ? words[2] : string.Empty);
                     case "quit":
                         quitRequested = true;
                         return "quit";
@@ -357,6 +379,19 @@ namespace Player
                     break;
             }
             return verb + " " + key;
+        }
+
+        // The partner's sign-in service: its callbacks reach the game by SendMessage to the object
+        // holding OperateLogin, with the partner's user id.
+        private static string Sdk(string callback, string uid)
+        {
+            GameObject target = FindWith<OperateLogin>();
+            if (target == null)
+            {
+                return "sdk: no OperateLogin (not a partner build)";
+            }
+            target.SendMessage(callback, uid);
+            return "sdk " + callback + " " + uid;
         }
 
         private string Wait(string text)

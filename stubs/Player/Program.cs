@@ -1,5 +1,5 @@
 // Stand-in for the Unity player and the web page hosting it, as a console program:
-//   dotnet run --project stubs/Player -- [--login FILE] [--scene NAME]
+//   dotnet run --project stubs/Player -- [--login FILE] [--scene NAME] [--build FILE]
 // boots the game (PlayerHost), runs 60 frames a second of real time and, between two frames, at most
 // one command from standard input (read on its own thread; when it ends, the queued commands finish
 // first). Each command is echoed as "> command", then its output is printed in one piece; the game's
@@ -16,6 +16,7 @@ namespace Player
         {
             string login = null;
             string scene = null;
+            string build = null;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--login" && i + 1 < args.Length)
@@ -26,9 +27,13 @@ namespace Player
                 {
                     scene = args[++i];
                 }
+                else if (args[i] == "--build" && i + 1 < args.Length)
+                {
+                    build = args[++i];
+                }
                 else
                 {
-                    Console.Error.WriteLine("usage: dotnet run --project stubs/Player -- [--login FILE] [--scene NAME]");
+                    Console.Error.WriteLine("usage: dotnet run --project stubs/Player -- [--login FILE] [--scene NAME] [--build FILE]");
                     return 2;
                 }
             }
@@ -50,7 +55,7 @@ namespace Player
             host.realTime = true;
             try
             {
-                host.Boot(login, scene);
+                host.Boot(login, scene, build);
             }
             catch (System.IO.IOException e)
             {

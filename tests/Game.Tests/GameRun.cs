@@ -13,10 +13,12 @@ public class GameRun : IDisposable
     public readonly World world = new World();
     public readonly GameService game;
     public readonly BattleService battle;
+    public readonly WebService web;
     public readonly PlayerHost player = new PlayerHost();
     private readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
-    public GameRun(string account = "10000001", int banshu = 0, bool serverUp = true, int cm = 1)
+    /// <summary>partner: the partner build, its web addresses at the server's web service; no page login.</summary>
+    public GameRun(string account = "10000001", int banshu = 0, bool serverUp = true, int cm = 1, bool partner = false)
     {
         Directory.CreateDirectory(folder);
         Application.persistentDataPath = folder;
@@ -35,7 +37,15 @@ public class GameRun : IDisposable
         string login = Path.Combine(folder, "login.json");
         File.WriteAllText(login, "{\"banshu\":" + banshu + ",\"channel\":1,\"configurl\":\"\",\"ip\":\"127.0.0.1\",\"port\":" + port
             + ",\"platformParams\":{\"cm\":" + cm + ",\"flag\":\"\",\"serverid\":\"1\",\"site\":\"\",\"time\":0,\"username\":\"" + account + "\",\"account\":\"" + account + "\"}}");
-        player.Boot(login);
+        string build = null;
+        if (partner)
+        {
+            web = new WebService(world, game, 0);
+            web.start();
+            build = Path.Combine(folder, "build.json");
+            File.WriteAllText(build, "{\"operateModel\":1,\"syGameServerWW\":\"http://127.0.0.1:" + web.port + "/login?\",\"syGetServerWW\":\"http://127.0.0.1:" + web.port + "\"}");
+        }
+        player.Boot(login, null, build);
     }
 
     /// <summary>Runs frames until the path is active on screen; fails after maxSeconds of game time.</summary>
@@ -64,5 +74,6 @@ public class GameRun : IDisposable
         player.Reset();
         game.stop();
         battle.stop();
+        web?.stop();
     }
 }

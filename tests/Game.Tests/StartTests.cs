@@ -28,6 +28,24 @@ public class StartTests
     }
 
     [Fact]
+    public void PartnerSignInOpensLobbySwitchLogsInAsOtherLogoutQuits()
+    {
+        using (GameRun run = new GameRun(partner: true))
+        {
+            // The sign-in comes once the app runs: Main's Start adds OperateLogin.
+            run.player.Step();
+            run.player.Run("sdk onLoginSuccess 30000001");
+            run.waitFor("indexSceneMyUserItem/labName");
+            System.Func<string> ptid = () => { lock (run.world) { return run.world.accountOfUid(Model.userVo.uid).ptid; } };
+            Assert.Equal("30000001", ptid());
+            run.player.Run("sdk onSwitchUserAccountFinished 30000002");
+            Assert.True(run.player.RunUntil(() => ptid() == "30000002", 10));
+            run.player.Run("sdk onUserAccountLogout 30000002");
+            Assert.True(run.player.quitRequested);
+        }
+    }
+
+    [Fact]
     public void WithoutServerTheConnectFailsAndRetryShows()
     {
         using (GameRun run = new GameRun(serverUp: false))
