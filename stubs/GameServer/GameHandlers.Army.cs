@@ -338,7 +338,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The newest num lines of the guild chat, newest first, and the player's help state.
+        /// The newest num lines of the guild chat, newest first, and the player's help state; for
+        /// the lobby's message board (isChatTypeNormal) the normal chat lines only.
         /// </summary>
         private static void armyChatInfoList(World world, Session session, Message msg)
         {
@@ -352,7 +353,7 @@ namespace GameServer
             int num = Math.Max(msg.request.armyChatInfoListRequest.num, 0);
             Response response = new Response();
             response.armyChatInfoListResponse = new ArmyChatInfoListResponse();
-            response.armyChatInfoListResponse.chatInfoList.AddRange(Enumerable.Reverse(chat).Take(num));
+            response.armyChatInfoListResponse.chatInfoList.AddRange(Enumerable.Reverse(chat).Where(c => !msg.request.armyChatInfoListRequest.isChatTypeNormal || c.infoType == CHAT_INFO_TYPE.NORMAL_).Take(num));
             response.armyChatInfoListResponse.freeCount = account.redFree;
             response.armyChatInfoListResponse.requestUnix = account.requestUnix;
             response.armyChatInfoListResponse.requestHelpNum = account.requestHelpNum;
@@ -707,7 +708,8 @@ namespace GameServer
 
         /// <summary>
         /// The guild shop's bought counts. The stock refreshes daily: when the refresh time has
-        /// passed the counts start again and ArmyShopRefresh is pushed first.
+        /// passed the counts start again and ArmyShopRefresh is pushed first, with the shop's rows
+        /// and the guild currency.
         /// </summary>
         private static void armyShopList(World world, Session session, Message msg)
         {
@@ -724,6 +726,14 @@ namespace GameServer
                 Response refresh = new Response();
                 refresh.armyShopRefreshResponse = new ArmyShopRefreshResponse();
                 refresh.armyShopRefreshResponse.commonUpdate = new CommonUpdate();
+                refresh.armyShopRefreshResponse.commonUpdate.itemList.Add(account.armyItemTotal(1));
+                foreach (int id in World.table("ArmyShopBaseVo").Keys)
+                {
+                    // CommonArmyShop declares no fields: the row's id goes in as CommonArmyShopItem's.
+                    CommonArmyShop shop = new CommonArmyShop();
+                    ProtoBuf.Extensible.AppendValue(shop, 1, id);
+                    refresh.armyShopRefreshResponse.list.Add(shop);
+                }
                 refresh.armyShopRefreshResponse.refreshUnix = account.armyShopRefreshUnix;
                 session.push(MSG.ArmyShopRefresh, refresh);
             }

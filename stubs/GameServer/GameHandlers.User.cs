@@ -72,14 +72,14 @@ namespace GameServer
 
         /// <summary>
         /// The reply carries no name: the client applies the one it sent. A name another player
-        /// has is refused with error 201.
+        /// has is refused with error 201, an empty one with 702.
         /// </summary>
         private static void nameSet(World world, Session session, Message msg)
         {
             Response response = new Response();
-            if (world.nameTaken(msg.request.nameSetRequest.name, session.account))
+            if (string.IsNullOrWhiteSpace(msg.request.nameSetRequest.name) || world.nameTaken(msg.request.nameSetRequest.name, session.account))
             {
-                response.errcode = "201";
+                response.errcode = string.IsNullOrWhiteSpace(msg.request.nameSetRequest.name) ? "702" : "201";
                 session.reply(msg, response);
                 return;
             }

@@ -94,10 +94,12 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Adds the player to the guild in that post and tells the guild.
+        /// Tells the guild, then adds the player to it in that post: the joiner, whose guild panel is
+        /// not open yet, reads the line in the chat list.
         /// </summary>
         public void joinGuild(Guild guild, Account account, int commander)
         {
+            postArmyNotice(guild, account, CHAT_ARMY_TYPE.JOIN, account.user.name + " joined the guild");
             guild.members.Add(account);
             account.guild = guild;
             account.commander = commander;
@@ -106,7 +108,6 @@ namespace GameServer
                 setLeader(guild, account);
             }
             guild.army.num = guild.members.Count;
-            postArmyNotice(guild, account, CHAT_ARMY_TYPE.JOIN, account.user.name + " joined the guild");
         }
 
         private static void setLeader(Guild guild, Account leader)

@@ -116,6 +116,8 @@ public class ArmyTests
             run.player.Run("type ArmyTipView/armyNameInput/inputID Sparks");
             run.player.Run("click btnGoldCreate");
             until(run, () => run.player.Find("armyGxTitle/armyGxTitleLabel") != null && text(run, "armyGxTitle/armyGxTitleLabel") == "Sparks", "own guild");
+            until(run, () => run.player.Screen().Contains(" joined the guild\""), "own join line");
+            Assert.Empty(run.world.clientErrors);
             Assert.Equal(0, Model.userVo.commonUser.coin);
             Assert.Equal(1, Model.armyVo.myCommander);
         }
@@ -128,6 +130,7 @@ public class ArmyTests
         {
             string screen = run.player.Screen();
             Assert.Contains(" joined the guild", screen);
+            Assert.Empty(run.world.clientErrors);
             Assert.Contains("正在请求上交", screen);
             Assert.Contains("army_luckyBagNotEmpty", screen);
             run.player.Run("type inputChatBox/inputID hello guild");
@@ -322,14 +325,15 @@ public class ArmyTests
     [Fact]
     public void ShopTipBuysWithGuildCurrencyWithinTheLimit()
     {
-        using (GameRun run = new GameRun("21000003"))
+        using (GameRun run = new GameRun("21000003").toLobby())
         {
             lock (run.world)
             {
                 run.world.guilds[0].members[3].armyItems[1] = 20;
             }
-            run.toLobby().player.Run("click family");
+            run.player.Run("click family");
             run.waitFor("sparGrid/item[0]/btnBuy");
+            Assert.Equal(World.table("ArmyShopBaseVo").Keys, Proxy.armyProxy.armyShopList.Select(s => ProtoBuf.Extensible.GetValue<int>(s, 1)));
             run.player.Run("click sparGrid/item[0]/btnBuy");
             run.player.Run("click ShopTipView/shopTipPanel/btnGrid/btnFamily");
             until(run, () => text(run, "sparGrid/item[0]/labLimit") == "限购：2/3", "one bought");

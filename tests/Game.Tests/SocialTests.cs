@@ -84,7 +84,7 @@ public class SocialTests
     [Fact]
     public void LobbyChatSendsWaitsOutCooldownBlowsHornAndBlocksFromMenu()
     {
-        using (GameRun run = new GameRun().toLobby())
+        using (GameRun run = new GameRun("21000002").toLobby())
         {
             row(run, "infoGrid", "labContent", "Anyone up for a match?");
             run.player.Run("type indexSceneChatPanel/inputInfo/inputInfo hi all");
@@ -110,6 +110,12 @@ public class SocialTests
             run.player.Run("click " + row(run, "tipGrid", "labName", "屏蔽"));
             until(run, () => !run.player.Screen().Contains("Anyone up for a match?"), "Rival's line hidden");
             Assert.Equal(new[] { run.world.accounts.First(a => a.user.name == "Rival").uid }, me(run).blackList);
+
+            // Miner's guild tab: the guild's chat lines only, no notices, packets or requests.
+            run.player.Run("click indexSceneChatPanel/info/tabGrid/item[1]");
+            row(run, "infoGrid", "labContent", "Welcome to the Bomb Squad!");
+            Assert.DoesNotContain("joined the guild", run.player.Screen());
+            Assert.DoesNotContain("labContent \"\"", run.player.Screen());
         }
     }
 

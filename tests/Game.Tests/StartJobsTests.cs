@@ -142,6 +142,10 @@ public class StartJobsTests
             run.player.Run("click ModifyNameTipView/btnSure");
             Assert.Equal(BaseData.ErrorBaseMap[201].Text, text(run, "ErrorcodeTipView/labTip"));
             run.player.Run("click ErrorcodeTipView/btn/btnSure");
+            run.player.Run("type ModifyNameTipView/inputID/inputID \"\"");
+            run.player.Run("click ModifyNameTipView/btnSure");
+            Assert.Equal(BaseData.ErrorBaseMap[702].Text, text(run, "ErrorcodeTipView/labTip"));
+            run.player.Run("click ErrorcodeTipView/btn/btnSure");
             run.player.Run("type ModifyNameTipView/inputID/inputID Bob");
             run.player.Run("click ModifyNameTipView/btnSure");
             Assert.Equal("改名成功!", text(run, "TextTipView/textInfos/textInfo/labText"));
