@@ -20,6 +20,8 @@ namespace GameServer
         public readonly HashSet<int> tasksClaimed = new HashSet<int>();
         public int weeklyAc;
         public readonly HashSet<int> chestsClaimed = new HashSet<int>();
+        // Times the player has asked for season info (daily task type 3).
+        public int seasonViews;
         // Micro-client awards taken (ids).
         public readonly HashSet<int> weAwardsTaken = new HashSet<int>();
 
@@ -85,8 +87,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Progress of a daily task type: 1 and 2 battles in ONE_VS_ALL and TWO_VS_TWO, 4 the
-        /// login of the day; the rest have no counter here.
+        /// Progress of a daily task type: 1 and 2 battles in ONE_VS_ALL and TWO_VS_TWO, 3 season
+        /// info viewed, 4 the login of the day.
         /// </summary>
         public int taskProgress(int taskType)
         {
@@ -95,6 +97,7 @@ namespace GameServer
             {
                 case 1: battles.TryGetValue((int)BATTLE_TYPE.ONE_VS_ALL, out count); break;
                 case 2: battles.TryGetValue((int)BATTLE_TYPE.TWO_VS_TWO, out count); break;
+                case 3: count = seasonViews; break;
                 case 4: count = 1; break;
             }
             return count;

@@ -176,6 +176,7 @@ namespace GameServer
         private static void seasonInfo(World world, Session session, Message msg)
         {
             Account account = world.accountOfUid(msg.request.seasonInfoRequest.uid) ?? session.account;
+            session.account.seasonViews++;
             Response response = new Response();
             response.seasonInfoResponse = world.seasonInfo(account);
             session.reply(msg, response);

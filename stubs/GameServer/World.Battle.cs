@@ -80,6 +80,15 @@ namespace GameServer
                 response.battleEndResponse = end;
                 account.session.push(MSG.BattleEnd, response);
             }
+            // The daily tasks' battles by mode, and the achievement types the battle meets (1 mixed,
+            // 2 duel, 3 team duel, 4 rivals defeated, 6 win, 7 first in a mixed battle).
+            account.battles[(int)battle.battleType] = account.battles.GetValueOrDefault((int)battle.battleType) + 1;
+            addAchievementProgress(account, 1, battle.battleType == BATTLE_TYPE.ONE_VS_ALL ? 1 : 0);
+            addAchievementProgress(account, 2, battle.battleType == BATTLE_TYPE.ONE_VS_ONE ? 1 : 0);
+            addAchievementProgress(account, 3, battle.battleType == BATTLE_TYPE.TWO_VS_TWO ? 1 : 0);
+            addAchievementProgress(account, 4, record.killNum);
+            addAchievementProgress(account, 6, record.result == BATTLE_RESULT.WIN ? 1 : 0);
+            addAchievementProgress(account, 7, battle.battleType == BATTLE_TYPE.ONE_VS_ALL && record.teamRank == 1 ? 1 : 0);
             if (GameHandlers.setNotices(this, account))
             {
                 pushNotice(account);

@@ -93,7 +93,13 @@ public class ActivityTests
             run.player.Run("click treasureItem[0]");
             Assert.True(run.player.RunUntil(() => run.player.Screen().Contains("\"宝箱已经领取过了\""), 5));
             Assert.True(run.player.RunUntil(() => Model.userVo.getItemValue(protocol.ITEM_TYPE.TOOL, 18) == 1, 5));
-            run.player.Run("click taskItem[0]/btnGo");
+            // The season task's go shows the season: done, it is claimable first.
+            run.player.Run("click taskItem[2]/btnGo");
+            run.waitFor("BattleRankView/btnBack");
+            run.player.Run("click BattleRankView/btnBack");
+            run.player.Run("click daily");
+            until(run, "taskDailyGrid/taskItem[0]/titleLabel", "赛季排位");
+            run.player.Run("click taskItem[1]/btnGo");
             run.waitFor("BattlePrepareView/btnStart");
             Assert.Equal(protocol.BATTLE_TYPE.ONE_VS_ALL, Model.battleVo.battleType);
         }

@@ -83,6 +83,9 @@ public class BattleResultTests
             Assert.Equal(1, BattleUIController.Instance.battleResultInt);
             BattleEndResponse end = resultShown(run, "battleResult1", "Image_middle/Image_down");
             Assert.Equal("battleResult/icon_result1", run.player.Find("battleResult1/Image_result").GetComponent<UISprite>().spriteName);
+            // The first duel reaches the duels' first tier: the older achievement list opens on the push.
+            Assert.True(run.player.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(run.player.Screen(),
+                "titleLabel \"对决新手之星\"\\s*decLabel \"[^\"]*\\( 1/1 \\)[^\"]*\"\\s*btnGet"), 5), run.player.Screen());
             lock (run.world)
             {
                 Assert.Equal(run.world.accountOfUid(Model.userVo.uid).user.coin, Model.userVo.commonUser.coin);

@@ -66,6 +66,9 @@ public class BattleTests
             run.player.Run("click battleResult2/Button1");
             run.waitFor("indexSceneMyUserItem/labName", 10);
             Assert.False(AppDelegate.gameStart);
+            // The mixed battle counts toward its daily task.
+            run.player.Run("click daily");
+            Assert.True(run.player.RunUntil(() => System.Text.RegularExpressions.Regex.IsMatch(run.player.Screen(), "titleLabel \"个人混战\"\\s*decLabel \"[^\"]*\"\\s*progressName \"进度1/1\""), 5), run.player.Screen());
         }
     }
 
