@@ -53,8 +53,8 @@ public class InputIDProxy : UIProxy<InputIDView>
                 View.main.showProjectTip();
             }
         } 
-        // Full lobby setup runs only on a fresh login; a reconnect instead resends messages queued
-        // while offline.
+        // Full lobby setup runs only on a fresh login; either login then sends the messages held
+        // until it (NetManager.trySendMessage).
         if (!Model.isReconnect)
         {
             new MaincityInitCmd("maincity", "maincity", null).execute();
@@ -63,8 +63,8 @@ public class InputIDProxy : UIProxy<InputIDView>
         {
             Model.isReconnect = false;
             Debug.Log(string.Format("重连成功, 重连时间：{0}", Model.reconnectTime));
-            NetManager.Instance.sendOfflineTempMessage();
         }
+        NetManager.Instance.sendOfflineTempMessage();
     }
 
     public void onConnectSuccess()

@@ -257,8 +257,8 @@ public class NetManager
     public void trySendMessage(Message msg)
     {
         // During reconnection every message but Login is held and sent later in order by
-        // sendOfflineTempMessage, so Login can go out first.
-        if (msg.type != MSG.Login && Model.isReconnect)
+        // sendOfflineTempMessage, so Login can go out first; a ClientError is held until logged in.
+        if (msg.type != MSG.Login && (Model.isReconnect || msg.type == MSG.ClientError && !Model.userLogined))
         {
             offlineTempMsgQue.Enqueue(msg);
         }

@@ -2,6 +2,7 @@
 // thread) and to Application.logMessageReceived.
 using System;
 using System.Diagnostics;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -22,13 +23,21 @@ namespace UnityEngine
         // An exception thrown in the game's code: its message, with its own stack.
         internal static void LogException(Exception e)
         {
-            Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
+            Write(LogType.Exception, e.GetType().Name + ": " + e.Message, GameFrames(new StackTrace(e, true)));
         }
 
         private static void Write(LogType type, object message)
         {
             // The caller's stack, without this class's frames.
-            Write(type, message, new StackTrace(2, false).ToString());
+            Write(type, message, GameFrames(new StackTrace(2, true)));
+        }
+
+        // The game's frames with file:line, down to the reflection call of a message (Update ...),
+        // whose frames change after its first call: the same trace each time.
+        private static string GameFrames(StackTrace trace)
+        {
+            return new StackTrace(trace.GetFrames().TakeWhile(frame => frame.GetMethod()?.DeclaringType is Type type
+                && type.Namespace != "System.Reflection" && type != typeof(RuntimeMethodHandle))).ToString();
         }
 
         private static void Write(LogType type, object message, string stackTrace)

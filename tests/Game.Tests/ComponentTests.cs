@@ -51,7 +51,9 @@ public class ComponentTests : IDisposable
         GameObject go = boot("ScrollToNext");
         int reported = 0;
         go.GetComponent<ScrollToNext>().switchCallBack = index => reported = index;
-        player.Run("drag page1 page0");
+        // Two thirds of a page: the spring takes it the rest of the way.
+        new GameObject("mark").transform.position = new Vector3(100, 0, 0);
+        player.Run("drag page1 mark");
         player.RunFor(1.5f);
         Assert.Equal(-1, reported);
         Assert.Equal(-300f, go.transform.localPosition.x, 0);

@@ -52,17 +52,31 @@ public class DevToolTests
         player.Reset();
     }
 
+    class ThrowsInUpdate : MonoBehaviour
+    {
+        void Update()
+        {
+            throw new System.InvalidOperationException("thrown in Update");
+        }
+    }
+
     [Fact]
     public void LogCollectorSendsEachErrorOnceAsClientError()
     {
-        using (GameRun run = new GameRun().toLobby())
+        // A username that is not a number: the FormatException before login is sent after it.
+        using (GameRun run = new GameRun("player9").toLobby())
         {
-            int before = run.world.clientErrors.Count;
-            Debug.LogError("test failure one");
-            Debug.LogError("test failure one");
-            run.player.RunUntil(() => run.world.clientErrors.Count > before, 5);
+            new GameObject("thrower").AddComponent<ThrowsInUpdate>();
+            for (int i = 0; i < 2; i++)
+            {
+                Debug.LogError("test failure one");
+            }
+            Debug.LogError("test failure two");
+            Assert.True(run.player.RunUntil(() => run.world.clientErrors.Exists(e => e.Contains("test failure two")), 5));
             run.player.RunFor(0.5f);
             Assert.Single(run.world.clientErrors.FindAll(e => e.Contains("test failure one")));
+            Assert.Single(run.world.clientErrors.FindAll(e => e.Contains("thrown in Update")));
+            Assert.Single(run.world.clientErrors.FindAll(e => e.Contains("FormatException")));
         }
     }
 

@@ -114,11 +114,12 @@ public class TestSceneTests : IDisposable
     public void ScrollViewTestResetPutsTheContentBack()
     {
         GameObject go = boot("ScrollViewTest");
-        Vector3 before = go.transform.localPosition;
         player.Run("drag item2 item0");
         player.RunFor(0.2f);
+        Assert.Equal(300f, go.transform.localPosition.y);
         player.Run("click reset");
-        Assert.Equal(before, go.transform.localPosition);
+        Assert.Equal(new Vector3(0, 100, 0), go.transform.localPosition);
+        Assert.Equal(new Vector2(0, -100), go.GetComponent<UIPanel>().clipOffset);
     }
 
     [Fact]
