@@ -85,6 +85,11 @@ namespace GameServer
                     }
                     continue;
                 }
+                catch (ObjectDisposedException)
+                {
+                    // Stopped before the loop came back to Receive.
+                    return;
+                }
                 catch (Exception e)
                 {
                     Console.WriteLine("battle: bad datagram from {0}: {1}", from, e.Message);

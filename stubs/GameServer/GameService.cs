@@ -55,6 +55,11 @@ namespace GameServer
                     // A connection reset before it was taken.
                     continue;
                 }
+                catch (ObjectDisposedException)
+                {
+                    // Stopped before the loop came back to Accept.
+                    return;
+                }
                 lock (sessions)
                 {
                     sessions.Add(session);
