@@ -146,7 +146,7 @@ public class Achievement2Proxy : UIProxy<Achievement2View>
     /// <summary>
     /// Picks the lowest id from 1 to Count that has no entry in the level list, whatever its
     /// rewardState: entries 1, 2 and 4 give 3. If every id has an entry the previous value stays,
-    /// and it is then capped at Count - 1.
+    /// and it is then capped at Count.
     /// </summary>
     private void setTheAchievementLevelIdValue()
     {
@@ -160,9 +160,9 @@ public class Achievement2Proxy : UIProxy<Achievement2View>
             }
         }
 
-        if (achievementLevelId >= BaseData.AchievementLevelBaseMap.Count-1)
+        if (achievementLevelId >= BaseData.AchievementLevelBaseMap.Count)
         {
-            achievementLevelId = BaseData.AchievementLevelBaseMap.Count - 1;
+            achievementLevelId = BaseData.AchievementLevelBaseMap.Count;
         }
     }
 }

@@ -53,6 +53,26 @@ public class FeatureTests
     }
 
     [Fact]
+    public void AchievementLastLevelRewardIsClaimedAfterTheOthers()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            lock (run.world)
+            {
+                account(run).achievementScore = 2100;
+                for (int id = 1; id <= 13; id++)
+                {
+                    account(run).levelsClaimed.Add(id);
+                }
+            }
+            run.player.Run("click achievement");
+            run.waitFor("infoPanel/btnGet");
+            run.player.Run("click infoPanel/btnGet");
+            Assert.True(run.player.RunUntil(() => Model.userVo.commonUser.gold == 140, 5));
+        }
+    }
+
+    [Fact]
     public void DrawPaysTheShownCostShowsConvertedPrizesAndRefusesWhenCoinIsShort()
     {
         using (GameRun run = new GameRun().toLobby())
