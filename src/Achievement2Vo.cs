@@ -40,7 +40,7 @@ public class Achievement2Vo {
     }
 
     /// <summary>
-    /// Builds one summary entry for each Type 1 to 7. It starts from the first tier of that Type,
+    /// Builds one summary entry for each Type 1 to 7 that has tiers. It starts from the first tier of that Type,
     /// then takes the highest id among tiers whose goal is reached, and clears rewardState when any
     /// reached tier is unclaimed.
     /// </summary>
@@ -48,8 +48,8 @@ public class Achievement2Vo {
         List<CommonAchievement> rankList = new List<CommonAchievement>();
         for (int i = 1; i <= 7; i++) {
             CommonAchievement item = new CommonAchievement();
-            // A Type with no tiers keeps id -1, so the Sort below looks up key -1 in
-            // AchievementBaseMap.
+            // A Type with no tiers keeps id -1 and is left out of the list, so the Sort
+            // below only looks up keys present in AchievementBaseMap.
             item.achievementId = -1;
             item.goalNum = -1;
             foreach (CommonAchievement items in this.commonAchievementList) {
@@ -73,7 +73,9 @@ public class Achievement2Vo {
                     item.goalNum = items.goalNum;
                 }
             }
-            rankList.Add(item);
+            if (item.achievementId > 0) {
+                rankList.Add(item);
+            }
         }
         // Icon is weighted by 4 so it dominates, since a bool CompareTo only returns -1, 0 or 1;
         // higher Icon comes first, then unclaimed before claimed.
