@@ -611,7 +611,7 @@ public class GenProtocol : MonoBehaviour
             string typeName = t.Name;
             // Lists are emitted as List<T> from the first generic argument. For example,
             // List<Int32> becomes "List<int>".
-            if (typeof(System.Collections.IList).IsAssignableFrom(t))
+            if (typeof(System.Collections.IList).IsAssignableFrom(t) && !t.IsArray)
             {
                 Type[] paramType = t.GetGenericArguments();
                 typeName = string.Format("List<{0}>", GenUtils.getTypeName(paramType[0]));

@@ -104,9 +104,9 @@ public class AutoProtocol : MonoBehaviour {
             string proName = proInfo.Name;
             Type jType = proInfo.PropertyType;
             string proType = jType.Name;
-            // Any IList counts as a list; its first generic argument sets the element type, so a
-            // non-generic IList would throw at types[0].
-            if(typeof(IList).IsAssignableFrom(jType))
+            // Any IList but an array counts as a list; its first generic argument sets the element
+            // type, so another non-generic IList would throw at types[0].
+            if(typeof(IList).IsAssignableFrom(jType) && !jType.IsArray)
             {
                 Type[] types = jType.GetGenericArguments();
                 proType = string.Format("List<{0}>", AutoUtils.getTypeName(types[0]));
