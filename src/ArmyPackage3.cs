@@ -204,7 +204,7 @@ public class GenCs
         for (int i = 0; i < fields.Count; ++i)
         {
             GenParam autoParam = fields[i];
-            if (!newAutoParam.typeName.Equals(autoParam.typeName))
+            if (!newAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(newAutoParam.author, autoParam.author))
             {
                 if (!string.IsNullOrEmpty(newAutoParam.name))
                 {
@@ -234,7 +234,7 @@ public class GenCs
         // Any type name containing "List" gets a "= new T()" initializer.
         if (field.typeName.Contains("List"))
         {
-            code += string.Format("{0} {1} = new {2}();", field.typeName, field.name, field.typeName);
+            code += string.Format("{0} {1} = new {2}();", field.typeName, field.name.Replace(", ", string.Format(" = new {0}(), ", field.typeName)), field.typeName);
         }
         else
         {

@@ -253,7 +253,7 @@ public class AutoCs
         for (int i = 0; i < fields.Count; i++)
         {
             AutoParam autoParam = fields[i];
-            if (!lastAutoParam.typeName.Equals(autoParam.typeName))
+            if (!lastAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(lastAutoParam.author, autoParam.author))
             {
                 // Skips writing on the first pass, when lastAutoParam is still the empty sentinel.
                 if (!string.IsNullOrEmpty(lastAutoParam.name))
@@ -290,10 +290,10 @@ public class AutoCs
         // author holds the access modifier text, such as public, placed before the type.
         first += string.IsNullOrEmpty(field.author) ? string.Empty : string.Format("{0} ", field.author);
         // Any type name containing "List" gets an initializer, e.g. "List<int> a = new
-        // List<int>();". With merged names only the last name is initialized.
+        // List<int>();". With merged names each name is initialized.
         if (field.typeName.Contains("List"))
         {
-            first += string.Format("{0} {1} = new {2}();", field.typeName, field.name, field.typeName);
+            first += string.Format("{0} {1} = new {2}();", field.typeName, field.name.Replace(", ", string.Format(" = new {0}(), ", field.typeName)), field.typeName);
         }
         else
         {
