@@ -179,9 +179,9 @@ public class BattlePrepareProxy : UIProxy<BattlePrepareView>
 		}
         // teamUsers lists are only created in onTeamList; before the first team list they are null
         // here.
-        teamUsers1.Clear();
-        teamUsers2.Clear();
-        teamUsers3.Clear();
+        if (teamUsers1 != null) teamUsers1.Clear();
+        if (teamUsers2 != null) teamUsers2.Clear();
+        if (teamUsers3 != null) teamUsers3.Clear();
 
         Proxy.friendTipProxy.setBattleWithFriend(false);
         if (view.gameObject.activeSelf) {
@@ -262,10 +262,10 @@ public class BattlePrepareProxy : UIProxy<BattlePrepareView>
 		}
 
         Proxy.battlePrepareProxy.isCreatTeam = false;
-        teamUserList.Clear();
-        teamUsers1.Clear();
-        teamUsers2.Clear();
-        teamUsers3.Clear();
+        if (teamUserList != null) teamUserList.Clear();
+        if (teamUsers1 != null) teamUsers1.Clear();
+        if (teamUsers2 != null) teamUsers2.Clear();
+        if (teamUsers3 != null) teamUsers3.Clear();
 
         SingtonMgr.reset();
 
