@@ -25,6 +25,7 @@ public class BattlePrepareView : ModuleBaseView
     private bool isSetChat;
     private int needCount;
     private int countTimeTIp;    //自动准备倒计时时间
+    private Coroutine waitCreateTeamCoroutine;
     public List<BattlePrepareUserItemVo> userList = new List<BattlePrepareUserItemVo>();
 
     private void Awake()
@@ -114,8 +115,12 @@ public class BattlePrepareView : ModuleBaseView
 
     public void StopWaitForCreatTeam()
     {
-        // Passing a new enumerator does not stop a waitForCreateTeam already running.
-        this.StopCoroutine(waitForCreateTeam());
+        // Stops the stored waitForCreateTeam, if one is running.
+        if (waitCreateTeamCoroutine != null)
+        {
+            this.StopCoroutine(waitCreateTeamCoroutine);
+            waitCreateTeamCoroutine = null;
+        }
     }
 
     private void onClickStart(GameObject go)
@@ -140,7 +145,7 @@ public class BattlePrepareView : ModuleBaseView
                 return;
             }
         }
-        if (Proxy.battlePrepareProxy.isBeginMatch)
+        if (Proxy.battlePrepareProxy.isBeginMatch || waitCreateTeamCoroutine != null)
         {
             return;
         }
@@ -150,7 +155,9 @@ public class BattlePrepareView : ModuleBaseView
         }
         // Matching is sent only after teamId is set, so a newly created team exists before the
         // match request.
-        base.StartCoroutine(waitForCreateTeam());
+        waitCreateTeamCoroutine = base.StartCoroutine(waitForCreateTeam());
+        // With teamId already set the wait ended at once, so it is not kept.
+        if (Proxy.battlePrepareProxy.teamId != 0) waitCreateTeamCoroutine = null;
     }
     /// <summary>
     /// 因为有时候callback比较慢，所以这里应该等待他创建好局面之后在去创建
@@ -159,6 +166,7 @@ public class BattlePrepareView : ModuleBaseView
     IEnumerator waitForCreateTeam()
     {
         yield return new WaitUntil(() => Proxy.battlePrepareProxy.teamId != 0);
+        waitCreateTeamCoroutine = null;
         // isBeginMatch is set before sending, so add-bot and slot-change clicks are ignored from
         // then on.
         Proxy.battlePrepareProxy.isBeginMatch = true;
@@ -212,7 +220,7 @@ public class BattlePrepareView : ModuleBaseView
     public override void hide()
     {
         StopCoroutine("delayCountdown");
-        this.StopCoroutine(waitForCreateTeam());
+        StopWaitForCreatTeam();
         base.hide();
         Proxy.userMoneyProxy.hide();
         Proxy.friendTipProxy.hide();

@@ -148,6 +148,22 @@ public class BattleEntryTests
     }
 
     [Fact]
+    public void StartWorksAgainAfterEachCancel()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            toPrepare(run);
+            for (int i = 0; i < 3; i++)
+            {
+                run.player.Run("click BattlePrepareView/btnStart");
+                run.waitFor("CountdownTipView/btnCancel");
+                run.player.Run("click CountdownTipView/btnCancel");
+                run.player.RunUntil(() => run.player.Find("CountdownTipView") == null, 3);
+            }
+        }
+    }
+
+    [Fact]
     public void EnteringShowsLoadingPercentsThenBeginsAndStartsTheBattle()
     {
         using (GameRun run = new GameRun().toLobby())
