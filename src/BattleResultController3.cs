@@ -44,7 +44,7 @@ public class BattleResultController3 : MonoBehaviour
 		if (this.gameObject == null) return;
 
 		//段位动态
-		if (mPercent1 > 0f || percentCeng > 0)//循环进度效果
+		if (mPercent1 > 0f || percentCeng > 0 || (mPercent1 == 0f && startNumScroll && battleEndResponse.addMaxRankScore < 0))//循环进度效果
 		{
 			scrollPercent1();
 		}
@@ -180,6 +180,7 @@ public class BattleResultController3 : MonoBehaviour
 		{
 			// A star count of -1 hides the whole star row. Otherwise the stars up to startNum are
 			// lit.
+			transform.Find("Sprite_star" + i).gameObject.SetActive(true);
 			if (startNum == -1)
 			{
 				transform.Find("Sprite_star" + i).gameObject.SetActive(false);
@@ -331,11 +332,11 @@ public class BattleResultController3 : MonoBehaviour
 			}
 			// The bar stops only after the last crossing. Checking oldValue makes it stop in the
 			// frame it passes the target rather than stopping at once when it starts below the
-			// target. Setting mPercent1 to 0 ends the animation in Update.
+			// target. Setting mPercent1 below 0 ends the animation in Update.
 			if (percentCeng == 0 && go.GetComponent<UIProgressBar>().value <= mPercent1 && oldValue > mPercent1)
 			{
 				go.GetComponent<UIProgressBar>().value = mPercent1;
-				mPercent1 = 0;
+				mPercent1 = -1;
 
 				BattleUIController.Instance.stopAudio();
 
