@@ -304,7 +304,7 @@ public class BattleResultData : MonoBehaviour
                 int ratio2 = 4;
                 int ratio3 = 1;
                 int total = ratio1 + ratio2 + ratio3;
-                int rands = Constant.getRandBySeed(0,1, total);
+                int rands = Constant.getRandBySeed(AppDelegate.startBattleTime + _hero3.TeamId, 1, total);
                 Debug.Log("randrandrandrand " + rands);
                 if (rands <= ratio1)//冠军
                 {
