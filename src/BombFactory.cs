@@ -144,8 +144,8 @@ public class BombFactory
 	/// <summary>
 	/// Undoes addWarnListById. It must run while the bomb is still on the point and before flameNum
 	/// changes, or the counters will not balance. Only the bomb's own cell is always cleared. Flame
-	/// cells are reset to 0 only when _remove is true and no other bomb still warns them. This loop
-	/// does not stop at walls, so it walks past the cells the add loop stopped at.
+	/// cells are reset to 0 only when _remove is true and no other bomb still warns them. Each arm
+	/// stops at its wall cell, as the add loop does.
 	/// </summary>
 	public void removeWarnListById(int x,int y,bool _remove=false)
 	{
@@ -168,6 +168,10 @@ public class BombFactory
                     {
                         SingtonMgr.mapFactory.setMapAiWall(Convert.ToInt32(_warnValList.x), Convert.ToInt32(_warnValList.y), 0, string.Empty);
                     }
+                    if (_point.IsWall != 0)
+                    {
+                        break;
+                    }
                 }
             }
 
@@ -181,6 +185,10 @@ public class BombFactory
                     if (_point.bombWarnVal == 0 && _remove)
                     {
                         SingtonMgr.mapFactory.setMapAiWall(Convert.ToInt32(_warnValList.x), Convert.ToInt32(_warnValList.y), 0, string.Empty);
+                    }
+                    if (_point.IsWall != 0)
+                    {
+                        break;
                     }
                 }
             }
@@ -196,6 +204,10 @@ public class BombFactory
                     {
                         SingtonMgr.mapFactory.setMapAiWall(Convert.ToInt32(_warnValList.x), Convert.ToInt32(_warnValList.y), 0, string.Empty);
                     }
+                    if (_point.IsWall != 0)
+                    {
+                        break;
+                    }
                 }
             }
 
@@ -209,6 +221,10 @@ public class BombFactory
                     if (_point.bombWarnVal == 0 && _remove)
                     {
                         SingtonMgr.mapFactory.setMapAiWall(Convert.ToInt32(_warnValList.x), Convert.ToInt32(_warnValList.y), 0, string.Empty);
+                    }
+                    if (_point.IsWall != 0)
+                    {
+                        break;
                     }
                 }
             }
@@ -720,7 +736,7 @@ public class BombFactory
     }
     /// <summary>
     /// Builds one wave of falling bombs from the BombNumBaseMap row that matches the wave count. If
-    /// no range matches, the row at Count-1 is used as a fallback.
+    /// no range matches, the last row is used.
     /// </summary>
     public void findBombModel()
     {
@@ -731,7 +747,7 @@ public class BombFactory
         BombNumBaseVo cNo = null;
         for (int i = 1; i <= BaseData.BombNumBaseMap.Count; i++){
             BombNumBaseVo _base = BaseData.BombNumBaseMap[i];
-            if (_countNum >= _base.TimesMin && _countNum <= _base.TimesMax || i == (BaseData.BombNumBaseMap.Count - 1)) {
+            if (_countNum >= _base.TimesMin && _countNum <= _base.TimesMax || i == BaseData.BombNumBaseMap.Count) {
                 cNo = _base;
                 break;
             }

@@ -157,4 +157,23 @@ public class BattleAiTests
             Assert.True(Vector2.Distance(spawn, zombie.MBody.Pos) > 2);
         }
     }
+
+    /// <summary>The robots' warnings: a kicked bomb takes off only those its flame put, up to a wall.</summary>
+    [Fact]
+    public void KickedBombKeepsTheWarningOfABombPastTheWall()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            toBattle(run);
+            Point[,] map = SingtonMgr.mapFactory.MapPointList;
+            System.Func<Point, bool> free = p => p.IsWall == 0 && p.bombObj == null;
+            Point a = map.Cast<Point>().First(p => free(p) && p.X + 2 < Constant.MapWidth && map[p.X + 1, p.Y].IsWall != 0 && free(map[p.X + 2, p.Y]));
+            Point b = map[a.X + 2, a.Y];
+            Point to = map.Cast<Point>().First(p => free(p) && p.Y != a.Y && p.X != b.X);
+            SingtonMgr.bombFactory.createBomb(b.X, b.Y, 21, 1);
+            SingtonMgr.bombFactory.createBomb(a.X, a.Y, 21, 2);
+            SingtonMgr.bombFactory.changeBombListById(Constant.getTyId(a.X, a.Y), Constant.getTyId(to.X, to.Y));
+            Assert.Equal(101, b.IsWarn);
+        }
+    }
 }

@@ -147,4 +147,32 @@ public class BombFootballTests
             }
         }
     }
+
+    [Fact]
+    public void EachFallingWaveTakesTheBombCountOfItsTableRowUpToTheLast()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            try
+            {
+                toRoomBattle(run, BATTLE_TYPE.FOOTBALL);
+                Assert.True(AppDelegate.curFrame < 480);
+                // Waves 1 to 7 dropped before the first timed one, the board cleared before each.
+                for (int wave = 1; wave <= 7; wave++)
+                {
+                    foreach (Point p in SingtonMgr.mapFactory.MapPointList.Cast<Point>().Where(p => p != null && p.bombObj != null))
+                    {
+                        p.bombObj.destoryBody();
+                    }
+                    SingtonMgr.bombFactory.findBombModel();
+                    BombNumBaseVo row = BaseData.BombNumBaseMap.Values.Single(r => wave >= r.TimesMin && wave <= r.TimesMax);
+                    Assert.Equal(row.BubbleNum, SingtonMgr.mapFactory.MapPointList.Cast<Point>().Count(p => p != null && p.bombObj != null));
+                }
+            }
+            finally
+            {
+                Constant.isDebugModel = 0;
+            }
+        }
+    }
 }
