@@ -240,8 +240,9 @@ public class ChatProxy : UIProxy<ChatView>
                 list.RemoveAt(40);
             }
         }
-        else
+        else if (chatType == CHAT_Type.TEAM || chatType == CHAT_Type.BATTLEING_)
         {
+            // Team and battle chat start their list here; rqstChatList loads the others' history.
             chatType2ChatInfoList.Add(chatType, new List<ChatInfo> { chatInfo });
         }
     }

@@ -224,6 +224,23 @@ public class SocialTests
         }
     }
 
+    [Fact]
+    public void WorldLinePushedWhileTheChannelIsClearedLeavesItsHistoryToLoad()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (Peer rival = new Peer(run, "rival"))
+        {
+            row(run, "infoGrid", "labContent", "Hello everyone");
+            // Cleared as a battle starts; a line comes in the battle; asked for again after it.
+            Proxy.chatProxy.clearChatList(CHAT_Type.WORLD);
+            rival.send(MSG.ChatSend, chat(CHAT_Type.WORLD, "in battle"));
+            run.player.RunFor(1);
+            Proxy.chatProxy.rqstChatList(CHAT_Type.WORLD);
+            row(run, "infoGrid", "labContent", "Hello everyone");
+            row(run, "infoGrid", "labContent", "in battle");
+        }
+    }
+
     private static string button(string row, string name)
     {
         return "click " + row + "/btn/" + name;
