@@ -43,7 +43,7 @@ public class DataWrapContent : MonoBehaviour {
 		if (index < 0) {
 			return;
 		}
-		Debug.LogError (string.Format ("realIndex : {0}, arraryCount : {1}", realIndex, dataGroup.array.Count));
+		Debug.LogError (string.Format ("realIndex : {0}, arraryCount : {1}", realIndex, dataGroup.array != null ? dataGroup.array.Count : 0));
 		var data = (dataGroup.array != null && index < dataGroup.array.Count) ? dataGroup.array[index] : null;
 		BaseItemRender item = go.GetComponent<BaseItemRender>();
 		if(item != null) {
@@ -53,7 +53,7 @@ public class DataWrapContent : MonoBehaviour {
 
 	public void updateInfo() {
 		// index是负数进行的设定
-		wrapContent.minIndex = -(dataGroup.array.Count - 1);
+		wrapContent.minIndex = -((dataGroup.array != null ? dataGroup.array.Count : 0) - 1);
 		wrapContent.maxIndex = 0;
 		wrapContent.enabled = true;
     }
