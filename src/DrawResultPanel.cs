@@ -118,6 +118,10 @@ public class DrawResultPanel : MonoBehaviour
         }
         // Refreshes the grid, which was bound to this same list in init.
         rewardGrid.flushData();
+        if (rewardList.Count == 0)
+        {
+            Proxy.drawProxy.isShowEffect = false;
+        }
     }
 
 }
