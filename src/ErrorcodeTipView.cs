@@ -18,13 +18,14 @@ public class ErrorcodeTipView : UIBaseView
 
     private void onClickSure(GameObject go)
     {
-        // Hides before invoking, so a callback may open the dialog again. The callback is then
-        // nulled so it fires once.
+        // Hides before invoking, so a callback may open the dialog again. The callback is
+        // nulled before it is invoked so it fires once.
         hide();
         if (Proxy.errorcodeTipProxy.sureCallback != null)
         {
-            Proxy.errorcodeTipProxy.sureCallback.Invoke();
+            var callback = Proxy.errorcodeTipProxy.sureCallback;
             Proxy.errorcodeTipProxy.sureCallback = null;
+            callback.Invoke();
         }
     }
 
@@ -33,8 +34,9 @@ public class ErrorcodeTipView : UIBaseView
         hide();
         if (Proxy.errorcodeTipProxy.cancelCallback != null)
         {
-            Proxy.errorcodeTipProxy.cancelCallback.Invoke();
+            var callback = Proxy.errorcodeTipProxy.cancelCallback;
             Proxy.errorcodeTipProxy.cancelCallback = null;
+            callback.Invoke();
         }
     }
 
