@@ -94,8 +94,9 @@ public class GamePrepareProxy
             }
         }
 
-        // Needs at least two users in TeamList, or the index throws.
-        Debug.Log("ddddddd " + rep.userlist[0].isRobot + "  " + AppDelegate.TeamList[1].isRobot);
+        // Logged only when TeamList holds at least two users.
+        if (AppDelegate.TeamList.Count > 1)
+            Debug.Log("ddddddd " + rep.userlist[0].isRobot + "  " + AppDelegate.TeamList[1].isRobot);
         Constant.BattleServerIp = rep.ip;
         Constant.BattleServerPort = rep.port;
         // The server address must be set before Connect, which reads it from Constant.
