@@ -3,6 +3,8 @@ using protocol;
 
 public class Heartbeat : MonoBehaviour
 {
+	private long battleReconnectTime = 0;
+	
 	void Update()
 	{
 		// Heartbeats run only after login and while not offline.
@@ -44,12 +46,14 @@ public class Heartbeat : MonoBehaviour
 		}
 		
 		// Past 20 the offline flag is set each frame. During a game, the battle link is closed and
-		// reopened while it reports not connected.
+		// reopened while it reports not connected, at most once every 20 seconds.
 		if(dtime >= 20)
 		{
 			NetManager.Instance.isOfflineChanged = true;
-			if(AppDelegate.gameStart && !NetManager.Instance.isConnected(ServerEnum.battle))
+			if(AppDelegate.gameStart && !NetManager.Instance.isConnected(ServerEnum.battle)
+				&& Proxy.timeProxy.getTimestamp(System.DateTime.Now) - battleReconnectTime >= 20)
 			{
+				battleReconnectTime = Proxy.timeProxy.getTimestamp(System.DateTime.Now);
 				NetManager.Instance.Close(ServerEnum.battle);
 				NetManager.Instance.Connect(ServerEnum.battle);
 			}
