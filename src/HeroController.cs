@@ -2028,9 +2028,6 @@ public class HeroController : MonoBehaviour,IPhysicsEvent
         else
         {
             this.attacking = b;
-            var _pos = this.getCreateBombPos();
-            x = Convert.ToInt32(_pos.x);
-            y = Convert.ToInt32(_pos.y);
             var t1 = Constant.getTyId(x, y);
             toolBombRelease[t1] = false;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServer;
 using protocol;
 using UnityEngine;
@@ -192,6 +193,29 @@ public class TwoHumanBattleTests
             Assert.True(run.player.RunUntil(() => peerHero.isMoving(), 3));
             sendInput(other, 5);
             Assert.True(run.player.RunUntil(() => !peerHero.isMoving(), 3));
+            leaveBattle(run);
+        }
+    }
+
+    [Fact]
+    public void MyBombGoesOnTheCellIAskedForThoughIMovedOnBeforeItsFrame()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        using (BattleEntryTests.Peer other = toSharedBattle(run))
+        {
+            run.player.realTime = true;
+            HeroController me = HeroManger.Instance.getMyHero();
+            Vector2 asked = me.getCreateBombPos();
+            run.player.Run("key Space");
+            Assert.True(run.player.RunUntil(() => me.toolBombRelease.ContainsValue(true), 1));
+            // A free cell beside it, where the hero is before the frame comes back.
+            Point to = new[] { new Vector2(1, 0), new Vector2(-1, 0), new Vector2(0, 1), new Vector2(0, -1) }.Select(d => asked + d)
+                .Where(v => v.x >= 0 && v.y >= 0 && v.x < Constant.MapWidth && v.y < Constant.MapHeight)
+                .Select(v => SingtonMgr.mapFactory.MapPointList[(int)v.x, (int)v.y]).First(p => p.IsWall == 0 && p.mapObj == null);
+            me.updatePos(to.X, to.Y);
+            Assert.True(run.player.RunUntil(() => me.propHelper.nowBombNum == 1, 3));
+            Assert.NotNull(SingtonMgr.mapFactory.MapPointList[(int)asked.x, (int)asked.y].bombObj);
+            Assert.False(me.toolBombRelease.ContainsValue(true));
             leaveBattle(run);
         }
     }
