@@ -60,9 +60,17 @@ public class HeroHYController : MonoBehaviour
     {
         string _nams = "skeleton_role" + id1 + "_" + id2;
 
+        if (skeletonPrefab1 != null)
+        {
+            Destroy(skeletonPrefab1);
+            skeletonPrefab1 = null;
+        }
+
         skeletonPrefab1 = View.ui.getSpineAsset(_nams, "role");
         if (skeletonPrefab1 == null)
         {
+            useSpine = false;
+            transform.Find("heroAction").gameObject.SetActive(true);
             return;
         }
 
@@ -154,7 +162,7 @@ public class HeroHYController : MonoBehaviour
         roleNameDic = Constant.RoleNameAnimator[aniMapID];
 
 
-        // createSpine sets useSpine only when the asset exists; it must run before the loop, which
+        // createSpine sets useSpine by whether the asset exists; it must run before the loop, which
         // stores null controllers for Spine roles.
         createSpine(AniId, 1);
 
