@@ -137,6 +137,7 @@ public class HeroHelper1
 	{
 		if (Constant.runModel != 2 || owner.Uid != Constant.UId || !owner.isMoving())
 		{
+			lastShowMoveFace = 0;
 			faceSprite.SetActive(false);
 			return;
 		}
