@@ -255,6 +255,10 @@ public class HeroManger : MonoBehaviour
                         {//如果和我距离小于3 
                             hero._heroHelper1.setHeroActive(true);
                         }
+                        else
+                        {
+                            hero._heroHelper1.setHeroActive(false);
+                        }
                     }
                     else if (hero._modelZombieHelper.IsZombie == false)
                     {//非僵尸

@@ -93,6 +93,8 @@ public class GrabBallZombieTests
                 Assert.True(me._modelZombieHelper.IsZombie);
                 HeroController[] humans = HeroManger.Instance.heroMaps.Values.Where(h => h.TeamId == 2).ToArray();
                 Assert.Equal(3, humans.Length);
+                // The zombie sees only the humans within 3 units of it.
+                Assert.True(run.player.RunUntil(() => humans.All(h => h.gameObject.activeSelf == Vector2.Distance(h.MBody.Pos, me.MBody.Pos) < 3), 1));
                 int[][] dirs = { new[] { 1, 0 }, new[] { -1, 0 }, new[] { 0, 1 }, new[] { 0, -1 } };
                 string[] towards = { "A", "D", "S", "W" };
                 foreach (HeroController human in humans)
