@@ -720,6 +720,7 @@ public class HeroPropHelper {
             return;
         }
         bool _bool = false;
+        usePropNumTY = 1;
         Vector2 a = owner.getCreateBombPos(null, owner.MBody.Pos.x, owner.MBody.Pos.y);
         Point point = SingtonMgr.mapFactory.MapPointList[System.Convert.ToInt32(a.x), System.Convert.ToInt32(a.y)];
 
@@ -785,6 +786,7 @@ public class HeroPropHelper {
         }
         Vector2 a = owner.getCreateBombPos(null, x, y);
         Point point = SingtonMgr.mapFactory.MapPointList[System.Convert.ToInt32(a.x), System.Convert.ToInt32(a.y)];
+        usePropNumTY = 1;
         //使用状态道具
         if (BaseData.ToolBaseMap[nowCtrlProp].UseOrRelease == 1)
         {

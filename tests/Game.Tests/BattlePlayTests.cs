@@ -189,6 +189,37 @@ public class BattlePlayTests
         }
     }
 
+    [Fact]
+    public void ASpringWithNothingToJumpLeavesTheDartInTheNextSlotCountingItsUses()
+    {
+        using (GameRun run = new GameRun().toLobby())
+        {
+            lock (run.world)
+            {
+                run.world.accountOfUid(Model.userVo.uid).toolGrids[0] = 25;
+                run.world.accountOfUid(Model.userVo.uid).toolGrids[1] = 19;
+            }
+            try
+            {
+                HeroController me = toBattle(run);
+                // On a free cell with a free cell ahead, the spring (1) is not used; the dart (2) is laid.
+                Point at = SingtonMgr.mapFactory.MapPointList.Cast<Point>().First(p => free(p) && free(cell(p.X + me.faceDir % 2, p.Y + me.faceDir / 2)));
+                me.updatePos(at.X, at.Y);
+                run.player.RunFor(0.1f);
+                run.player.Run("key Alpha1");
+                run.player.RunFor(0.1f);
+                Assert.Equal(2, me.propHelper.kXieDaiToolNum[0]);
+                run.player.Run("key Alpha2");
+                run.player.RunFor(0.1f);
+                Assert.Equal(2, me.propHelper.kXieDaiToolNum[1]);
+            }
+            finally
+            {
+                Constant.isDebugModel = 0;
+            }
+        }
+    }
+
     /// <summary>Lays each item beside or on the spawn in turn and walks over it.</summary>
     static void pickUp(GameRun run, params int[] types)
     {
