@@ -64,9 +64,12 @@ public class IndexSceneBattleItem : IndexSceneBaseBattlelItem
 
     protected override void onClickItem(GameObject go)
     {
-        // One-versus-one items do nothing on click in this list.
+        // One-versus-one items use the base class click handling in this list.
         if (indexSceneBattleItemVo.battleType == BATTLE_TYPE.ONE_VS_ONE)
+        {
+            base.onClickItem(go);
             return;
+        }
 
         if (!this.isBattleOpen())
             return;

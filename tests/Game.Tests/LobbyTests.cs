@@ -63,6 +63,9 @@ public class LobbyTests
             run.waitFor("IndexSceneBattleView/battleItems/battleGrid");
             click(run, "IndexSceneBattleView/tab/tabGrid/item[1]");
             until(run, "IndexSceneBattleView/tab/tabGrid/item[1]/labSelectedName", "创建房间");
+            // The room tab's 1v1 item opens the ranked screen, as the lobby's does.
+            click(run, "battleGrid/item[" + Proxy.indexSceneBattleProxy.roomBattleTypes.IndexOf(protocol.BATTLE_TYPE.ONE_VS_ONE) + "]");
+            click(run, "BattleRankView/btnBack");
             click(run, "IndexSceneBattleView/btnBack");
             run.waitFor("IndexSceneView/modelGrid");
             click(run, "modelGrid/item3");
