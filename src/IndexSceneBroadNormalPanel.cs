@@ -128,5 +128,7 @@ public class IndexSceneBroadNormalPanel : MonoBehaviour
         float runHornWidth = vo.isGoldHorn ? 20 : 0;
         tweenPosition.from = new Vector3(runTextWidth + runHornWidth, 0, 0);
         tweenPosition.to = new Vector3(-runTextWidth, 0, 0);
+        tweenPosition.ResetToBeginning();
+        tweenPosition.enabled = true;
     }
 }

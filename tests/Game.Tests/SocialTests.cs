@@ -102,6 +102,15 @@ public class SocialTests
             until(run, () => Model.userVo.commonUser.diam == 90, "horn paid");
             Assert.Contains("big news", text(run, "indexSceneBroadNormalPanel/info/tweenPosition/labContent"));
             Assert.Equal("big news", text(run, "indexSceneChatHornItem/labContent"));
+            // The ticker hides after its passes; the next horn scrolls its passes and hides again.
+            run.player.RunFor(30);
+            run.player.Run("click btnHorn");
+            run.player.Run("type indexSceneHornPanel/inputInfo/inputInfo more news");
+            run.player.Run("click indexSceneHornPanel/btnSend");
+            until(run, () => Model.userVo.commonUser.diam == 80, "second horn paid");
+            Assert.Contains("more news", text(run, "indexSceneBroadNormalPanel/info/tweenPosition/labContent"));
+            run.player.RunFor(30);
+            Assert.Null(run.player.Find("indexSceneBroadNormalPanel"));
 
             run.player.Run("click btnUp");
             run.waitFor("indexSceneChatPanel/info/btnDown");
