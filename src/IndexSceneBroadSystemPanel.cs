@@ -110,5 +110,7 @@ public class IndexSceneBroadSystemPanel : MonoBehaviour
         float runTextWidth = labContent.width / 2f + 183;
         tweenPosition.from = new Vector3(runTextWidth, 0, 0);
         tweenPosition.to = new Vector3(-runTextWidth, 0, 0);
+        tweenPosition.ResetToBeginning();
+        tweenPosition.enabled = true;
     }
 }

@@ -197,6 +197,9 @@ public class SocialTests
                 run.world.broadcast("second notice");
             }
             Assert.Contains("second notice", text(run, ticker));
+            // It scrolls its passes and hides again.
+            run.player.RunFor(30);
+            Assert.Null(run.player.Find("indexSceneBroadSystemPanel"));
 
             Model.userVo.commonUser.diam = 9;
             int posted = run.world.worldChat.Count;
