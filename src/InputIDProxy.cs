@@ -29,8 +29,6 @@ public class InputIDProxy : UIProxy<InputIDView>
         // Constant.UId mirrors the uid for code that reads Constant.
         Constant.UId = Model.userVo.uid;
         Model.userVo.isTestUser = response.isTestUser;
-        // Overwrites the server value just set above, so isTestUser is always true after login.
-        Model.userVo.isTestUser = true;
         Model.userVo.nameSetCount = response.nameSetCount;
         Model.userVo.commonUser = response.commonUser;
         Model.userVo.commonToolGridList = response.commonToolGridList;
