@@ -24,7 +24,9 @@ public class MailProxy : UIProxy<MailView>
     private void onMailRead(GameEventArgs e)
     {
         // Only the id of the most recent read request is held, so this marks that mail.
-        Model.mailVo.commonMailList.Find (x => x.id == readMailID).isRead = true;
+        var readMail = Model.mailVo.commonMailList.Find (x => x.id == readMailID);
+        if (readMail != null)
+            readMail.isRead = true;
         Proxy.mailProxy.view.mailPanel.redrawAgain ();
     }
 
@@ -55,6 +57,7 @@ public class MailProxy : UIProxy<MailView>
             Proxy.rewardTipProxy.updateReward (resp.commonUpdate);
             Proxy.rewardTipProxy.show ();
         }
+        Proxy.mailProxy.mailIdList.Clear ();
         new BaseRqst(MSG.MailList).send();
         Proxy.mailProxy.view.mailPanel.mailContentPanel.hide ();
     }
