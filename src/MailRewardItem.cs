@@ -69,7 +69,7 @@ public class MailRewardItem : BaseItemRender
         }
         labCount.text = itemVo.labCount;
         // A count of "0" shows no number, e.g. a reward built with count 0 shows only its icon.
-        if (itemVo.labCount.Equals ("0"))
+        if (itemVo.labCount == "0")
         {
             labCount.text = string.Empty;
         }
