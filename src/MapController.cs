@@ -555,6 +555,12 @@ public class MapController : MonoBehaviour, IPhysicsEvent{
 
                 if (isMoveSuccessDestory)
                 {
+                    var grassObj = SingtonMgr.mapFactory.MapPointList[_i, _j].mapObj;
+                    if (grassObj != null && grassObj.mBody != null)
+                    {
+                        grassObj.canDuo = true;
+                        grassObj.mBody.Shapes[0].CanCross = true;
+                    }
                     // clearPoint is false, so destoryBody clears the cell the box left (oldX,
                     // oldY). The grass keeps its cell record at the destination.
                     destoryBody(true, true, false);
@@ -655,6 +661,10 @@ public class MapController : MonoBehaviour, IPhysicsEvent{
         if (body != null)
         {
             HeroController tempHero = body.MGameObject.GetComponent<HeroController>();
+            if (tempHero == null)
+            {
+                return;
+            }
             // A hero riding the horse pet or with isBranana set never starts a push. It falls
             // through to the hide handling only when this tile can hide heroes.
             if (canMove && tempHero.propHelper.isPetRide != (int)PetType.PET_HORSE && MoveDir == 0 && !tempHero.propHelper.isBranana)
@@ -710,6 +720,10 @@ public class MapController : MonoBehaviour, IPhysicsEvent{
         if (body != null)
         {
             HeroController tempHero = body.MGameObject.GetComponent<HeroController>();
+            if (tempHero == null)
+            {
+                return;
+            }
 			
             if (canDuo)
             {
@@ -732,6 +746,7 @@ public class MapController : MonoBehaviour, IPhysicsEvent{
                     SingtonMgr.mapFactory.getBaseBallObjByTeamid(BaseTeamId, tempHero);
                 }
 
+                tempHero.propHelper.DuoCaoNum = Math.Max(0, tempHero.propHelper.DuoCaoNum - 1);
                 tempHero.propHelper.setDuoBaseMap(false);
                 HideHeroList[tempHero.Uid] = -1f;
                 tempHero.reReceiveSpeed();
