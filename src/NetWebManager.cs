@@ -66,7 +66,7 @@ public class NetWebManager : MonoBehaviour
 
         _webCmdUrl = Constant.wdGameServerNW;
 
-        StartCoroutine(SendHttpGet(_webCmdUrl + cmLine.Trim()));
+        StartCoroutine(SendHttpGet(_webCmdUrl + string.Join(" ", arg, 1, arg.Length - 1).Trim()));
 
         return string.Empty;
     }
