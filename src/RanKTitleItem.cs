@@ -163,7 +163,7 @@ public class RanKTitleItem : BaseItemRender
 		if (rankTitleItemVo == null) {
 			gameObject.SetActive(false);
 			return;
-		} else if (rankID == 3 || rankID == 4) {
+		} else if (rankTitleItemVo.rankId == 3 || rankTitleItemVo.rankId == 4) {
 			if (Proxy.rankProxy.selectedTab != RankTabEnum.Kill && Proxy.rankProxy.selectedTab != RankTabEnum.FIGHT) {
 				gameObject.SetActive (false);
 				return;
