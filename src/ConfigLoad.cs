@@ -20,19 +20,19 @@ public class ConfigLoad
 	{
 		WWW www = null;
 		www = new WWW(LoadUtils.configUrl + "config_h5.json");
-		// An error replaces the request with a fresh one, so the loop ends only when a download
-		// completes without error.
+		// An error replaces the request with a fresh one, at most three times.
+		int retries = 3;
 		while(!www.isDone)
 		{
 			yield return null;
-			if(www.error != null)
+			if(www.error != null && retries-- > 0)
 			{
 				www = new WWW(LoadUtils.configUrl + "config_h5.json");
 			}
 		}
 		
-		// With empty text, ConfigLoaded is never sent.
-		if(string.IsNullOrEmpty(www.text))
+		// With a failed download or empty text, ConfigLoaded is never sent.
+		if(www.error != null || string.IsNullOrEmpty(www.text))
 		{
 			UnityEngine.Debug.LogError ("config.json text is null");
 			yield break;

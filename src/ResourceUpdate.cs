@@ -63,6 +63,11 @@ public class ResourceUpdate : MonoBehaviour
 
             StartCoroutine(Download(SERVER_VERSION_PATH, delegate (WWW serverVersion)
             {
+                if (serverVersion.error != null)
+                {
+                    updateEnd();
+                    return;
+                }
                 configByte = serverVersion.bytes;
 
                 AnalysisVersion(serverVersion.text, serverFileDic);
@@ -100,6 +105,11 @@ public class ResourceUpdate : MonoBehaviour
    
         StartCoroutine(Download(serverFileUrl, delegate (WWW www)
         {
+            if (www.error != null)
+            {
+                updateEnd();
+                return;
+            }
             WriteFiles(localFileUrl, www.bytes);
             DownloadResources();            
         }));
@@ -241,13 +251,18 @@ public class ResourceUpdate : MonoBehaviour
     private IEnumerator Download(string url,FinishDel finishFunc)
     {
         WWW www = new WWW(url);
+        int retries = 3;
 
         while (!www.isDone)
         {
             yield return null;
             if (www.error != null)
             {
-                www = new WWW(url);
+                Debug.Log("download failed: " + url + " " + www.error);
+                if (retries-- > 0)
+                {
+                    www = new WWW(url);
+                }
             }
         }
         finishFunc(www);

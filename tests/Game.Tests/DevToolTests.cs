@@ -172,4 +172,57 @@ public class DevToolTests
             server.Stop();
         }
     }
+
+    [Fact]
+    public void ResourceUpdateRetriesAFailedDownloadAndEndsOnAMissingFile()
+    {
+        // Each path fails once (503); tipB.prefab is missing (404), so the version file is not written.
+        string checkout = Application.dataPath;
+        string folder = Path.Combine(Path.GetTempPath(), "resupd-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder + "/game");
+        Directory.CreateSymbolicLink(folder + "/game/res", checkout + "/res");
+        Directory.CreateSymbolicLink(folder + "/game/stubs", checkout + "/stubs");
+        System.Collections.Generic.Dictionary<string, string> files = new System.Collections.Generic.Dictionary<string, string> {
+            { "/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"},\"tipB.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"1\"}}" },
+            { "/reswd/wd/prefabs/tipA.prefab", "tipA TipA" } };
+        System.Collections.Generic.HashSet<string> tried = new System.Collections.Generic.HashSet<string>();
+        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        System.Net.HttpListener server = new System.Net.HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        System.Threading.Tasks.Task.Run(() =>
+        {
+            while (true)
+            {
+                System.Net.HttpListenerContext context = server.GetContext();
+                string path = context.Request.Url.AbsolutePath, body = null;
+                context.Response.StatusCode = tried.Add(path) ? 503 : files.TryGetValue(path, out body) ? 200 : 404;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body ?? "");
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        });
+        string login = folder + "/login.json";
+        File.WriteAllText(login, File.ReadAllText(checkout + "/stubs/Player/login.json")
+            .Replace("http://127.0.0.1/", "http://127.0.0.1:" + port + "/").Replace("9100", "9"));
+        Application.dataPath = folder + "/game";
+        try
+        {
+            Model.resourceUpdated = false;
+            PlayerHost player = new PlayerHost();
+            player.Boot(login, "ResourceUpdate");
+            Assert.True(player.RunUntil(() => Model.resourceUpdated, 5));
+            player.Reset();
+            Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
+            Assert.Equal("", File.ReadAllText(folder + "/config_wd.json"));
+        }
+        finally
+        {
+            Application.dataPath = checkout;
+            server.Stop();
+        }
+    }
 }
