@@ -51,8 +51,9 @@ public class RewardTipView : UIBaseView
         // The callback is cleared before it can run twice, so it fires once per show.
         if (Proxy.rewardTipProxy.callback != null)
         {
-            Proxy.rewardTipProxy.callback();
+            var onClosed = Proxy.rewardTipProxy.callback;
             Proxy.rewardTipProxy.callback = null;
+            onClosed();
         }
     }
 
