@@ -34,7 +34,7 @@ public class TweenLoopFill : MonoBehaviour
 
         // The step is clamped so it never passes endValue.
         currentValue = deltaValue >= 0 ? Mathf.Min(currentValue + Time.deltaTime * deltaValue, endValue) : Mathf.Max(currentValue + Time.deltaTime * deltaValue, endValue);
-        if((deltaValue >= 0 && currentValue >= endValue) || (deltaValue < 0 && currentValue < endValue)) {
+        if((deltaValue >= 0 && currentValue >= endValue) || (deltaValue < 0 && currentValue <= endValue)) {
             isFinish = true;
             // 达到预期
             if (isTween && onFinish != null) {
