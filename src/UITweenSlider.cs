@@ -27,7 +27,7 @@ public class UITweenSlider : MonoBehaviour
             return;
         }
         currentValue = deltaValue >= 0 ? Mathf.Min(currentValue + Time.deltaTime * deltaValue, endValue) : Mathf.Max(currentValue + Time.deltaTime * deltaValue, endValue);
-        if ((deltaValue >= 0 && currentValue >= endValue) || (deltaValue < 0 && currentValue < endValue))
+        if ((deltaValue >= 0 && currentValue >= endValue) || (deltaValue < 0 && currentValue <= endValue))
         {
             isFinish = true;
             if (isTween && onFinish != null)
