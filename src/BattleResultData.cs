@@ -460,7 +460,7 @@ public class BattleResultData : MonoBehaviour
 
     public void sendBattleData()
     {
-        if (Constant.GameModel == 1)
+        if (Constant.GameModel == (int)GameModel.GUANFANG)
         {
             new BattleDelayRqst(Constant.BattleServerIp + ":" + Constant.BattleServerPort, SingtonMgr.gameManager.delayTj[0],
                                SingtonMgr.gameManager.delayTj[1], SingtonMgr.gameManager.delayTj[2], SingtonMgr.gameManager.delayTj[3],

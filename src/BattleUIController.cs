@@ -476,7 +476,7 @@ public class BattleUIController : ModuleBaseView
 			if (AppDelegate.curFrame > AppDelegate.startFrame)
 			{
 				// Game model 2 always shows a fixed 45 ms instead of the measured delay.
-				msTextObj.text = "延迟:" + ((Constant.GameModel != 2) ? NetManager.Instance.showDelayTime : 45) + "ms";
+				msTextObj.text = "延迟:" + ((Constant.GameModel != (int)GameModel.JUJI) ? NetManager.Instance.showDelayTime : 45) + "ms";
 				fpsTextObj.text = "fps:" + Math.Floor(m_FPS) + "/60";
 				if (SingtonMgr.gameManager.fpsTj != null)
 				{

@@ -69,7 +69,7 @@ public class HeroManger : MonoBehaviour
         // With a single human, the match switches to GameModel 2 and is flagged all-AI.
         if (relayRoleNum == 1)
         {
-            Constant.GameModel = 2;
+            Constant.GameModel = (int)GameModel.JUJI;
             SingtonMgr.gameManager.isAllAi = true;
         }
         if (Constant.isDebugModel > 0)
@@ -296,7 +296,7 @@ public class HeroManger : MonoBehaviour
                 {//1000帧记录一次位置
                     // Start sets GameModel to 2 when only one human is present, so the check only
                     // runs with several real players.
-                    if (Constant.GameModel == 1)
+                    if (Constant.GameModel == (int)GameModel.GUANFANG)
                     {//如果是实座标记录
                         heroTBPosList[hero.Uid] = heroTBPosList.ContainsKey(hero.Uid) ? heroTBPosList[hero.Uid] : new Dictionary<int, int>();
                         // The cell is stored as a single id from getTyId and keyed by frame.
@@ -1039,7 +1039,7 @@ public class HeroManger : MonoBehaviour
         bool isbroadcast = false;
         // isbroadcast is true only for commands from other human players in GameModel 1. Only ctrl
         // 18 depends on it.
-        if (sender.aiModel == false && Constant.GameModel == 1 && Constant.UId != msg.uid)
+        if (sender.aiModel == false && Constant.GameModel == (int)GameModel.GUANFANG && Constant.UId != msg.uid)
         {
             isbroadcast = true;
         }

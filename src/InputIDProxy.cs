@@ -72,7 +72,7 @@ public class InputIDProxy : UIProxy<InputIDView>
         int loginType = 1;
         // operateModel 0 logs in with the typed id as type 1; otherwise the channel user name as
         // type 2.
-        if (Constant.operateModel != 0)
+        if (Constant.operateModel != (int)OperateEnum.NONE)
         {
             loginType = 2;
             new LoginRqst(Model.serverChannelVo.userName, Model.serverChannelVo.channelInput, Model.serverChannelVo.platformParams, loginType, Model.isReconnect).send();

@@ -59,7 +59,7 @@ public class Main : MonoBehaviour
 
         // A nonzero operateModel waits for the partner login before loading data; zero loads data
         // straight away.
-        if (Constant.operateModel != 0)
+        if (Constant.operateModel != (int)OperateEnum.NONE)
         {
             View.operateLogin = gameObject.AddComponent<OperateLogin>();
         }
@@ -150,7 +150,7 @@ public class Main : MonoBehaviour
                 // requested in GameModel 1; before that it is a first login.
                 if (AppDelegate.gameStart)
                 {
-                    if (Constant.GameModel == 1)
+                    if (Constant.GameModel == (int)GameModel.GUANFANG)
                     {
                         new BattleReLoginRqst(Model.battleVo.battleId).send();
                     }

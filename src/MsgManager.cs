@@ -200,7 +200,7 @@ public class MsgManager : EventDispatcher
         #region 训练模式 AI模式
         // In AI or training mode the message goes straight to the local handler with frame 1 and
         // is never sent.
-        if (hctl.aiModel || Constant.GameModel == 2)
+        if (hctl.aiModel || Constant.GameModel == (int)GameModel.JUJI)
         {
             HeroManger.Instance.dispatchMsg(bMsg, 1);
             return;
