@@ -94,7 +94,7 @@ public class BattleResultController : MonoBehaviour
 
         if (isBattleBack)
         {
-            if (resultLayer == 1)
+            if (resultLayer == (int)BattleResultKind.RESULT_WIN)
             {
                 showAction();
             }
@@ -227,7 +227,7 @@ public class BattleResultController : MonoBehaviour
         }
             
 
-        if (resultLayer == 1)
+        if (resultLayer == (int)BattleResultKind.RESULT_WIN)
         {
             reloadMiddleUi();
         }
@@ -664,7 +664,7 @@ public class BattleResultController : MonoBehaviour
         Debug.Log("backBattle1");
         // In rank modes, leaving the team layout opens the battleResult3 panel instead of
         // returning to the main screen.
-        if (resultLayer == 1 && BaseData.OpenBaseMap[(int)battleType].IsRank == 1)
+        if (resultLayer == (int)BattleResultKind.RESULT_WIN && BaseData.OpenBaseMap[(int)battleType].IsRank == 1)
         {
             destory();
             GameObject _go = PoolManager.Instance.GetObj("battleResult3", "prefabs");

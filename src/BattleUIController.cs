@@ -522,7 +522,7 @@ public class BattleUIController : ModuleBaseView
 			if (AppDelegate.curFrame == AppDelegate.startFrame - 68)
 			{
 				this.startActionObj1.transform.Find("action").gameObject.SetActive(true);
-				this.playAudio(5);
+				this.playAudio((int)AudioKind.BATTLE_START);
 			}
 			else if (AppDelegate.curFrame >= AppDelegate.startFrame)
 			{
