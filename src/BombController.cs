@@ -102,7 +102,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 	{
 		// Lower rows get higher sorting order so bombs nearer the bottom draw on top.
 		int sort = (Constant.MapHeight - _j) * Constant.maxMapXi + Constant.MapWidth;
-		((SpriteRenderer)this.GetComponent<SpriteRenderer> ()).sortingOrder = sort;
+		this.GetComponent<SpriteRenderer> ().sortingOrder = sort;
 	}
 
     public void initData(int _flameNum, int id, string _uid, int _bombSkinId)
@@ -142,7 +142,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 		bombYYObj = transform.Find ("sprite").gameObject;
 		bombYYObj.SetActive (true);
 		bombYYObj.transform.localPosition = new Vector2(0,-0.5f);
-		((SpriteRenderer)bombYYObj.GetComponent<SpriteRenderer>()).sortingOrder = 5;
+		bombYYObj.GetComponent<SpriteRenderer>().sortingOrder = 5;
 
 		if (startId != 0) {
 			int sX = Constant.getMapXById(id);
@@ -150,8 +150,8 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 
 			// startId 1 enters from two cells left of the map, any other nonzero value from one
 			// cell past the right edge, on the target row.
-			Vector2 start = new Vector2((int)(startId == 1 ? -2 : Constant.MapWidth+1),(int)sY);
-			Vector2 endd = new Vector2((int)sX,(int)sY);
+			Vector2 start = new Vector2(startId == 1 ? -2 : Constant.MapWidth+1,sY);
+			Vector2 endd = new Vector2(sX,sY);
 			this.transform.localPosition = start;
 			float dist = Vector3.Distance(start,endd);
 			// With dist cells to cover at speed cells per second, flight time is dist/speed, and
@@ -483,7 +483,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 			//刷新下炸弹中心列表
 		SingtonMgr.bombFactory.changeBombListById(oldLength,recodLength);
 
-			((SpriteRenderer)GetComponent<SpriteRenderer>()).sortingOrder = 3000;
+			GetComponent<SpriteRenderer>().sortingOrder = 3000;
 
 			sMove = true;
 
@@ -712,7 +712,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 				// 104.
 				int lighttime = Math.Min (102 + Convert.ToInt32 (Math.Max ((float)(delayUpdateTime2 + 1) / 60.0f, 0)), 104);
 				for (int i = 1; i <= flameNum; i++) {
-					var posy = new Vector2 ((int)(_i + i), (int)_j);
+					var posy = new Vector2 (_i + i, _j);
 
 					if (posy.x <= Constant.MapWidth - 1) {
 						Point tt = SingtonMgr.mapFactory.MapPointList [Convert.ToInt32 (posy.x), Convert.ToInt32 (posy.y)];
@@ -729,7 +729,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 					}
 				}
 				for (int i = -1; i >= -flameNum; i--) {
-					var posy = new Vector2 ((int)(_i + i), (int)_j);
+					var posy = new Vector2 (_i + i, _j);
 
 					if (posy.x >= 0) {
 						Point tt = SingtonMgr.mapFactory.MapPointList [Convert.ToInt32 (posy.x), Convert.ToInt32 (posy.y)];
@@ -746,7 +746,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 
 				for (int i = 1; i <= flameNum; i++) {
 
-					var posy = new Vector2 (_i, (int)_j + i);
+					var posy = new Vector2 (_i, _j + i);
 
 					if (posy.y <= Constant.MapHeight - 1) {
 						Point tt = SingtonMgr.mapFactory.MapPointList [Convert.ToInt32 (posy.x), Convert.ToInt32 (posy.y)];
@@ -761,7 +761,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 					}
 				}
 				for (int i = -1; i >= -flameNum; i--) {
-					var posy = new Vector2 (_i, (int)_j + i);
+					var posy = new Vector2 (_i, _j + i);
 					if (posy.y >= 0) {
 							Point tt = SingtonMgr.mapFactory.MapPointList [Convert.ToInt32 (posy.x), Convert.ToInt32 (posy.y)];
 						if (tt.IsWarn == 101 || tt.IsWall != 0) {

@@ -42,7 +42,7 @@ public class HeroAiZombieHelper
         // Seed mixes battle start time, current frame, team key, team slot and a per-call counter,
         // so peers simulating the same frame get the same sequence while successive calls in one
         // frame still differ.
-        int newSeed = AppDelegate.startBattleTime + (int)(AppDelegate.curFrame + owner.TeamKey + 1) * 2200 + owner.teamData.pos + newRandSeed;
+        int newSeed = AppDelegate.startBattleTime + (AppDelegate.curFrame + owner.TeamKey + 1) * 2200 + owner.teamData.pos + newRandSeed;
 
         int r = Constant.getRandBySeed(newSeed, r1, r2);
 

@@ -220,7 +220,7 @@ public class HeroController : MonoBehaviour,IPhysicsEvent
                 this.aiControlList = BaseData.AiControlBaseMap[30];
             }
         }
-        this.aiRunTimeFrame = Convert.ToInt32(Math.Max(Convert.ToInt32((float)this.aiControlList.ResponseTime*60), 2));
+        this.aiRunTimeFrame = Convert.ToInt32(Math.Max(Convert.ToInt32(this.aiControlList.ResponseTime*60), 2));
         Debug.Log("uid" + this.uid + " aiStrength" + aiStrength + " aiRunTimeFrame" + this.aiRunTimeFrame + " dsdsd" + AppDelegate.curFrame);
     }
 

@@ -24,7 +24,7 @@ public class HeroFactory
         // initData must run before createBody, since the body is built for the player data just
         // assigned.
         _hc.initData(_list,key);
-        _hc.createBody((int)( _col * Constant.MapScale), (int)( _row * Constant.MapScale));
+        _hc.createBody(_col * Constant.MapScale, _row * Constant.MapScale);
         return _hc;
 	}
 

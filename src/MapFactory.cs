@@ -413,11 +413,11 @@ public class MapFactory
             MapToolBaseVo vo = BaseData.MapToolBaseMap[i];
             if (vo.MapId == this.nowMapId)
             {
-                if (this.notShowList[(int)vo.ToolId] == 0)
+                if (this.notShowList[vo.ToolId] == 0)
                 {
                     _toolArr[vo.ToolId] = vo;
                     int _weight = _numAll;
-                    _numAll += (int)vo.ToolWeight;
+                    _numAll += vo.ToolWeight;
                     // Each tool gets a range in the running weight total. For example, weights 5,
                     // 3 and 2 give [1, 5], [6, 8] and [9, 10], with _numAll = 10. Tool 1 always
                     // starts at 1, so it is expected to be the first entry.

@@ -513,7 +513,7 @@ public class PropController : MonoBehaviour, IPhysicsEvent {
 		}
         if (body.MGameObject.tag == "Hero")
         {
-            HeroController _hero = (HeroController)body.MGameObject.GetComponent<HeroController>();
+            HeroController _hero = body.MGameObject.GetComponent<HeroController>();
             Debug.Log("remove prop");
             // Clearing ctrlHero here lets the placing hero pick the item up after stepping off it.
             if(ctrlHero != null && _hero.Uid == ctrlHero.Uid) {
