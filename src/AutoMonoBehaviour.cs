@@ -33,7 +33,7 @@ public class AutoMonoBehaviour : MonoBehaviour {
     {
         className = AutoUtils.getDefaultName(className, name);
         //判断uistate
-        states = this.GetComponents<UIState>() as UIState[];
+        states = this.GetComponents<UIState>();
         //初始化字段
         initField();
         string content = string.Empty;

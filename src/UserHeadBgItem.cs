@@ -50,7 +50,7 @@ public class UserHeadBgItemVo : BaseUserItemVo
                         break;
                     //购买专属礼包
                     case 3:
-                        if (!Model.userVo.isSkinBuy((int)lockConBaseVo.LockNum))
+                        if (!Model.userVo.isSkinBuy(lockConBaseVo.LockNum))
                         {
                             isUnlock = true;
                         }
