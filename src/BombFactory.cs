@@ -731,8 +731,7 @@ public class BombFactory
     public int getRand(int r1 = 0, int r2 = 99){
         _randseed++;
         int _seed = AppDelegate.startBattleTime + AppDelegate.curFrame + (_randseed) * 10000 + _randseed;
-        int _rand = Constant.getRandBySeed(_seed, r1, r2);
-        return _rand;
+        return Constant.getRandBySeed(_seed, r1, r2);
     }
     /// <summary>
     /// Builds one wave of falling bombs from the BombNumBaseMap row that matches the wave count. If

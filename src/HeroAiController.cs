@@ -1340,8 +1340,7 @@ public class HeroAiController {
         // Example: start time 0, frame 100, TeamKey 2, pos 1, and the third call of the frame give
         // 0 + 103*1000 + 1 + 30 = 103031.
         int ai101    = AppDelegate.startBattleTime + (AppDelegate.curFrame + owner.TeamKey + 1) * 1000 + owner.teamData.pos + (newRandSeed * 10);
-        int ai102    = Constant.getRandBySeed(ai101, r1, r2);
-        return ai102;
+        return Constant.getRandBySeed(ai101, r1, r2);
     }
 
     /// <summary>

@@ -44,10 +44,7 @@ public class HeroAiZombieHelper
         // frame still differ.
         int newSeed = AppDelegate.startBattleTime + (AppDelegate.curFrame + owner.TeamKey + 1) * 2200 + owner.teamData.pos + newRandSeed;
 
-        int r = Constant.getRandBySeed(newSeed, r1, r2);
-
-
-        return r;
+        return Constant.getRandBySeed(newSeed, r1, r2);
 
     }
 

@@ -477,8 +477,7 @@ public class HeroManger : MonoBehaviour
     {
         if (id != null && heroMaps.ContainsKey(id))
         {
-            HeroController hero = heroMaps[id];
-            return hero;
+            return heroMaps[id];
         }
         return null;
     }
@@ -487,8 +486,7 @@ public class HeroManger : MonoBehaviour
     {
         if (heroMaps.ContainsKey(Constant.UId))
         {
-            HeroController hero = heroMaps[Constant.UId];
-            return hero;
+            return heroMaps[Constant.UId];
         }
         return null;
     }

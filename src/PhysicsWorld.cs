@@ -1048,8 +1048,7 @@ public class PhysicsWorld {
     /// <param name="r">Radius.</param>
     /// <param name="categoryBit">Category bit.</param>
     public List<PhysicsBody> OverlapCircleAll(Vector2 pos, float r, int  categoryBit, int maskBit) {
-        List<PhysicsBody> ps = null;
-        return ps;
+        return null;
     }
 
     /// <summary>
