@@ -520,8 +520,7 @@ public class AutoMonoBehaviour : MonoBehaviour {
     {
         var atuoParam = new AutoParam(typeof(void), getBtnMethodName(fieldName));
         var aparams = new List<AutoParam>() { new AutoParam(typeof(GameObject), "go") };
-        var result = AutoCs.getMethod(atuoParam, aparams, "\n");
-        return result;
+        return AutoCs.getMethod(atuoParam, aparams, "\n");
     }
     private string getBtnMethodName(string fieldName)
     {

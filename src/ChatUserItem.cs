@@ -58,8 +58,7 @@ public class ChatUserItem : BaseFriendItem
         // uid.
         Proxy.chatProxy.selectedUid = chatUserItemVo.uid;
         Proxy.chatProxy.rqstChatList(CHAT_Type.PRIVATE);
-        ChatView chatView = View.chatView;
-        chatView.redraw();
+        View.chatView.redraw();
         //有变动则发送消息给好友界面
         sendMessageToFriendTip(newChatList);
     }

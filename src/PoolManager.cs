@@ -38,9 +38,7 @@ public class PoolManager
     /// <returns></returns>
     public GameObject GetPrefabByName(string name_ = null)
     {
-        GameObject prefabObj = (GameObject)Resources.Load("Prefabs/" + name_);
-
-        return prefabObj;
+        return (GameObject)Resources.Load("Prefabs/" + name_);
 
     }
     /// <summary>

@@ -84,7 +84,6 @@ public class RankPanel : MonoBehaviour
 	{
 		// Integer division comes before the cast, e.g. a width of 700 with 7 tiers gives 100, so
 		// any remainder is dropped.
-		Vector2 local = new Vector2 ((float)(bg.width/i),(float)((bg.height-30)/(2*i)));
-		return local;
+		return new Vector2 ((float)(bg.width/i),(float)((bg.height-30)/(2*i)));
 	}
 }
