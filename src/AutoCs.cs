@@ -253,7 +253,7 @@ public class AutoCs
         for (int i = 0; i < fields.Count; i++)
         {
             AutoParam autoParam = fields[i];
-            if (!lastAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(lastAutoParam.author, autoParam.author))
+            if (!lastAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(lastAutoParam.access, autoParam.access))
             {
                 // Skips writing on the first pass, when lastAutoParam is still the empty sentinel.
                 if (!string.IsNullOrEmpty(lastAutoParam.name))
@@ -265,7 +265,7 @@ public class AutoCs
             }
             else
             {
-                // Merged fields share the first field's author and modifiers.
+                // Merged fields share the first field's access and modifiers.
                 lastAutoParam.name += string.Format(", {0}", autoParam.name);
             }
 
@@ -287,8 +287,8 @@ public class AutoCs
     {
         string first = string.Empty;
         first += getSpace();
-        // author holds the access modifier text, such as public, placed before the type.
-        first += string.IsNullOrEmpty(field.author) ? string.Empty : string.Format("{0} ", field.author);
+        // access holds the access modifier text, such as public, placed before the type.
+        first += string.IsNullOrEmpty(field.access) ? string.Empty : string.Format("{0} ", field.access);
         // Any type name containing "List" gets an initializer, e.g. "List<int> a = new
         // List<int>();". With merged names each name is initialized.
         if (field.typeName.Contains("List"))
@@ -316,10 +316,10 @@ public class AutoCs
         string first = string.Empty;
         first += getNextLine();
         first += getSpace();
-        first += string.IsNullOrEmpty(method.author) ? string.Empty : string.Format("{0} ", method.author);
-        // relation holds modifiers such as static or override, written after author and before the
+        first += string.IsNullOrEmpty(method.access) ? string.Empty : string.Format("{0} ", method.access);
+        // modifier holds modifiers such as static or override, written after access and before the
         // return type.
-        first += string.IsNullOrEmpty(method.relation) ? string.Empty : string.Format("{0} ", method.relation);
+        first += string.IsNullOrEmpty(method.modifier) ? string.Empty : string.Format("{0} ", method.modifier);
         first += string.IsNullOrEmpty(method.typeName) ? string.Empty : string.Format("{0} ", method.typeName);
         first += method.name;
         first += "(";

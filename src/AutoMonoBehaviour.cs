@@ -98,8 +98,8 @@ public class AutoMonoBehaviour : MonoBehaviour {
                 parent = parent.parent;
             }
 
-            string author = string.Empty;
-            fields.Add(new AutoParam(type, tran.name, "public", author, parentPath));
+            string modifier = string.Empty;
+            fields.Add(new AutoParam(type, tran.name, "public", modifier, parentPath));
             if (type == typeof(DataGroup))
             {
                 // A DataGroup transform needs at least one child; its first child's name,
@@ -126,7 +126,7 @@ public class AutoMonoBehaviour : MonoBehaviour {
             // Only labels, sprites, fill tweens and plain GameObjects map to a Vo field: string,
             // string, float and bool.
             if (type2ItemType.ContainsKey(field.type))
-                itemVoFields.Add(new AutoParam(type2ItemType[field.type], field.name, field.author));
+                itemVoFields.Add(new AutoParam(type2ItemType[field.type], field.name, field.access));
         }
         string itemMethodContent = string.Empty;
         foreach (var itemVoField in itemVoFields)

@@ -7,8 +7,8 @@ using UnityEngine;
 public class AutoParam
 {
     public string parentName;
-    public string author;
-    public string relation;
+    public string access;
+    public string modifier;
     public string name;
     public string typeName;
     /// <summary>
@@ -25,8 +25,8 @@ public class AutoParam
     {
         this.typeName = string.Empty;
         this.name = string.Empty;
-        this.author = string.Empty;
-        this.relation = string.Empty;
+        this.access = string.Empty;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
@@ -35,8 +35,8 @@ public class AutoParam
     /// </summary>
     public AutoParam(AutoParam autoParam)
     {
-        this.author = autoParam.author;
-        this.relation = autoParam.relation;
+        this.access = autoParam.access;
+        this.modifier = autoParam.modifier;
         this.name = autoParam.name;
         this.typeName = autoParam.typeName;
         this.parentName = autoParam.parentName;
@@ -46,8 +46,8 @@ public class AutoParam
     {
         this.name = name;
         this.typeName = string.Empty;
-        this.author = string.Empty;
-        this.relation = string.Empty;
+        this.access = string.Empty;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
@@ -55,26 +55,26 @@ public class AutoParam
     {
         this.typeName = typeName;
         this.name = name;
-        this.author = string.Empty;
-        this.relation = string.Empty;
+        this.access = string.Empty;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
-    public AutoParam(string typeName, string name, string author)
+    public AutoParam(string typeName, string name, string access)
     {
         this.typeName = typeName;
         this.name = name;
-        this.author = author;
-        this.relation = string.Empty;
+        this.access = access;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
-    public AutoParam(string typeName, string name, string author, string relation, string parentName)
+    public AutoParam(string typeName, string name, string access, string modifier, string parentName)
     {
         this.typeName = typeName;
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         this.parentName = parentName;
     }
 
@@ -84,38 +84,38 @@ public class AutoParam
         // The text comes from AutoUtils.getTypeName instead of Type.Name.
         this.typeName = AutoUtils.getTypeName(type);
         this.name = name;
-        this.author = string.Empty;
-        this.relation = string.Empty;
+        this.access = string.Empty;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
-    public AutoParam(System.Type type, string name, string author)
+    public AutoParam(System.Type type, string name, string access)
     {
         this.type = type;
         this.typeName = AutoUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        this.relation = string.Empty;
+        this.access = access;
+        this.modifier = string.Empty;
         this.parentName = string.Empty;
     }
 
-    public AutoParam(System.Type type, string name, string author, string relation)
+    public AutoParam(System.Type type, string name, string access, string modifier)
     {
         this.type = type;
         this.typeName = AutoUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         this.parentName = string.Empty;
     }
 
-    public AutoParam(System.Type type, string name, string author, string relation, string parentName)
+    public AutoParam(System.Type type, string name, string access, string modifier, string parentName)
     {
         this.type = type;
         this.typeName = AutoUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         this.parentName = parentName;
     }
 }

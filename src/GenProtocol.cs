@@ -204,7 +204,7 @@ public class GenCs
         for (int i = 0; i < fields.Count; ++i)
         {
             GenParam autoParam = fields[i];
-            if (!newAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(newAutoParam.author, autoParam.author))
+            if (!newAutoParam.typeName.Equals(autoParam.typeName) || !string.Equals(newAutoParam.access, autoParam.access))
             {
                 if (!string.IsNullOrEmpty(newAutoParam.name))
                 {
@@ -230,7 +230,7 @@ public class GenCs
     {
         string code = string.Empty;
         code += getSpace();
-        code += (string.IsNullOrEmpty(field.author) ? string.Empty : string.Format("{0} ", field.author));
+        code += (string.IsNullOrEmpty(field.access) ? string.Empty : string.Format("{0} ", field.access));
         // Any type name containing "List" gets a "= new T()" initializer.
         if (field.typeName.Contains("List"))
         {
@@ -245,7 +245,7 @@ public class GenCs
     }
 
     /// <summary>
-    /// author holds the modifiers, relation a keyword such as new, and typeName the return type;
+    /// access holds the access modifiers, modifier a keyword such as new, and typeName the return type;
     /// leave typeName empty for a constructor. parentName becomes a ": base(...)" style
     /// initializer.
     /// </summary>
@@ -254,8 +254,8 @@ public class GenCs
         string code = string.Empty;
         code += getNextLine();
         code += getSpace();
-        code += (string.IsNullOrEmpty(method.author) ? string.Empty : string.Format("{0} ", method.author));
-        code += (string.IsNullOrEmpty(method.relation) ? string.Empty : string.Format("{0} ", method.relation));
+        code += (string.IsNullOrEmpty(method.access) ? string.Empty : string.Format("{0} ", method.access));
+        code += (string.IsNullOrEmpty(method.modifier) ? string.Empty : string.Format("{0} ", method.modifier));
         code += (string.IsNullOrEmpty(method.typeName) ? string.Empty : string.Format("{0} ", method.typeName));
         code += method.name;
         code += "(";
@@ -370,8 +370,8 @@ public class GenCs
 public class GenParam
 {
     public string parentName;
-    public string author;// static public const static volatile private
-    public string relation;// new
+    public string access;// static public const static volatile private
+    public string modifier;// new
     public string name;
     public string typeName;
     public Type type;
@@ -384,8 +384,8 @@ public class GenParam
     {
         typeName = string.Empty;
         name = string.Empty;
-        author = string.Empty;
-        relation = string.Empty;
+        access = string.Empty;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
@@ -394,8 +394,8 @@ public class GenParam
     /// </summary>
     public GenParam(GenParam autoParam)
     {
-        author = autoParam.author;
-        relation = autoParam.relation;
+        access = autoParam.access;
+        modifier = autoParam.modifier;
         name = autoParam.name;
         typeName = autoParam.typeName;
         parentName = autoParam.parentName;
@@ -405,8 +405,8 @@ public class GenParam
     {
         this.name = name;
         typeName = string.Empty;
-        author = string.Empty;
-        relation = string.Empty;
+        access = string.Empty;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
@@ -414,26 +414,26 @@ public class GenParam
     {
         this.typeName = typeName;
         this.name = name;
-        author = string.Empty;
-        relation = string.Empty;
+        access = string.Empty;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
-    public GenParam(string typeName, string name, string author)
+    public GenParam(string typeName, string name, string access)
     {
         this.typeName = typeName;
         this.name = name;
-        this.author = author;
-        relation = string.Empty;
+        this.access = access;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
-    public GenParam(string typeName, string name, string author, string relation, string parentName)
+    public GenParam(string typeName, string name, string access, string modifier, string parentName)
     {
         this.typeName = typeName;
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         this.parentName = parentName;
     }
 
@@ -446,38 +446,38 @@ public class GenParam
         this.type = type;
         this.typeName = GenUtils.getTypeName(type);
         this.name = name;
-        author = string.Empty;
-        relation = string.Empty;
+        access = string.Empty;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
-    public GenParam(Type type, string name, string author)
+    public GenParam(Type type, string name, string access)
     {
         this.type = type;
         this.typeName = GenUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        relation = string.Empty;
+        this.access = access;
+        modifier = string.Empty;
         parentName = string.Empty;
     }
 
-    public GenParam(Type type, string name, string author, string relation)
+    public GenParam(Type type, string name, string access, string modifier)
     {
         this.type = type;
         typeName = GenUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         parentName = string.Empty;
     }
 
-    public GenParam(Type type, string name, string author, string relation, string parentName)
+    public GenParam(Type type, string name, string access, string modifier, string parentName)
     {
         this.type = type;
         typeName = GenUtils.getTypeName(type);
         this.name = name;
-        this.author = author;
-        this.relation = relation;
+        this.access = access;
+        this.modifier = modifier;
         this.parentName = parentName;
     }
 }
