@@ -415,33 +415,33 @@ public class BattleUIController : ModuleBaseView
 			// The marker bobs between 0.03 above and 0.03 below its anchor. The flag flips
 			// direction at each bound, and the position is snapped to the bound when it
 			// overshoots.
-			float num = 0.03f;
+			float amplitude = 0.03f;
 			float y = DeadJTSpritePos.y;
 			float delaySpeed = Constant.getDelaySpeed(0.002f);
 			float x = this.DeadJTSpriteObj.transform.position.x;
-			float num2 = this.DeadJTSpriteObj.transform.position.y;
+			float spriteY = this.DeadJTSpriteObj.transform.position.y;
 			if (!this.HeroJTMoveFaceBool)
 			{
-				if (num2 > num + y)
+				if (spriteY > amplitude + y)
 				{
 					this.HeroJTMoveFaceBool = true;
-					num2 = num + y;
+					spriteY = amplitude + y;
 				}
 				else
 				{
-					num2 += delaySpeed;
+					spriteY += delaySpeed;
 				}
 			}
-			else if (num2 < y - num)
+			else if (spriteY < y - amplitude)
 			{
 				this.HeroJTMoveFaceBool = false;
-				num2 = y - num;
+				spriteY = y - amplitude;
 			}
 			else
 			{
-				num2 -= delaySpeed;
+				spriteY -= delaySpeed;
 			}
-			this.DeadJTSpriteObj.transform.position = new Vector3(x, num2, 0f);
+			this.DeadJTSpriteObj.transform.position = new Vector3(x, spriteY, 0f);
 		}
 		m_FrameUpdate++;
 		if (m_LastUpdateShowTime == 0f)
@@ -572,22 +572,22 @@ public class BattleUIController : ModuleBaseView
 			}
 			else if (this.LKillShowTimes >= 60)
 			{
-				float num = this.battleUiKillObj.GetComponent<UISprite>().color.a - 0.15f;
-				this.battleUiKillObj.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, num);
+				float alpha = this.battleUiKillObj.GetComponent<UISprite>().color.a - 0.15f;
+				this.battleUiKillObj.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, alpha);
 			}
 			else
 			{
-				Vector2 vector = this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale;
+				Vector2 scale = this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale;
 				// Pop-in starts from the scale of 0.1 set in reloadLKillImage and grows 0.2 per
 				// frame for 10 frames, reaching about 2.1. After frame 15 it shrinks by 0.15 per
 				// frame, never below 1.
 				if (this.LKillShowTimes < 10)
 				{
-					this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale = new Vector2(vector.x + 0.2f, vector.y + 0.2f);
+					this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale = new Vector2(scale.x + 0.2f, scale.y + 0.2f);
 				}
-				else if (this.LKillShowTimes > 15 && vector.x != 1f)
+				else if (this.LKillShowTimes > 15 && scale.x != 1f)
 				{
-					this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale = new Vector2(Math.Max(vector.x - 0.15f, 1f), Math.Max(vector.y - 0.15f, 1f));
+					this.battleMiddleLSkill[2].gameObject.GetComponent<UISprite>().transform.localScale = new Vector2(Math.Max(scale.x - 0.15f, 1f), Math.Max(scale.y - 0.15f, 1f));
 				}
 			}
 		}
@@ -607,10 +607,10 @@ public class BattleUIController : ModuleBaseView
 			// who used the item.
 			if (this.propActionUidList.ContainsKey(i) && this.propActionUidList[i] != string.Empty)
 			{
-				GameObject gameObject = this.battleUiObj.transform.Find("Image_use_prop1_" + i).gameObject;
-				if (gameObject != null && gameObject.active)
+				GameObject popup = this.battleUiObj.transform.Find("Image_use_prop1_" + i).gameObject;
+				if (popup != null && popup.active)
 				{
-					this.setPropActionSize(gameObject, 1, this.propActionUidList[i]);
+					this.setPropActionSize(popup, 1, this.propActionUidList[i]);
 				}
 			}
 		}
@@ -762,26 +762,26 @@ public class BattleUIController : ModuleBaseView
 		this.LKillShowTimes = 0;
 		this.battleMiddleLSkillBaseItem[101].updateData(new BaseUserItemVo(HeroManger.Instance.getHeroCommonUser(uid1)));
 		this.battleMiddleLSkillBaseItem[102].updateData(new BaseUserItemVo(HeroManger.Instance.getHeroCommonUser(uid2)));
-		string text = "icon_lianzha2_zha";
-		string text2 = "icon_lianzha2_fei";
-		string text3 = "icon_lianzha2_le";
+		string firstSpriteName = "icon_lianzha2_zha";
+		string secondSpriteName = "icon_lianzha2_fei";
+		string thirdSpriteName = "icon_lianzha2_le";
 		// One kill keeps the default sprites. Kills 2 to 4 use the numbered sprite. Any count
 		// above 4 uses a fixed set of three sprites.
 		if (killNum >= 2)
 		{
-			text = "icon_lianzha2_" + killNum;
-			text2 = "icon_lianzha2_lian";
-			text3 = "icon_lianzha2_zha";
+			firstSpriteName = "icon_lianzha2_" + killNum;
+			secondSpriteName = "icon_lianzha2_lian";
+			thirdSpriteName = "icon_lianzha2_zha";
 			if (killNum > 4)
 			{
-				text = "icon_lianzha2_zha";
-				text2 = "icon_lianzha2_fan";
-				text3 = "icon_lianzha2_tian";
+				firstSpriteName = "icon_lianzha2_zha";
+				secondSpriteName = "icon_lianzha2_fan";
+				thirdSpriteName = "icon_lianzha2_tian";
 			}
 		}
-		this.battleMiddleLSkillSpriteList[1].spriteName = text;
-		this.battleMiddleLSkillSpriteList[2].spriteName = text2;
-		this.battleMiddleLSkillSpriteList[3].spriteName = text3;
+		this.battleMiddleLSkillSpriteList[1].spriteName = firstSpriteName;
+		this.battleMiddleLSkillSpriteList[2].spriteName = secondSpriteName;
+		this.battleMiddleLSkillSpriteList[3].spriteName = thirdSpriteName;
 	}
 
 	public void playUsePropMoveAction(GameObject obj)
@@ -790,8 +790,8 @@ public class BattleUIController : ModuleBaseView
 
 	public void setPropActionSize(GameObject _obj, int _type = 2, string uid = "")
 	{
-		HeroController heroById = HeroManger.Instance.getHeroById((!(uid == string.Empty)) ? uid : Constant.UId);
-		Vector3 position = heroById.transform.position;
+		HeroController hero = HeroManger.Instance.getHeroById((!(uid == string.Empty)) ? uid : Constant.UId);
+		Vector3 position = hero.transform.position;
 		position.y += 0.8f;
 		// Type 1 is a use popup and sits 1 unit right of the hero. Other types sit 2.5 units
 		// right, and both sit 0.8 above.
@@ -805,9 +805,9 @@ public class BattleUIController : ModuleBaseView
 		}
 		// The world position is mapped through the main camera to the screen, then into the NGUI
 		// camera's world space. This lets the UI element sit over the hero.
-		Vector3 position2 = Camera.main.WorldToScreenPoint(position);
-		Vector3 vector = UICamera.currentCamera.ScreenToWorldPoint(position2);
-		_obj.transform.position = new Vector3(vector.x, vector.y, 0f);
+		Vector3 screenPos = Camera.main.WorldToScreenPoint(position);
+		Vector3 uiPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+		_obj.transform.position = new Vector3(uiPos.x, uiPos.y, 0f);
 		_obj.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 	}
 
@@ -841,10 +841,10 @@ public class BattleUIController : ModuleBaseView
 		this.usePropAction.transform.Find("Image_prop").GetComponent<UISprite>().spriteName = "p_" + type;
 		this.propActionUidList[this.propActionSeed] = uid;
 		StartCoroutine(hidePropAction1(propActionSeed));
-		int num = this.propActionSeed + 1;
+		int nextSeed = this.propActionSeed + 1;
 		// Popup slots are used in turn from 1 to usePropMaxNum, so at most five use popups are on
 		// screen. The sixth reuses slot 1.
-		this.propActionSeed = ((num <= this.usePropMaxNum) ? num : 1);
+		this.propActionSeed = ((nextSeed <= this.usePropMaxNum) ? nextSeed : 1);
 	}
 
 	public void setDeadJTShow(bool _bool, GameObject obj)
@@ -855,10 +855,10 @@ public class BattleUIController : ModuleBaseView
 			this.DeadNumSpriteObj.SetActive(false);
 			Vector3 position = obj.transform.position;
 			position.y += 1f;
-			Vector3 position2 = Camera.main.WorldToScreenPoint(position);
-			Vector3 vector = UICamera.currentCamera.ScreenToWorldPoint(position2);
-			this.DeadJTSpriteObj.transform.position = new Vector3(vector.x, vector.y, 0f);
-			this.DeadJTSpritePos = new Vector3(vector.x, vector.y, 0f);
+			Vector3 screenPos = Camera.main.WorldToScreenPoint(position);
+			Vector3 uiPos = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
+			this.DeadJTSpriteObj.transform.position = new Vector3(uiPos.x, uiPos.y, 0f);
+			this.DeadJTSpritePos = new Vector3(uiPos.x, uiPos.y, 0f);
 		}
 	}
 
