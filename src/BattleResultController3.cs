@@ -56,12 +56,12 @@ public class BattleResultController3 : MonoBehaviour
 			// For example, a change of 200 steps 4 at a time and finishes after about 50 steps
 			// (250 frames). The clamps below stop it exactly at the final value for both gains and
 			// losses.
-			float num1 = Math.Max(Math.Abs(battleEndResponse.addMaxRankScore) / 50, 1);
+			float step = Math.Max(Math.Abs(battleEndResponse.addMaxRankScore) / 50, 1);
 
 			if (battleEndResponse.addMaxRankScore > 0)
-				scrollNumVal3 = Math.Min(scrollNumVal3 + num1, battleEndResponse.addMaxRankScore);
+				scrollNumVal3 = Math.Min(scrollNumVal3 + step, battleEndResponse.addMaxRankScore);
 			else
-				scrollNumVal3 = Math.Max(scrollNumVal3 - num1, battleEndResponse.addMaxRankScore);
+				scrollNumVal3 = Math.Max(scrollNumVal3 - step, battleEndResponse.addMaxRankScore);
 
 			transform.Find("Scrollbar/Text").GetComponent<UILabel>().text = (battleEndResponse.addMaxRankScore > 0 ? "+" : string.Empty) + Math.Floor(scrollNumVal3);
 		}
@@ -73,9 +73,9 @@ public class BattleResultController3 : MonoBehaviour
 		transform.Find("Sprite_duanwei").gameObject.SetActive(false);
 
 		//积分数字
-		int num1 = Model.userVo.commonArenaUser.MaxRankScore;//当前段位积分
+		int rankScore = Model.userVo.commonArenaUser.MaxRankScore;//当前段位积分
 
-		string score = num1 + string.Empty;
+		string score = rankScore + string.Empty;
 		// Slots 1 to 5 hold one digit each, centered on slot 3. Counts with an even number of
 		// digits shift right by 21 so they stay centered.
 		for (int i = 1; i < 6; i++)
@@ -83,15 +83,15 @@ public class BattleResultController3 : MonoBehaviour
 			GameObject go = transform.Find("Sprite_core" + i).gameObject;
 			Vector3 pos = go.transform.localPosition;
 			bool isActive = true;
-			if (num1 < 10)
+			if (rankScore < 10)
 			{
 				if (i == 3)
 				{
-					go.GetComponent<UISprite>().spriteName = "battleResult/result3_duanwei"+num1;
+					go.GetComponent<UISprite>().spriteName = "battleResult/result3_duanwei"+rankScore;
 				}
 				else isActive = false;
 			}
-			else if (num1 < 100)
+			else if (rankScore < 100)
 			{
 				if (i == 3 || i == 4)
 				{
@@ -102,7 +102,7 @@ public class BattleResultController3 : MonoBehaviour
 				// The shift adds to the current position, so it applies once per call.
 				go.transform.localPosition = new Vector3(pos.x + 21, pos.y, pos.z);
 			}
-			else if (num1 < 1000)
+			else if (rankScore < 1000)
 			{
 				if (i == 2 || i == 3 || i == 4)
 				{
@@ -110,7 +110,7 @@ public class BattleResultController3 : MonoBehaviour
 				}
 				else isActive = false;
 			}
-			else if (num1 < 10000)
+			else if (rankScore < 10000)
 			{
 				if (i < 5)
 				{
@@ -127,7 +127,7 @@ public class BattleResultController3 : MonoBehaviour
 		MAxRankBaseVo dq2 = (BaseData.MAxRankBaseMap.ContainsKey((Model.userVo.commonArenaUser.MaxRankId + 1)) ? BaseData.MAxRankBaseMap[Model.userVo.commonArenaUser.MaxRankId + 1] : null);
 		// Fraction of the way through the current rank. With thresholds of 100 and 200 and a score
 		// of 150, this is 0.5. At the highest rank there is no next threshold, so it is 1.
-		mPercent1 = (dq2 == null ? 1f : ((float)num1 - (float)dq1.Num) / ((float)dq2.Num - (float)dq1.Num));
+		mPercent1 = (dq2 == null ? 1f : ((float)rankScore - (float)dq1.Num) / ((float)dq2.Num - (float)dq1.Num));
 
 		MAxRankBaseVo old1 = (BaseData.MAxRankBaseMap.ContainsKey((oldMaxRankId)) ? BaseData.MAxRankBaseMap[oldMaxRankId] : null);
 		MAxRankBaseVo old2 = (BaseData.MAxRankBaseMap.ContainsKey((oldMaxRankId + 1)) ? BaseData.MAxRankBaseMap[oldMaxRankId+1] : null);
