@@ -1250,11 +1250,11 @@ public class HeroAiController {
         int   iPos   = Convert.ToInt32(i) >= Constant.MapWidth - 1 ? (Constant.MapWidth - 1) : Convert.ToInt32(i);
         int   jPos   = Convert.ToInt32(j) >= Constant.MapHeight - 1 ? (Constant.MapHeight - 1) : Convert.ToInt32(j);
 
-        Point agadfg            = map[Convert.ToInt32(iPos), Convert.ToInt32(jPos)];
+        Point centerPoint       = map[Convert.ToInt32(iPos), Convert.ToInt32(jPos)];
         var   isCanSelectPoints = new Dictionary<int, Point>();
         // The rounded cell is entry 0. If no candidate passes the walkability test, index 0 is
         // returned even when that cell is a wall.
-        isCanSelectPoints.Add(isCanSelectPoints.Count, agadfg);
+        isCanSelectPoints.Add(isCanSelectPoints.Count, centerPoint);
         Point upPoint          = null;
         Point downPoint        = null;
         Point leftPoint        = null;
@@ -1263,70 +1263,70 @@ public class HeroAiController {
         Point upRightPoint     = null;
         Point downLeftPoint    = null;
         Point downRightPoint   = null;
-        if (agadfg.Y < mapHeight - 1) {
-            upPoint = map[agadfg.X, agadfg.Y + 1];
+        if (centerPoint.Y < mapHeight - 1) {
+            upPoint = map[centerPoint.X, centerPoint.Y + 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, upPoint);
         }
 
-        if (agadfg.Y > 0) {
-            downPoint = map[agadfg.X, agadfg.Y - 1];
+        if (centerPoint.Y > 0) {
+            downPoint = map[centerPoint.X, centerPoint.Y - 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, downPoint);
         }
 
-        if (agadfg.X > 0) {
-            leftPoint = map[agadfg.X - 1, agadfg.Y];
+        if (centerPoint.X > 0) {
+            leftPoint = map[centerPoint.X - 1, centerPoint.Y];
             isCanSelectPoints.Add(isCanSelectPoints.Count, leftPoint);
         }
 
-        if (agadfg.X < mapWith - 1) {
-            rightPoint = map[agadfg.X + 1, agadfg.Y];
+        if (centerPoint.X < mapWith - 1) {
+            rightPoint = map[centerPoint.X + 1, centerPoint.Y];
             isCanSelectPoints.Add(isCanSelectPoints.Count, rightPoint);
         }
 
         if (upPoint != null && leftPoint != null) {
-            upLeftPoint = map[agadfg.X - 1, agadfg.Y + 1];
+            upLeftPoint = map[centerPoint.X - 1, centerPoint.Y + 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, upLeftPoint);
         }
 
         if (upPoint != null && rightPoint != null) {
-            upRightPoint = map[agadfg.X + 1, agadfg.Y + 1];
+            upRightPoint = map[centerPoint.X + 1, centerPoint.Y + 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, upRightPoint);
         }
 
         if (downPoint != null && leftPoint != null) {
-            downLeftPoint = map[agadfg.X - 1, agadfg.Y - 1];
+            downLeftPoint = map[centerPoint.X - 1, centerPoint.Y - 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, downLeftPoint);
         }
 
         if (downPoint != null && rightPoint != null) {
-            downRightPoint = map[agadfg.X + 1, agadfg.Y - 1];
+            downRightPoint = map[centerPoint.X + 1, centerPoint.Y - 1];
             isCanSelectPoints.Add(isCanSelectPoints.Count, downRightPoint);
         }
 
         Vector2 misPos       = new Vector2(i, j);
-        float   sizeMis      = 1000;
-        int     smallestSize = 0;
+        float   minDistance  = 1000;
+        int     nearestIndex = 0;
         for (int i1 = 0; i1 < isCanSelectPoints.Count; i1++) {
             Vector2 posMis = new Vector2(isCanSelectPoints[i1].X + mbSize / 2, isCanSelectPoints[i1].Y + mbSize / 2);
             float   dia    = Vector2.Distance(misPos, posMis);
             // Strictly smaller distance is required, so on a tie the earlier entry wins: the
             // centre first, then up, down, left, right, then the diagonals.
-            if (sizeMis > dia) {
+            if (minDistance > dia) {
                 if (isCanSelectPoints[i1].IsWall == 0 || (isCanSelectPoints[i1].mapObj != null && (isCanSelectPoints[i1].mapObj.canDuo || isCanSelectPoints[i1].mapObj.isBase)) ||
                     (owner.propHelper.isPetRide == 10 && isCanSelectPoints[i1].IsWall != 1)) {
                     // A cell marked 101 is accepted only when the body is within half a cell of
                     // it. The AI is thus not snapped onto that cell from a neighbour, but is still
                     // placed there when it is actually standing on it.
                     if (isCanSelectPoints[i1].IsWarn != 101 || !(dia > 0.5f)) {
-                        smallestSize = i1;
-                        sizeMis      = dia;
+                        nearestIndex = i1;
+                        minDistance  = dia;
                     }
                 }
             }
         }
 
 
-        return isCanSelectPoints[smallestSize];
+        return isCanSelectPoints[nearestIndex];
     }
 
     /// <summary>
