@@ -96,13 +96,13 @@ public class AppDelegate : MonoBehaviour
         // Seeds Unity's random generator from the current timestamp, so values drawn from it
         // differ between runs.
         UnityEngine.Random.seed = Constant.GetTimeStamp(true);
-        GameObject obj1 = GameObject.Find("battleCamera");
-        battleCamera = obj1.GetComponent<Camera>();
+        GameObject battleCameraObj = GameObject.Find("battleCamera");
+        battleCamera = battleCameraObj.GetComponent<Camera>();
 
         _resLoadClass = new resLoad();
         _resLoadClass.initList();
 
-        Vector3 v1 = obj1.transform.localPosition;
+        Vector3 v1 = battleCameraObj.transform.localPosition;
 
         isReNet = 0;
 

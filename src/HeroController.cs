@@ -151,12 +151,12 @@ public class HeroController : MonoBehaviour,IPhysicsEvent
         this.fatherParent = transform.parent;
         for (var k = 1; k < 5; k++)
         {
-            var obj2 = transform.Find("animatorObj" + k).gameObject;
-            obj2.transform.localScale = new Vector2(2, 2);
-            obj2.SetActive(false);
-            animatorGameObj[k] = obj2;
-            animatorObj[k] = obj2.GetComponent<Animator>();
-            animatorSpriteObj[k] = obj2.GetComponent<SpriteRenderer>();
+            var animatorChild = transform.Find("animatorObj" + k).gameObject;
+            animatorChild.transform.localScale = new Vector2(2, 2);
+            animatorChild.SetActive(false);
+            animatorGameObj[k] = animatorChild;
+            animatorObj[k] = animatorChild.GetComponent<Animator>();
+            animatorSpriteObj[k] = animatorChild.GetComponent<SpriteRenderer>();
         }
 
         if(Constant.battleType == BATTLE_TYPE.GRAB_BALL)

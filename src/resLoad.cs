@@ -17,42 +17,42 @@ public class resLoad  {
     //地图中的物体 ctrl
     public UnityEngine.GameObject createMapPrefabs2()
     {
-        GameObject bullet = PoolManager.Instance.GetObj("map", null, null);
+        GameObject mapObj = PoolManager.Instance.GetObj("map", null, null);
         // Objects from the "map" pool get a BaozhaController and go in mapPrefabsList2, while
         // objects from "map2" go in mapPrefabsList. Keep the names paired this way.
-        bullet.AddComponent<BaozhaController>();
-        bullet.name = "map_" + mapPrefabsList2.Count;
-        mapPrefabsList2.Add(mapPrefabsList2.Count, bullet);
-        return bullet;
+        mapObj.AddComponent<BaozhaController>();
+        mapObj.name = "map_" + mapPrefabsList2.Count;
+        mapPrefabsList2.Add(mapPrefabsList2.Count, mapObj);
+        return mapObj;
     }
 
     //地图中的物体 ctrl
     public UnityEngine.GameObject createMapPrefabs()
     {
-        GameObject bullet = PoolManager.Instance.GetObj("map2", null, null);
-        bullet.name = "map_" + mapPrefabsList.Count;
-        mapPrefabsList.Add(mapPrefabsList.Count, bullet);
+        GameObject mapObj = PoolManager.Instance.GetObj("map2", null, null);
+        mapObj.name = "map_" + mapPrefabsList.Count;
+        mapPrefabsList.Add(mapPrefabsList.Count, mapObj);
 
-        return bullet;
+        return mapObj;
     }
 
     //地图中的物体 ctrl
     public UnityEngine.GameObject createAniPrefabs1()
     {
-        GameObject bullet = PoolManager.Instance.GetObj("animatorObj1", "prefabs", null);
-        bullet.name = "animatorObj1_" + animatorPrefabsList1.Count;
-        bullet.AddComponent<BaozhaController>();
-        animatorPrefabsList1.Add(animatorPrefabsList1.Count, bullet);
-        return bullet;
+        GameObject aniObj = PoolManager.Instance.GetObj("animatorObj1", "prefabs", null);
+        aniObj.name = "animatorObj1_" + animatorPrefabsList1.Count;
+        aniObj.AddComponent<BaozhaController>();
+        animatorPrefabsList1.Add(animatorPrefabsList1.Count, aniObj);
+        return aniObj;
     }
     //地图中的物体 ctrl
     public UnityEngine.GameObject createAniPrefabs2()
     {
-        GameObject bullet = PoolManager.Instance.GetObj("animatorObj2", "prefabs", null);
-        bullet.name = "animatorObj2_" + animatorPrefabsList2.Count;
-        bullet.AddComponent<BaozhaController>();
-        animatorPrefabsList2.Add(animatorPrefabsList2.Count, bullet);
-        return bullet;
+        GameObject aniObj = PoolManager.Instance.GetObj("animatorObj2", "prefabs", null);
+        aniObj.name = "animatorObj2_" + animatorPrefabsList2.Count;
+        aniObj.AddComponent<BaozhaController>();
+        animatorPrefabsList2.Add(animatorPrefabsList2.Count, aniObj);
+        return aniObj;
     }
 
     /// <summary>
@@ -63,24 +63,24 @@ public class resLoad  {
     {
         for (int i = 0; i < 150; i++)
         {
-            GameObject obj = createMapPrefabs();
-            obj.SetActive(false);
+            GameObject mapObj = createMapPrefabs();
+            mapObj.SetActive(false);
             //预载舞台
             if (i < 50)
             {
-                GameObject obj2 = createMapPrefabs2();
-                obj2.SetActive(false);
+                GameObject mapObj2 = createMapPrefabs2();
+                mapObj2.SetActive(false);
             }
             //动画对象
             if (i < 90)
             {
-                GameObject obj3 = createAniPrefabs1();
-                obj3.SetActive(false);
+                GameObject aniObj1 = createAniPrefabs1();
+                aniObj1.SetActive(false);
             }
             if (i < 30)
             {
-                GameObject obj4 = createAniPrefabs2();
-                obj4.SetActive(false);
+                GameObject aniObj2 = createAniPrefabs2();
+                aniObj2.SetActive(false);
                 
             }
 
