@@ -102,8 +102,6 @@ public class AppDelegate : MonoBehaviour
         _resLoadClass = new resLoad();
         _resLoadClass.initList();
 
-        Vector3 v1 = battleCameraObj.transform.localPosition;
-
         isReNet = 0;
 
         isReloadUi = false;

@@ -270,7 +270,6 @@ public class ArmyProxy : UIProxy<ArmyView>
     private void onChatInfoList(GameEventArgs e)
     {
         ArmyChatInfoListResponse armyChatInfoListResponse = (e.data as Message).response.armyChatInfoListResponse;
-        List<ChatInfo> chatInfoListXXX = new List<ChatInfo>();
         // Reverses the server list in place before copying it, so the stored order is the reverse
         // of the received order.
         armyChatInfoListResponse.chatInfoList.Reverse();

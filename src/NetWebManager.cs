@@ -59,7 +59,6 @@ public class NetWebManager : MonoBehaviour
     public string GetLoginParamsFromWin()
     {
 
-        string cmLine = System.Environment.CommandLine;
         string[] arg = System.Environment.GetCommandLineArgs();
 
         string _webCmdUrl = string.Empty;
