@@ -243,7 +243,7 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 		int sId = _i;
 		int sId2 = _j;
 
-		int sss = 1;
+		int border = 1;
 
 		int j = 0;
 
@@ -255,14 +255,14 @@ public class BombController : MonoBehaviour, IPhysicsEvent
 				// Football kicks wrap inside a one-cell border, landing from the eighth step
 				// onward on the first cell that is neither wall nor marked 101; the search gives
 				// up after MapWidth steps.
-				x = x+1 >= Constant.MapWidth - sss ? sss : x+1;
+				x = x+1 >= Constant.MapWidth - border ? border : x+1;
 			} else if (dir == -1) {
-				x = x - 1 < sss ? (Constant.MapWidth - 1-sss) : x - 1;
+				x = x - 1 < border ? (Constant.MapWidth - 1-border) : x - 1;
 			} else if (dir == 2) {
-				y = y+1 >= Constant.MapHeight - sss ? sss : y+1;
+				y = y+1 >= Constant.MapHeight - border ? border : y+1;
 			} else if (dir == -2) {
 
-				y = y - 1 < sss ? (Constant.MapHeight - 1-sss) : y - 1;
+				y = y - 1 < border ? (Constant.MapHeight - 1-border) : y - 1;
 			}
 
 			if (j >= 8) {

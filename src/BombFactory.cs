@@ -448,7 +448,7 @@ public class BombFactory
         int bombPx = _point.BaoZhaFrom / Constant.maxMapXi;
         Point bombpoint = SingtonMgr.mapFactory.MapPointList[bombPx, bombPy];
         string bombid = bombpoint!=null&&bombpoint.bombObj!=null?bombpoint.bombObj.Uid:string.Empty;
-        Vector2 posss = new Vector2 (px, py);
+        Vector2 flamePos = new Vector2 (px, py);
         if (val2 == -1)
         {
             MapController _cObject = SingtonMgr.mapFactory.MapPointList[px, py].mapObj;
@@ -459,7 +459,7 @@ public class BombFactory
                 _BodyObj.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset("mbbaozha");
                 _BodyObj.transform.localScale = new Vector3(3f,3f,3f);
                 _BodyObj.GetComponent<SpriteRenderer>().sortingOrder = 3000;
-                _BodyObj.transform.localPosition = posss;
+                _BodyObj.transform.localPosition = flamePos;
                 BaozhaController _BaozhaController = _BodyObj.GetComponent<BaozhaController>();
                 _BaozhaController.destory();
             }
@@ -490,7 +490,7 @@ public class BombFactory
             {
                 bodyObj1 = AppDelegate._resLoadClass.getAniPreFabs1();
                 bodyObj1.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action);
-                bodyObj1.transform.localPosition = posss;
+                bodyObj1.transform.localPosition = flamePos;
                 bodyObj1.GetComponent<SpriteRenderer>().sortingOrder = 5;
                 if(_skinId == 36){
                     bodyObj1.transform.localScale = new Vector3(2f+scall,2f+scall,2f+scall);
@@ -502,7 +502,7 @@ public class BombFactory
 
                 bodyObj2 = AppDelegate._resLoadClass.getAniPreFabs2();
                 bodyObj2.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action2);
-                bodyObj2.transform.localPosition = posss;
+                bodyObj2.transform.localPosition = flamePos;
                 // Only skins above 21 scale the second layer of the centre blast.
                 if(_skinId > 21) {
                     bodyObj2.transform.localScale = new Vector3(2f+scall,2f+scall,2f+scall);
@@ -517,13 +517,13 @@ public class BombFactory
                 action2 = "baozha" + _skinId +"_3_2";
                 bodyObj1 = AppDelegate._resLoadClass.getAniPreFabs1();
                 bodyObj1.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action);
-                bodyObj1.transform.localPosition = posss;
+                bodyObj1.transform.localPosition = flamePos;
                 bodyObj1.GetComponent<SpriteRenderer>().sortingOrder = 5;
                 BaozhaController _BaozhaController1 = bodyObj1.GetComponent<BaozhaController>();
                 _BaozhaController1.destory();
                 if(_skinId == 37){
                     bodyObj1.transform.localScale = new Vector3(1.5f+scall,1.5f+scall,1.5f+scall);
-                    bodyObj1.transform.localPosition = posss;
+                    bodyObj1.transform.localPosition = flamePos;
                 }else if (scall > 1){
                     bodyObj1.transform.localScale = new Vector3(scall,scall,scall);
                 }
@@ -542,7 +542,7 @@ public class BombFactory
 
                 bodyObj2 = AppDelegate._resLoadClass.getAniPreFabs2();
                 bodyObj2.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action2);
-                bodyObj2.transform.localPosition = posss;
+                bodyObj2.transform.localPosition = flamePos;
                 if(_skinId == 36){
                     bodyObj2.transform.localScale = new Vector3(1.4f+scall,1.4f+scall,1.4f+scall);
                 } else if (_skinId == 37){
@@ -572,7 +572,7 @@ public class BombFactory
                     string action3 = "baozha" + _skinId +"_3_3";
                     GameObject bodyObj3 = AppDelegate._resLoadClass.getAniPreFabs1();
                     bodyObj3.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action3);
-                    bodyObj3.transform.localPosition = posss;
+                    bodyObj3.transform.localPosition = flamePos;
                     if(_skinId == 36){
                         bodyObj3.transform.localScale = new Vector3(1.4f+scall,1.4f+scall,1.4f+scall);
                     } else if (_skinId > 21) {
@@ -605,7 +605,7 @@ public class BombFactory
                 string action3 = "baozha" + _skinId + "_2";
                 GameObject bodyObj3 = AppDelegate._resLoadClass.getAniPreFabs1();
                 bodyObj3.GetComponent<Animator>().runtimeAnimatorController = View.ui.getEffectAsset(action3);
-                bodyObj3.transform.localPosition = posss;
+                bodyObj3.transform.localPosition = flamePos;
                 bodyObj3.GetComponent<SpriteRenderer>().sortingOrder = 4;
                 bodyObj3.transform.SetSiblingIndex(_zIndex);
                 if (scall > 1){
@@ -638,7 +638,7 @@ public class BombFactory
             scall = 0f;
             badong.transform.localScale = new Vector3(2f+scall,2f+scall,2f+scall);
             badong.GetComponent<SpriteRenderer>().sortingOrder = 3000;
-            badong.transform.localPosition = posss;
+            badong.transform.localPosition = flamePos;
             BaozhaController badongController = badong.GetComponent<BaozhaController>();
             badongController.destory();
 
@@ -659,10 +659,10 @@ public class BombFactory
         }
 		//检测道具是否被炸，写在上面炸障碍物之后防止被障碍挡住 	
 		if (!isBreat) {
-			SingtonMgr.propFactory.ifbombBaozha(posss);
+			SingtonMgr.propFactory.ifbombBaozha(flamePos);
 		}
         //检测人物位置是否有炸弹
-        HeroManger.Instance.ifbombBaozha(posss, bombid, _point.Id);
+        HeroManger.Instance.ifbombBaozha(flamePos, bombid, _point.Id);
         //把原坐标已经发生爆炸的炸弹对象置为失效
         if (val2 == 1 && _point.bombObj != null) {
             _point.bombObj.alive = false;//alive=false 表示原来是立即爆炸的，而不是延迟。延迟的要修改该值，否则无法爆炸

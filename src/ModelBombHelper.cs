@@ -198,13 +198,13 @@ public class ModelBombHelper
                     {
                           this.ChangePeopleImage(true);
                     }
-                    string getHHHHH = HeroManger.Instance.checkHeroToHero(this.owner.Uid, false);
+                    string touchingUid = HeroManger.Instance.checkHeroToHero(this.owner.Uid, false);
                     // A pass needs a living holder, a visible bomb and no remaining safe time;
                     // that keeps the bomb from bouncing straight back.
-                    if (this.owner.alive && this.bombImage.active && getHHHHH != string.Empty && this.bombModelSafe == 0)
+                    if (this.owner.alive && this.bombImage.active && touchingUid != string.Empty && this.bombModelSafe == 0)
                     {
-                        UnityEngine.Debug.Log("kuidkuidkuidkuid " + getHHHHH + " dfsdfsdfds" + AppDelegate.curFrame);
-                        HeroManger.Instance.changeHeroByBomb(getHHHHH);
+                        UnityEngine.Debug.Log("kuidkuidkuidkuid " + touchingUid + " dfsdfsdfds" + AppDelegate.curFrame);
+                        HeroManger.Instance.changeHeroByBomb(touchingUid);
                         this.setJTImageShow2(false);
                         this.ChangePeopleImage(false);
                         this.setDownTimeImage(0, false);
