@@ -141,8 +141,8 @@ public class ArmyBoxItem : BaseItemRender
 			}
 			else
 			{
-				float num = (float)Model.armyVo.weekDeviteValue / (float)BaseData.DevoteAwardBaseMap[this.vo.id].NeedDevote;
-				this.numProgress.text = string.Format("完成度{0:N2}%", num * 100f);
+				float progress = (float)Model.armyVo.weekDeviteValue / (float)BaseData.DevoteAwardBaseMap[this.vo.id].NeedDevote;
+				this.numProgress.text = string.Format("完成度{0:N2}%", progress * 100f);
 			}
 		}
 	}

@@ -96,10 +96,10 @@ public class ArmyGoodPanel : MonoBehaviour
 	{
 		// The last entry of DevoteAwardBaseMap is taken as the full-bar goal; 300 of 600 gives
 		// 0.5.
-		float num = (float)Model.armyVo.weekDeviteValue / (float)BaseData.DevoteAwardBaseMap.Last().Value.NeedDevote;
-		progressBar.fillAmount = num;
+		float progress = (float)Model.armyVo.weekDeviteValue / (float)BaseData.DevoteAwardBaseMap.Last().Value.NeedDevote;
+		progressBar.fillAmount = progress;
 		theNumLabel.text = Model.armyVo.weekDeviteValue.ToString();
-		if (num > 1f)
+		if (progress > 1f)
 		{
 			theNumLabel.gameObject.transform.localPosition = new Vector3(500f, 0f, 0f);
 		}
@@ -107,7 +107,7 @@ public class ArmyGoodPanel : MonoBehaviour
 		{
 			// Moves the label along a 1000-unit bar starting at -500; 0.5 gives x = 0. Above 1 it
 			// stays at the right end.
-			theNumLabel.gameObject.transform.localPosition = new Vector3(-500f + 1000f * num, 0f, 0f);
+			theNumLabel.gameObject.transform.localPosition = new Vector3(-500f + 1000f * progress, 0f, 0f);
 		}
 	}
 

@@ -378,20 +378,20 @@ public class BattleUIController : ModuleBaseView
 		HeroController myHero = HeroManger.Instance.getMyHero();
 		// Living heroes are counted per team, indexed by TeamId, so every TeamId must be below 20.
 		// A hero counts as alive while deadCurFrame is 0.
-		int[] array = new int[20];
+		int[] aliveByTeam = new int[20];
 		for (int i = 0; i < HeroManger.Instance.heroMapsKey.Count; i++)
 		{
 			string key = HeroManger.Instance.heroMapsKey[i];
 			HeroController heroController = HeroManger.Instance.heroMaps[key];
 			if (heroController.deadCurFrame == 0)
 			{
-				array[heroController.TeamId]++;
+				aliveByTeam[heroController.TeamId]++;
 			}
 		}
 		this.isClickTui2 = true;
 		// If nobody on our team is still alive, the normal result check runs. Otherwise leaving
 		// counts as result 2.
-		if (array[myHero.TeamId] == 0)
+		if (aliveByTeam[myHero.TeamId] == 0)
 		{
 			this.isClickTui = true;
 			HeroManger.Instance.checkBattleResults(true);

@@ -278,9 +278,9 @@ public class BombFactory
 			_point.setIsBaoZha(1, fromId);
 			// 向右
 			for (int i = 1; i <= len; i++) {
-				Vector2 vector = new Vector2 (x + i, y);
-				if (vector.x <= Constant.MapWidth - 1) {
-					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)vector.x, (int)vector.y];
+				Vector2 cell = new Vector2 (x + i, y);
+				if (cell.x <= Constant.MapWidth - 1) {
+					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)cell.x, (int)cell.y];
 					// A cell warned 101 holds a bomb. It is not drawn as flame here; its own blast
 					// is started instead.
 					if (_pointt.IsWarn != 101) {
@@ -313,9 +313,9 @@ public class BombFactory
 			}
 			// 向左
 			for (int i = -1; i >= -len; i--) {
-				Vector2 vector = new Vector2 (x + i, y);
-				if (vector.x >= 0) {
-					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)vector.x, (int)vector.y];
+				Vector2 cell = new Vector2 (x + i, y);
+				if (cell.x >= 0) {
+					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)cell.x, (int)cell.y];
 					if (_pointt.IsWarn != 101) {
 						if (_pointt.IsWall == 1) { //硬墙
 							
@@ -337,9 +337,9 @@ public class BombFactory
 			}
 			// 向下
 			for (int i = 1; i <= len; i++) {
-				Vector2 vector = new Vector2 (x, y + i);
-				if (vector.y <= Constant.MapHeight - 1) {
-					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)vector.x, (int)vector.y];
+				Vector2 cell = new Vector2 (x, y + i);
+				if (cell.y <= Constant.MapHeight - 1) {
+					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)cell.x, (int)cell.y];
 					if (_pointt.IsWarn != 101) {
 						if (_pointt.IsWall == 1) { //硬墙
 							_pointt.setIsBaoZha (-1, fromId);
@@ -360,9 +360,9 @@ public class BombFactory
 			}
 			// 向上
 			for (int i = -1; i >= -len; i--) {
-				Vector2 vector = new Vector2 (x, y + i);
-				if (vector.y >= 0) {
-					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)vector.x, (int)vector.y];
+				Vector2 cell = new Vector2 (x, y + i);
+				if (cell.y >= 0) {
+					Point _pointt = SingtonMgr.mapFactory.MapPointList[(int)cell.x, (int)cell.y];
 					if (_pointt.IsWarn != 101) {
 						if (_pointt.IsWall == 1) { //硬墙
 							_pointt.setIsBaoZha (-1, fromId);

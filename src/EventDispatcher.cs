@@ -96,16 +96,16 @@ public class EventDispatcher : IEventDispatcher
 
         while (targetEnum.MoveNext())
         {
-            string obj = targetEnum.Current.Key;
+            string eventType = targetEnum.Current.Key;
             for (int i = 0; i < 3; i++)
             {
-                if (targetTable[obj][i] == null) continue;
+                if (targetTable[eventType][i] == null) continue;
 
-                HashSet<VelvitroEvent>.Enumerator enumerator = targetTable[obj][i].GetEnumerator();
+                HashSet<VelvitroEvent>.Enumerator enumerator = targetTable[eventType][i].GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     VelvitroEvent handler = enumerator.Current;
-                    if (handler.Target == listener) { evt.Add(obj); evt.Add(handler); }
+                    if (handler.Target == listener) { evt.Add(eventType); evt.Add(handler); }
                 }
             }
 
@@ -114,10 +114,10 @@ public class EventDispatcher : IEventDispatcher
         System.Collections.IEnumerator iter = evt.GetEnumerator();
         while (iter.MoveNext()) 
         {
-            string obj = (string)iter.Current;
+            string eventType = (string)iter.Current;
             iter.MoveNext();
             VelvitroEvent handler = iter.Current as VelvitroEvent;
-            removeEventListener(obj, handler);
+            removeEventListener(eventType, handler);
         }
 	}
 

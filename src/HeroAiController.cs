@@ -694,7 +694,7 @@ public class HeroAiController {
             return false;
         }
             
-        int num = ZuanKuaiNum;
+        int lastZuanKuaiNum = ZuanKuaiNum;
         ZuanKuaiNum      = 0;
         ChangeZuanKuai   = null;
         float zuankuaiSize = 0;
@@ -710,7 +710,7 @@ public class HeroAiController {
                 Point info = SingtonMgr.mapFactory.MapPointList[i, j];
                 //柱子
                 if (info.IsWall == 1 && info.mapObj != null && info.mapObj.isZhuzi &&info.mapObj.NowBlood > 0 && Vector2.Distance(myPos,zombiePos) > 2) {
-                    if(num < 5 || (getAiRand(0, 100, 0) > 60 && (zuankuaiSize == 0 || zuankuaiSize > dia))) {
+                    if(lastZuanKuaiNum < 5 || (getAiRand(0, 100, 0) > 60 && (zuankuaiSize == 0 || zuankuaiSize > dia))) {
                         zuankuaiSize = dia;
                         ChangeZuanKuai = new Point(i, j);
                         findZhuZi = true;

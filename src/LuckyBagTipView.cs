@@ -146,9 +146,9 @@ public class LuckyBagTipView : UIBaseView
     {
         // A packet holds 6 shares; the number left is 6 minus the number of log entries. For
         // example, 4 openers leaves 2. This goes negative if the log holds more than 6 entries.
-        int num = 6 - Proxy.luckyBagTipProxy.useList.Count;
+        int leftCount = 6 - Proxy.luckyBagTipProxy.useList.Count;
         Debug.Log(Proxy.luckyBagTipProxy.useList.Count + "红包个数的多少");
-        getLabel.text = string.Format("6个红包,还剩{0}个", num);
+        getLabel.text = string.Format("6个红包,还剩{0}个", leftCount);
     }
 
     private void redrawArmyUserList()
