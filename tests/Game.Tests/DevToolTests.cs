@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Player;
 using UnityEngine;
@@ -119,73 +120,43 @@ public class DevToolTests
     [Fact]
     public void ResourceUpdateDownloadsWhatChangedThenNothing()
     {
-        // The game's folder: a temporary one linking res/ and stubs/; the update writes beside it.
-        string checkout = Application.dataPath;
-        string folder = Path.Combine(Path.GetTempPath(), "resupd-" + System.Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder + "/game");
-        Directory.CreateSymbolicLink(folder + "/game/res", checkout + "/res");
-        Directory.CreateSymbolicLink(folder + "/game/stubs", checkout + "/stubs");
-        Directory.CreateDirectory(folder + "/www/config/1");
-        Directory.CreateDirectory(folder + "/www/reswd/wd/prefabs");
-        File.WriteAllText(folder + "/www/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"}}");
-        File.WriteAllText(folder + "/www/reswd/wd/prefabs/tipA.prefab", "tipA TipA");
-        System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        System.Net.HttpListener server = new System.Net.HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
+        Dictionary<string, string> files = new Dictionary<string, string> {
+            { "/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"}}" },
+            { "/reswd/wd/prefabs/tipA.prefab", "tipA TipA" } };
         System.Collections.Concurrent.ConcurrentQueue<string> requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
-        System.Threading.Tasks.Task.Run(() =>
+        string folder = resourceUpdate(2, path =>
         {
-            while (true)
-            {
-                System.Net.HttpListenerContext context = server.GetContext();
-                requests.Enqueue(context.Request.Url.AbsolutePath);
-                byte[] body = File.ReadAllBytes(folder + "/www" + context.Request.Url.AbsolutePath);
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            }
+            requests.Enqueue(path);
+            return (200, files[path]);
         });
-        string login = folder + "/login.json";
-        File.WriteAllText(login, File.ReadAllText(checkout + "/stubs/Player/login.json")
-            .Replace("http://127.0.0.1/", "http://127.0.0.1:" + port + "/").Replace("9100", "9"));
-        Application.dataPath = folder + "/game";
-        try
-        {
-            for (int run = 0; run < 2; run++)
-            {
-                Model.resourceUpdated = false;
-                PlayerHost player = new PlayerHost();
-                player.Boot(login, "ResourceUpdate");
-                Assert.True(player.RunUntil(() => Model.resourceUpdated, 5));
-                player.Reset();
-            }
-            Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
-            Assert.Equal(File.ReadAllText(folder + "/www/config/1/config_wd.json"), File.ReadAllText(folder + "/config_wd.json"));
-            Assert.Equal(new[] { "/config/1/config_wd.json", "/reswd/wd/prefabs/tipA.prefab", "/config/1/config_wd.json" }, requests);
-        }
-        finally
-        {
-            Application.dataPath = checkout;
-            server.Stop();
-        }
+        Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
+        Assert.Equal(files["/config/1/config_wd.json"], File.ReadAllText(folder + "/config_wd.json"));
+        Assert.Equal(new[] { "/config/1/config_wd.json", "/reswd/wd/prefabs/tipA.prefab", "/config/1/config_wd.json" }, requests);
     }
 
     [Fact]
     public void ResourceUpdateRetriesAFailedDownloadAndEndsOnAMissingFile()
     {
         // Each path fails once (503); tipB.prefab is missing (404), so the version file is not written.
+        Dictionary<string, string> files = new Dictionary<string, string> {
+            { "/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"},\"tipB.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"1\"}}" },
+            { "/reswd/wd/prefabs/tipA.prefab", "tipA TipA" } };
+        HashSet<string> tried = new HashSet<string>();
+        string folder = resourceUpdate(1, path => tried.Add(path) ? (503, "") : files.ContainsKey(path) ? (200, files[path]) : (404, ""));
+        Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
+        Assert.Equal("", File.ReadAllText(folder + "/config_wd.json"));
+    }
+
+    // Runs the ResourceUpdate scene `runs` times in a temporary game folder (linking res/ and stubs/;
+    // the update writes beside it) against a local web server whose answer to a path serve gives.
+    // Returns the folder.
+    static string resourceUpdate(int runs, System.Func<string, (int, string)> serve)
+    {
         string checkout = Application.dataPath;
         string folder = Path.Combine(Path.GetTempPath(), "resupd-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder + "/game");
         Directory.CreateSymbolicLink(folder + "/game/res", checkout + "/res");
         Directory.CreateSymbolicLink(folder + "/game/stubs", checkout + "/stubs");
-        System.Collections.Generic.Dictionary<string, string> files = new System.Collections.Generic.Dictionary<string, string> {
-            { "/config/1/config_wd.json", "{\"tipA.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"2\"},\"tipB.prefab\":{\"path\":\"wd/prefabs/\",\"ver\":\"1\"}}" },
-            { "/reswd/wd/prefabs/tipA.prefab", "tipA TipA" } };
-        System.Collections.Generic.HashSet<string> tried = new System.Collections.Generic.HashSet<string>();
         System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         free.Start();
         int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
@@ -198,9 +169,9 @@ public class DevToolTests
             while (true)
             {
                 System.Net.HttpListenerContext context = server.GetContext();
-                string path = context.Request.Url.AbsolutePath, body = null;
-                context.Response.StatusCode = tried.Add(path) ? 503 : files.TryGetValue(path, out body) ? 200 : 404;
-                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body ?? "");
+                (int status, string body) = serve(context.Request.Url.AbsolutePath);
+                context.Response.StatusCode = status;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
@@ -211,18 +182,20 @@ public class DevToolTests
         Application.dataPath = folder + "/game";
         try
         {
-            Model.resourceUpdated = false;
-            PlayerHost player = new PlayerHost();
-            player.Boot(login, "ResourceUpdate");
-            Assert.True(player.RunUntil(() => Model.resourceUpdated, 5));
-            player.Reset();
-            Assert.Equal("tipA TipA", File.ReadAllText(folder + "/res/prefabs/tipA.prefab"));
-            Assert.Equal("", File.ReadAllText(folder + "/config_wd.json"));
+            for (int run = 0; run < runs; run++)
+            {
+                Model.resourceUpdated = false;
+                PlayerHost player = new PlayerHost();
+                player.Boot(login, "ResourceUpdate");
+                Assert.True(player.RunUntil(() => Model.resourceUpdated, 5));
+                player.Reset();
+            }
         }
         finally
         {
             Application.dataPath = checkout;
             server.Stop();
         }
+        return folder;
     }
 }
