@@ -30,6 +30,7 @@ public class MenberItemVo
         menberId = commonArmyUser.uid;
         menberName = commonArmyUser.name;
         menberJob = commonArmyUser.commander;
+        menberLevel = commonArmyUser.level;
         menberRank = commonArmyUser.level.ToString();
         menberAttr = commonArmyUser.allDevoteValue;
         menberAttrWeek = commonArmyUser.weekDevoteValue;

@@ -231,6 +231,7 @@ public class ArmyTests
         {
             run.player.Run("click tab/tabGrid/item[3]");
             Assert.Equal("Chief1", text(run, "menberGrid/item[0]/menberName"));
+            Assert.Equal("10", text(run, "menberGrid/item[0]/menberLevel"));
             Assert.Null(run.player.Find("menberGrid/item[0]/deleteBtn"));
             run.player.Run("click menberPanel/bottomTitle/exitBtn");
             until(run, () => run.player.Find("armyListPanel/armyGrid") != null, "list again");
