@@ -49,10 +49,12 @@ public class HeroModelItem : MonoBehaviour
             {
                 currentHeroModelItemVo = spineName2HeroModelItemVo[currentHeroModelItemVo.spineName];
             }
-            // A model is only built while the object is active in the hierarchy.
-            if (currentHeroModelItemVo.goModel == null && gameObject.activeInHierarchy)
+            // A model is only built while the object is active in the hierarchy and its Spine
+            // asset exists.
+            GameObject spineAsset = View.ui.getSpineAsset(currentHeroModelItemVo.spineName, "role");
+            if (currentHeroModelItemVo.goModel == null && gameObject.activeInHierarchy && spineAsset != null)
             {
-                GameObject goModel = null;
+                GameObject goModel = (GameObject)Instantiate(spineAsset);
                 LoadUtils.setChildrenLayer(goModel.transform, LayerMask.NameToLayer("ui"));
                 goModel.transform.SetParent(transform);
                 goModel.transform.localPosition = Vector3.zero;
