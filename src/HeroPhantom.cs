@@ -42,10 +42,9 @@ public class HeroPhantom : MonoBehaviour
             goPhantom.SetActive(false);
 
             heroHYController = goPhantom.AddComponent<HeroHYController>();
-            // The finish callback is bound to the first instance that created the object, so later
-            // instances only receive onPhantomFinish through that first instance.
-            heroHYController.onFinish = onFinish;
         }
+        // The shared object's finish is bound to the instance that shows it last.
+        heroHYController.onFinish = onFinish;
 
         // The setup order is skin id, hy skin id, init, then reset.
         heroHYController.gameObject.SetActive(true);
