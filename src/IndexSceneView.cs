@@ -151,7 +151,6 @@ public class IndexSceneView : ModuleBaseView
         Proxy.indexSceneProxy.showBroadSystem();
         initNewTip();
         initFirstRecharge();
-        initGuide();
 
         // Playtime button, tip and timer appear only in FCM mode.
         if (Model.isFcm)
@@ -168,6 +167,8 @@ public class IndexSceneView : ModuleBaseView
             labOnlineDuration.gameObject.SetActive(false);
         }
         redraw();
+        // After redraw, which fills the model grid that the guide pointers are placed on.
+        initGuide();
     }
 
     public override void hide()
