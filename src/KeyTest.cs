@@ -8,13 +8,9 @@ public class KeyTest : MonoBehaviour {
       label = GetComponent<UILabel>();  
     }
 
-    private void Update()
-    {
-        GUI.FocusWindow(1);
-    }
-
     private void OnGUI()
     {
+        GUI.FocusWindow(1);
         if (GUI.Button(new Rect(100, 100, 100, 50), "test"))
         {
             ScreenManager.setFull();
