@@ -222,9 +222,9 @@ public class RankInfoPanel : MonoBehaviour
 	/// </summary>
 	public void show (string rankInfoPanelNameInput, int rankId, string rankSprite)
 	{
+		this.init ();
 		rankInfoPanelName.text = rankInfoPanelNameInput + "榜单排行";
 		nameRank = rankInfoPanelNameInput;
-		this.init ();
 		this.gameObject.SetActive (true);
 		rankType = Proxy.rankProxy.rankType;
 		rankIcon.spriteName = rankSprite;
