@@ -9,6 +9,7 @@ public class ServerItem : BaseItemRender
     public UILabel labServer;
 
     private bool isInit = false;
+    private ServerItemVo serverItemVo;
 
     private void init()
     {
@@ -26,9 +27,10 @@ public class ServerItem : BaseItemRender
 
     private void onClickItem(GameObject go)
     {
-        Model.serverVo.currentIndex = index;
+        // The row's table key, not its position in the list, picks the server.
+        Model.serverVo.currentIndex = serverItemVo.index;
         // The index is saved under "serverIndex" so the choice carries over to the next launch.
-        PlayerPrefs.SetInt("serverIndex", index);
+        PlayerPrefs.SetInt("serverIndex", serverItemVo.index);
         // This must run after currentIndex is set, because updateServer reads it.
         Model.serverVo.updateServer();
 		View.inputIDView.updateServer();
@@ -44,7 +46,7 @@ public class ServerItem : BaseItemRender
     {
         base.updateData(data);
         init();
-        ServerItemVo serverItemVo = data as ServerItemVo;
+        serverItemVo = data as ServerItemVo;
         if (serverItemVo == null)
         {
             gameObject.SetActive(false);

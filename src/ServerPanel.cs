@@ -49,8 +49,8 @@ public class ServerPanel : MonoBehaviour
     void redrawServerGrid()
     {
         serverList.Clear();
-        // Entries follow the dictionary's order, and each row's index is its position in the list,
-        // not the key. They match only while keys are 0, 1, 2 in insertion order.
+        // Entries follow the dictionary's order; each row keeps its table key, which is what a
+        // click selects.
         foreach (var item in Model.serverVo.index2ServerInfoVo)
         {
             this.serverList.Add(new ServerItemVo(item.Key));
