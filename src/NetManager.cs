@@ -415,25 +415,26 @@ public class NetManager
                 }
                 // While stopBattleMsg is set, frames go to tempMsgList under lockObj2 instead of
                 // msgQue, so the main loop does not run frames received after a gap until the
-                // missing ones have been fetched.
-                if (stopBattleMsg)
+                // missing ones have been fetched. The flag is read under that lock, which
+                // updateSyncMsg replays, clears and resets it under.
+                lock (lockObj2)
                 {
-                    lock (lockObj2)
+                    if (stopBattleMsg)
                     {
                         tempMsgList.Add(msg);
                     }
-                }
-                else
-                {
-                    lock (lockObj)
+                    else
                     {
-                        msgQue.Enqueue(msg);
-                        // Each battle frame is followed by an empty Message in the queue; the same
-                        // pairing is repeated on every enqueue path (frame list replay, buffered
-                        // sync replay), so a consumer that splits frames on the empty entry
-                        // depends on it always being present.
-                        Message splitMsg = new Message();
-                        msgQue.Enqueue(splitMsg);
+                        lock (lockObj)
+                        {
+                            msgQue.Enqueue(msg);
+                            // Each battle frame is followed by an empty Message in the queue;
+                            // the same pairing is repeated on every enqueue path (frame list
+                            // replay, buffered sync replay), so a consumer that splits frames on
+                            // the empty entry depends on it always being present.
+                            Message splitMsg = new Message();
+                            msgQue.Enqueue(splitMsg);
+                        }
                     }
                 }
             }
@@ -504,20 +505,20 @@ public class NetManager
                     }
                     oldRecvTime = curRecvTime;
                 }
-                if (stopBattleMsg)
+                lock (lockObj2)
                 {
-                    lock (lockObj2)
+                    if (stopBattleMsg)
                     {
                         tempMsgList.Add(msg);
                     }
-                }
-                else
-                {
-                    lock (lockObj)
+                    else
                     {
-                        msgQue.Enqueue(msg);
-                        Message splitMsg = new Message();
-                        msgQue.Enqueue(splitMsg);
+                        lock (lockObj)
+                        {
+                            msgQue.Enqueue(msg);
+                            Message splitMsg = new Message();
+                            msgQue.Enqueue(splitMsg);
+                        }
                     }
                 }
             }
@@ -575,20 +576,20 @@ public class NetManager
                     }
                     oldRecvTime = curRecvTime;
                 }
-                if (stopBattleMsg)
+                lock (lockObj2)
                 {
-                    lock (lockObj2)
+                    if (stopBattleMsg)
                     {
                         tempMsgList.Add(msg);
                     }
-                }
-                else
-                {
-                    lock (lockObj)
+                    else
                     {
-                        msgQue.Enqueue(msg);
-                        Message splitMsg = new Message();
-                        msgQue.Enqueue(splitMsg);
+                        lock (lockObj)
+                        {
+                            msgQue.Enqueue(msg);
+                            Message splitMsg = new Message();
+                            msgQue.Enqueue(splitMsg);
+                        }
                     }
                 }
             }
@@ -751,12 +752,13 @@ public class NetManager
                         nextReqFrame = tempMsgList[j].response.battleSyncResponse.FrameId + 1;
                     }
                 }
+                // Clearing and re-enabling live delivery must come after replay, otherwise new sync
+                // frames would go to msgQue ahead of buffered ones, and inside the lock, so a frame
+                // buffered after the replay is not cleared unplayed.
+                tempMsgList.Clear();
+                stopBattleMsg = false;
             }
         }
-        // Clearing and re-enabling live delivery must come after replay, otherwise new sync frames
-        // would go to msgQue ahead of buffered ones.
-        tempMsgList.Clear();
-        stopBattleMsg = false;
     }
 
 
