@@ -26,6 +26,8 @@ public class BattlePrepareUserAudienceItemVo : BaseUserItemVo
     public BattlePrepareUserAudienceItemVo(protocol.TeamUser teamUser):base(teamUser)
     {
         this.notsure = false;
+        this.uid = teamUser.user.uid;
+        this.leader = teamUser.isLeader;
     }
 
     /// <summary>
